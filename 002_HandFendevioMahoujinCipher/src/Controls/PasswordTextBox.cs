@@ -37,6 +37,15 @@ namespace Hand.Fendevio.MahoujinCipher.Controls
 
 		#endregion # TextBox共有
 
+		/// <summary>
+		/// コンストラクタ
+		/// </summary>
+		public PasswordTextBox()
+		{
+			InitializeComponent();
+			this.PasswordChar = pwdChar;
+		}
+
 		#region 公開プロパティ
 
 		[System.ComponentModel.Description(@"確認用入力の場合はTrueに設定してください。貼り付けを禁止します。")]
