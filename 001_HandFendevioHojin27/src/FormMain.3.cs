@@ -548,7 +548,7 @@ namespace Hand.Fendevio.Hojin27
                         }
                         break;
                     case "C06140":        //様式第六号　次葉三
-                        if (!CalculateC06000_1.IsSyotokuwariTyoka(this._dataManager))
+                        if (!PrefectureSubtotalCalculator.IsSyotokuwariTyoka(this._dataManager))
                         {
                             // This message takes the menu name found for this ID under "TIHOU"
                             // instead of text_. That lookup must find a row for the message to be

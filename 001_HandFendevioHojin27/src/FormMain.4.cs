@@ -712,7 +712,7 @@ namespace Hand.Fendevio.Hojin27
             }
             // C06140 is the only screen checked for existence before its condition is evaluated.
             // That way the income-ratio calculation runs only when the screen is actually open.
-            if (SearchChildForm("C06140_TIHOU") != null && CalculateC06000_1.IsSyotokuwariTyoka(_dataManager) == false)
+            if (SearchChildForm("C06140_TIHOU") != null && PrefectureSubtotalCalculator.IsSyotokuwariTyoka(_dataManager) == false)
             {
                 ChildFormClose("C06140_TIHOU");
             }

@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace Hand.Fendevio.Lambda
+{
+    /// <summary>
+    /// 製品のデータ定義：明細テーブル（列と型、設計行数）と帳票ごとの項目（キーと種類）
+    /// </summary>
+    /// <remarks>
+    /// 書式：「TABLE 名前 設計行数 列:型 …」（型 d:decimal i:int s:string b:byte f:bool）、
+    /// 「FIELDS 帳票ID キー:種類 …」（種類 m:金額 i:数値・コード s:文字）。空白で始まる行は前の行の続き、
+    /// # で始まる行は注釈です。
+    /// </remarks>
+    internal class DataDefinition
+    {
+        internal class TableDef
+        {
+            public string Name;
+            public int DesignRows;
+            public List<KeyValuePair<string, Type>> Columns = new List<KeyValuePair<string, Type>>();
+        }
+
+        public Dictionary<string, TableDef> Tables = new Dictionary<string, TableDef>();
+        public Dictionary<string, List<KeyValuePair<string, char>>> Fields = new Dictionary<string, List<KeyValuePair<string, char>>>();
+
+        public static DataDefinition Read(TextReader reader_)
+        {
+            DataDefinition definition = new DataDefinition();
+            List<string> record = new List<string>();
+            string line;
+            while ((line = reader_.ReadLine()) != null)
+            {
+                if (line.StartsWith("#") || line.Trim() == "")
+                {
+                    continue;
+                }
+                if (!char.IsWhiteSpace(line[0]))
+                {
+                    definition.Add(record);
+                    record = new List<string>();
+                }
+                record.AddRange(line.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+            }
+            definition.Add(record);
+            return definition;
+        }
+
+        private void Add(List<string> record_)
+        {
+            if (record_.Count < 2)
+            {
+                return;
+            }
+            if (record_[0] == "TABLE")
+            {
+                TableDef table = new TableDef { Name = record_[1], DesignRows = int.Parse(record_[2]) };
+                for (int i = 3; i < record_.Count; i++)
+                {
+                    string[] column = record_[i].Split(':');
+                    table.Columns.Add(new KeyValuePair<string, Type>(column[0], ColumnType(column[1])));
+                }
+                this.Tables[table.Name] = table;
+            }
+            else if (record_[0] == "FIELDS")
+            {
+                List<KeyValuePair<string, char>> fields = new List<KeyValuePair<string, char>>();
+                for (int i = 2; i < record_.Count; i++)
+                {
+                    string[] field = record_[i].Split(':');
+                    fields.Add(new KeyValuePair<string, char>(field[0], field[1][0]));
+                }
+                this.Fields[record_[1]] = fields;
+            }
+        }
+
+        private static Type ColumnType(string code_)
+        {
+            switch (code_)
+            {
+                case "d": return typeof(decimal);
+                case "i": return typeof(int);
+                case "b": return typeof(byte);
+                case "f": return typeof(bool);
+                default: return typeof(string);
+            }
+        }
+    }
+}

@@ -1,0 +1,656 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+
+namespace Hand.Fendevio.Lambda
+{
+    /// <summary>
+    /// 申告データ（一つの申告の全帳票のデータ）を管理します。
+    /// </summary>
+    /// <remarks>
+    /// データは一つの DataSet（T）に入ります。明細は帳票ID＋番号のテーブル（列 Cn と属性 A_Cn、表示順 VIEWIDX）、
+    /// 明細以外の項目（ハッシュ）は HASH テーブルの一行ずつ（帳票IDごとにまとまる）です。
+    /// 項目はインデクサ D[キー] の DataItem で読み書きします。
+    /// </remarks>
+    public class DataManager : Component
+    {
+        #region 定数
+
+        /// <summary>
+        /// 明細以外の項目を入れるテーブルの名前
+        /// </summary>
+        public const string HASH_TABLE = "HASH";
+
+        /// <summary>
+        /// 一度の演算で全帳票を繰り返す回数の上限
+        /// </summary>
+        private const int MAX_PASS = 10;
+
+        #endregion
+
+        #region 変数
+
+        private DataSet _t;
+        private DataSet _oldT = new DataSet();
+        private DataTable _hash;
+        private DataDefinition _definition;
+        private List<ICalculate> _calculators;
+        private int _calcDepth;
+        private bool _changed;
+
+        #endregion
+
+        #region コンストラクタ
+
+        public DataManager()
+        {
+            this.InvokeEvent = true;
+            this.AllCalculate = true;
+            this.IsCompress = true;
+            this.FilePath = "";
+            this.FileEdition = "";
+            this.FileVersion = "";
+            this.Ban = "";
+            this.Version = "";
+            this.InitialShinkokuKubun = "";
+            this.SetT(new DataSet("HojinData"));
+        }
+
+        #endregion
+
+        #region プロパティ
+
+        /// <summary>
+        /// 項目を取得します。無い項目は空の値として読め、書くと作られます。
+        /// </summary>
+        public DataItem this[object key_]
+        {
+            get { return new DataItem(this, Convert.ToString(key_)); }
+        }
+
+        /// <summary>
+        /// 申告データ
+        /// </summary>
+        public DataSet T
+        {
+            get { return _t; }
+        }
+
+        /// <summary>
+        /// 旧形式のデータ（移行が必要なときだけテーブルを持つ）
+        /// </summary>
+        public DataSet OldT
+        {
+            get { return _oldT; }
+        }
+
+        /// <summary>
+        /// 編集に応じて演算するか
+        /// </summary>
+        public bool InvokeEvent { get; set; }
+
+        /// <summary>
+        /// 演算のたびに全帳票を演算するか
+        /// </summary>
+        public bool AllCalculate { get; set; }
+
+        public bool RecalculateFlag { get; set; }
+        public bool ExcludeReCalcChange { get; set; }
+
+        /// <summary>
+        /// 読取専用で開いているか
+        /// </summary>
+        public bool IsReadOnly { get; set; }
+
+        /// <summary>
+        /// 保存後に変更されたか
+        /// </summary>
+        public bool Modified { get; set; }
+
+        /// <summary>
+        /// 作成または開いたデータがあるか
+        /// </summary>
+        public bool IsDataAlive { get; private set; }
+
+        /// <summary>
+        /// 開いたファイルの年度版とバージョン
+        /// </summary>
+        public string FileEdition { get; set; }
+        public string FileVersion { get; set; }
+
+        /// <summary>
+        /// 開いたファイルが前年度版か
+        /// </summary>
+        public bool IsOldEdition { get; set; }
+
+        /// <summary>
+        /// 変換モード
+        /// </summary>
+        public bool IsHenkanMode { get; set; }
+
+        /// <summary>
+        /// プログラムの年度版・版・バージョン
+        /// </summary>
+        public int Edition { get; set; }
+        public string Ban { get; set; }
+        public string Version { get; set; }
+
+        /// <summary>
+        /// データを開く理由
+        /// </summary>
+        public FendevioOperationType Operation { get; set; }
+
+        /// <summary>
+        /// データファイルのパス
+        /// </summary>
+        public string FilePath { get; set; }
+
+        /// <summary>
+        /// 保存時に圧縮するか
+        /// </summary>
+        public bool IsCompress { get; set; }
+
+        public List<string> CheckSaveFileDBList { get; set; }
+        public List<string> CheckSaveFileTreeList { get; set; }
+        public string DataFile { get; set; }
+        public string InitialShinkokuKubun { get; set; }
+        public bool IsInUse { get; set; }
+        public CurrentDirecotryConfirmType IsSaveSameDirectory { get; set; }
+        public DBType LoadDBType { get; set; }
+        public DBType SaveDBType { get; set; }
+        public OldTSetVersionUpType OldTSetVersionUpType { get; set; }
+        public ProductType Product { get; set; }
+        public Win32ErrorCode ReadOnlyErrorMode { get; set; }
+        public string StorageForLoad { get; set; }
+        public string StorageForSave { get; set; }
+
+        #endregion
+
+        #region データ定義・作成・保存・読込
+
+        /// <summary>
+        /// 製品のデータ定義（明細テーブルと帳票ごとの項目）を読み込みます。
+        /// </summary>
+        public void LoadDefinition(TextReader reader_)
+        {
+            _definition = DataDefinition.Read(reader_);
+        }
+
+        /// <summary>
+        /// 帳票ごとの項目（キーと種類 m:金額 i:数値・コード s:文字）
+        /// </summary>
+        public IList<KeyValuePair<string, char>> GetFormFields(string formId_)
+        {
+            List<KeyValuePair<string, char>> fields;
+            if (_definition != null && _definition.Fields.TryGetValue(formId_, out fields))
+            {
+                return fields;
+            }
+            return new List<KeyValuePair<string, char>>();
+        }
+
+        /// <summary>
+        /// 新しい申告データを作成します。
+        /// </summary>
+        public void NewData()
+        {
+            this.SetT(new DataSet("HojinData"));
+            this.CreateDefinedTables();
+            this.FilePath = "";
+            this.FileEdition = "";
+            this.FileVersion = "";
+            this.IsReadOnly = false;
+            this.Modified = false;
+            this.IsDataAlive = true;
+        }
+
+        /// <summary>
+        /// 申告データをファイルに保存します（スキーマ付きXML、IsCompress のとき gzip）。
+        /// </summary>
+        public void Save(string filePath_)
+        {
+            _t.ExtendedProperties["Edition"] = this.Edition.ToString();
+            _t.ExtendedProperties["Version"] = this.Version;
+
+            using (Stream file = File.Create(filePath_))
+            {
+                Stream stream = this.IsCompress ? new GZipStream(file, CompressionMode.Compress) : file;
+                _t.WriteXml(stream, XmlWriteMode.WriteSchema);
+                stream.Dispose();
+            }
+
+            this.FilePath = filePath_;
+            this.FileEdition = this.Edition.ToString();
+            this.FileVersion = this.Version;
+            this.Modified = false;
+        }
+
+        /// <summary>
+        /// 申告データをファイルから読み込みます。
+        /// </summary>
+        public void Open(string filePath_)
+        {
+            DataSet ds = new DataSet();
+            using (Stream file = File.OpenRead(filePath_))
+            {
+                bool isGzip = file.ReadByte() == 0x1f && file.ReadByte() == 0x8b;
+                file.Position = 0;
+                Stream stream = isGzip ? new GZipStream(file, CompressionMode.Decompress) : file;
+                ds.ReadXml(stream, XmlReadMode.ReadSchema);
+            }
+
+            this.SetT(ds);
+            this.CreateDefinedTables();
+            this.FilePath = filePath_;
+            this.FileEdition = Convert.ToString(ds.ExtendedProperties["Edition"]);
+            this.FileVersion = Convert.ToString(ds.ExtendedProperties["Version"]);
+            this.IsReadOnly = (File.GetAttributes(filePath_) & FileAttributes.ReadOnly) != 0;
+            this.Modified = false;
+            this.IsDataAlive = true;
+        }
+
+        /// <summary>
+        /// 申告データを差し替え、テーブルの変更を見張ります。
+        /// </summary>
+        private void SetT(DataSet ds_)
+        {
+            _t = ds_;
+            _hash = _t.Tables[HASH_TABLE];
+            if (_hash == null)
+            {
+                _hash = new DataTable(HASH_TABLE);
+                _hash.Columns.Add("NAME", typeof(string));
+                _hash.Columns.Add("FORMID", typeof(string));
+                _hash.Columns.Add("VALUE", typeof(string)).DefaultValue = "";
+                _hash.Columns.Add("ATTR", typeof(int)).DefaultValue = 0;
+                _hash.PrimaryKey = new DataColumn[] { _hash.Columns["NAME"] };
+                _t.Tables.Add(_hash);
+            }
+            foreach (DataTable table in _t.Tables)
+            {
+                this.WatchTable(table);
+            }
+            _t.Tables.CollectionChanged += (sender, e) =>
+            {
+                if (e.Action == CollectionChangeAction.Add)
+                {
+                    this.WatchTable((DataTable)e.Element);
+                }
+            };
+        }
+
+        private void WatchTable(DataTable table_)
+        {
+            if (table_ == _hash)
+            {
+                return;
+            }
+            table_.ColumnChanging += (sender, e) =>
+            {
+                if (!object.Equals(e.Row[e.Column], e.ProposedValue))
+                {
+                    this.MarkChanged();
+                }
+            };
+            table_.ColumnChanged += this.OnColumnChanged;
+            table_.RowChanged += (sender, e) =>
+            {
+                if (e.Action == DataRowAction.Add)
+                {
+                    this.MarkChanged();
+                }
+            };
+            table_.RowDeleted += (sender, e) => this.MarkChanged();
+        }
+
+        /// <summary>
+        /// 定義された明細テーブルのうち無いものを作ります（行は設計行数）。
+        /// </summary>
+        private void CreateDefinedTables()
+        {
+            if (_definition == null)
+            {
+                return;
+            }
+            foreach (DataDefinition.TableDef def in _definition.Tables.Values)
+            {
+                if (!_t.Tables.Contains(def.Name))
+                {
+                    this.CreateInitDBRows(def.Name, def.DesignRows);
+                }
+            }
+        }
+
+        #endregion
+
+        #region 項目（ハッシュ）
+
+        internal DataRow FindField(string key_)
+        {
+            return _hash.Rows.Find(key_);
+        }
+
+        internal DataRow GetOrAddField(string key_)
+        {
+            DataRow row = _hash.Rows.Find(key_);
+            if (row == null)
+            {
+                row = _hash.NewRow();
+                row["NAME"] = key_;
+                row["FORMID"] = key_.Split('_')[0];
+                _hash.Rows.Add(row);
+            }
+            return row;
+        }
+
+        internal void SetFieldValue(string key_, string value_)
+        {
+            DataRow row = this.GetOrAddField(key_);
+            if ((string)row["VALUE"] != value_)
+            {
+                row["VALUE"] = value_;
+                this.MarkChanged();
+            }
+        }
+
+        internal void SetFieldAttribute(string key_, FieldAttribute attribute_)
+        {
+            DataRow row = this.GetOrAddField(key_);
+            if ((int)row["ATTR"] != (int)attribute_)
+            {
+                row["ATTR"] = (int)attribute_;
+                this.MarkChanged();
+            }
+        }
+
+        /// <summary>
+        /// 項目の値を消します（項目と属性は残ります）。
+        /// </summary>
+        public void DeleteValue(string key_)
+        {
+            DataRow row = this.FindField(key_);
+            if (row != null)
+            {
+                this.SetFieldValue(key_, "");
+            }
+        }
+
+        /// <summary>
+        /// 項目を値・属性ごと削除します。
+        /// </summary>
+        public void DeleteField(string key_)
+        {
+            DataRow row = this.FindField(key_);
+            if (row != null)
+            {
+                _hash.Rows.Remove(row);
+                this.MarkChanged();
+            }
+        }
+
+        /// <summary>
+        /// 帳票の項目のうち既定値と異なる値を持つものがあるか。
+        /// </summary>
+        /// <param name="formId_">帳票ID</param>
+        /// <param name="defaults_">項目キーと既定値（無い項目の既定値は空または 0）</param>
+        public bool IsExistHashData(string formId_, Dictionary<string, string> defaults_)
+        {
+            return this.IsExistHashData(formId_, defaults_, new List<string>());
+        }
+
+        /// <summary>
+        /// 帳票の項目と viewColumns_ の項目のうち既定値と異なる値を持つものがあるか。
+        /// </summary>
+        public bool IsExistHashData(string formId_, Dictionary<string, string> defaults_, List<string> viewColumns_)
+        {
+            IEnumerable<string> keys = _hash.Select(string.Format("FORMID = '{0}'", formId_.Replace("'", "''")))
+                .Select(r => (string)r["NAME"]).Concat(viewColumns_);
+            foreach (string key in keys)
+            {
+                string value = this[key].S;
+                string defaultValue;
+                if (defaults_.TryGetValue(key, out defaultValue))
+                {
+                    if (value != defaultValue)
+                    {
+                        return true;
+                    }
+                }
+                else if (!IsEmptyValue(value))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// 帳票の全データ（項目と明細）を削除します。
+        /// </summary>
+        public void DeleteFormIdDatas(List<string> formIds_)
+        {
+            foreach (string formId in formIds_)
+            {
+                foreach (DataRow row in _hash.Select(string.Format("FORMID = '{0}'", formId.Replace("'", "''"))))
+                {
+                    _hash.Rows.Remove(row);
+                }
+                foreach (DataTable table in _t.Tables.Cast<DataTable>().ToList())
+                {
+                    string suffix = table.TableName.Length > formId.Length && table.TableName.StartsWith(formId)
+                        ? table.TableName.Substring(formId.Length) : "";
+                    if (suffix != "" && suffix.All(char.IsDigit))
+                    {
+                        int designRows = table.Rows.Count;
+                        DataDefinition.TableDef def;
+                        if (_definition != null && _definition.Tables.TryGetValue(table.TableName, out def))
+                        {
+                            designRows = def.DesignRows;
+                        }
+                        table.Rows.Clear();
+                        this.CreateInitDBRows(table.TableName, designRows);
+                    }
+                }
+            }
+            this.MarkChanged();
+        }
+
+        /// <summary>
+        /// 帳票の一つの頁（キーの一つ目の番号）の項目を削除します。明細テーブルは残ります。
+        /// </summary>
+        public void DeleteFormIdDatasNonDB(string formId_, string page_)
+        {
+            string prefix = formId_ + "_T_" + page_ + "_";
+            foreach (DataRow row in _hash.Select(string.Format("FORMID = '{0}'", formId_.Replace("'", "''"))))
+            {
+                if (((string)row["NAME"]).StartsWith(prefix))
+                {
+                    _hash.Rows.Remove(row);
+                }
+            }
+            this.MarkChanged();
+        }
+
+        private static bool IsEmptyValue(string value_)
+        {
+            decimal number;
+            return value_ == "" || (decimal.TryParse(value_, System.Globalization.NumberStyles.Number,
+                System.Globalization.CultureInfo.InvariantCulture, out number) && number == 0);
+        }
+
+        #endregion
+
+        #region 明細（テーブル）
+
+        /// <summary>
+        /// 明細テーブルを（無ければ定義から）作り、行が rowCount_ 行に満たなければ追加します。
+        /// </summary>
+        public void CreateInitDBRows(string tableName_, int rowCount_)
+        {
+            DataTable table = _t.Tables[tableName_];
+            if (table == null)
+            {
+                table = new DataTable(tableName_);
+                DataDefinition.TableDef def;
+                if (_definition != null && _definition.Tables.TryGetValue(tableName_, out def))
+                {
+                    foreach (KeyValuePair<string, Type> column in def.Columns)
+                    {
+                        DataColumn dc = table.Columns.Add(column.Key, column.Value);
+                        dc.DefaultValue = column.Value == typeof(string) ? (object)"" : Convert.ChangeType(0, column.Value);
+                        dc.AllowDBNull = false;
+                        DataColumn ac = table.Columns.Add("A_" + column.Key, typeof(int));
+                        ac.DefaultValue = 0;
+                        ac.AllowDBNull = false;
+                    }
+                }
+                table.Columns.Add("VIEWIDX", typeof(int)).DefaultValue = 0;
+                _t.Tables.Add(table);
+            }
+
+            int viewIdx = table.Rows.Count == 0 ? 0 : table.Rows.Cast<DataRow>().Max(r => (int)r["VIEWIDX"]);
+            while (table.Rows.Count < rowCount_)
+            {
+                DataRow row = table.NewRow();
+                row["VIEWIDX"] = ++viewIdx;
+                table.Rows.Add(row);
+            }
+        }
+
+        /// <summary>
+        /// 明細テーブルに入力された行があるか。
+        /// </summary>
+        public bool IsExistTableData(string tableName_)
+        {
+            DataTable table = _t.Tables[tableName_];
+            if (table == null)
+            {
+                return false;
+            }
+            foreach (DataRow row in table.Rows)
+            {
+                foreach (DataColumn column in table.Columns)
+                {
+                    if (column.ColumnName.StartsWith("C") && !IsEmptyValue(Convert.ToString(row[column])))
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
+        }
+
+        private void OnColumnChanged(object sender, DataColumnChangeEventArgs e)
+        {
+            string table = e.Column.Table.TableName;
+            if (this.InvokeEvent && _calcDepth == 0 && e.Column.ColumnName.StartsWith("C") && table.Length > 6)
+            {
+                this.Recalculate(table.Substring(0, 6), e);
+            }
+        }
+
+        #endregion
+
+        #region 演算
+
+        /// <summary>
+        /// 画面での編集に続く演算（AllCalculate のときは全帳票）。
+        /// </summary>
+        internal void Recalculate(string formName_, EventArgs eventArgs_)
+        {
+            if (this.InvokeEvent && _calcDepth == 0)
+            {
+                this.RunCalculators(this.AllCalculate ? null : formName_, eventArgs_);
+            }
+        }
+
+        /// <summary>
+        /// その帳票の演算を（AllCalculate のときは全帳票の演算を）今すぐ実行します。
+        /// </summary>
+        public void ForcedInvokeCalculate(string formName_)
+        {
+            this.RunCalculators(this.AllCalculate ? null : formName_, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// 全帳票の演算を、値が変わらなくなるまで繰り返します。
+        /// </summary>
+        public void InvokeAllCalculate(EventArgs eventArgs_)
+        {
+            this.RunCalculators(null, eventArgs_);
+        }
+
+        /// <summary>
+        /// 演算クラスを（formName_ が null なら全部）値が変わらなくなるまで実行します。
+        /// </summary>
+        private void RunCalculators(string formName_, EventArgs eventArgs_)
+        {
+            List<ICalculate> targets = this.GetCalculators().Where(c => formName_ == null || c.FormName == formName_).ToList();
+            _calcDepth++;
+            try
+            {
+                for (int pass = 0; pass < MAX_PASS; pass++)
+                {
+                    _changed = false;
+                    foreach (ICalculate calculator in targets)
+                    {
+                        calculator.Calculate(this, eventArgs_);
+                    }
+                    if (!_changed)
+                    {
+                        break;
+                    }
+                }
+            }
+            finally
+            {
+                _calcDepth--;
+            }
+        }
+
+        /// <summary>
+        /// プログラムのアセンブリにある ICalculate の実装（内部クラスを含む）を一つずつ作ります。
+        /// </summary>
+        private List<ICalculate> GetCalculators()
+        {
+            if (_calculators == null)
+            {
+                _calculators = new List<ICalculate>();
+                foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic))
+                {
+                    Type[] types;
+                    try
+                    {
+                        types = assembly.GetTypes();
+                    }
+                    catch (ReflectionTypeLoadException ex)
+                    {
+                        types = ex.Types.Where(t => t != null).ToArray();
+                    }
+                    foreach (Type type in types.OrderBy(t => t.FullName))
+                    {
+                        if (typeof(ICalculate).IsAssignableFrom(type) && type.IsClass && !type.IsAbstract
+                            && type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+                        {
+                            _calculators.Add((ICalculate)Activator.CreateInstance(type, true));
+                        }
+                    }
+                }
+            }
+            return _calculators;
+        }
+
+        private void MarkChanged()
+        {
+            _changed = true;
+            this.Modified = true;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,10 @@
+namespace Hand.Fendevio.Lambda
+{
+    /// <summary>
+    /// 製品の種類
+    /// </summary>
+    public enum ProductType
+    {
+        JLAMBDA,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Hand.Fendevio.Lambda
+{
+    /// <summary>
+    /// Win32エラーコード
+    /// </summary>
+    public enum Win32ErrorCode
+    {
+        ACCESS_DENIED = 5,
+    }
+}
