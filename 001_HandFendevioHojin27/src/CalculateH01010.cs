@@ -197,6 +197,7 @@ namespace Hand.Fendevio.Hojin27
 
 				// H06320 overwrites H06310 when both are selected. Later credits are added on top,
 				// so this assignment must come before the += lines.
+				D["H01010_T_1_1_3"].C = 0;
 				if (D["H06310_T_5_1_1"].S == "選択")
 				{
 					D["H01010_T_1_1_3"].C = D["H06310_T_1_1_17"].C;

@@ -225,8 +225,8 @@ namespace Hand.Fendevio.Hojin27
                 D["H01020_T_1_1_7"].C = D["H01020_T_6_4_4"].C + D["H01020_T_6_4_7"].C;
 
                 // Each selected schedule below overwrites the value set before it. If none is
-                // selected, the value already in the field is carried into the += additions that
-                // follow.
+                // selected, the += additions that follow start from zero.
+                D["H01020_T_1_1_8"].C = 0;
                 if (D["H06310_T_5_1_1"].S == "選択")
                 {
                     D["H01020_T_1_1_8"].C = D["H06310_T_1_1_17"].C;

@@ -38,14 +38,20 @@ namespace Hand.Fendevio.Hojin27
         }
 
         /// <summary>
-        /// 製品のデータ定義（埋め込みリソース DataDefinition.txt）を DataManager に渡します。
+        /// 製品のデータ定義（埋め込みリソース DataDefinition.txt）と既定の帳票メニュー（MenuData.xml）を
+        /// DataManager に渡します。
         /// </summary>
         public static void LoadDataDefinition(DataManager D_)
         {
-            using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Hand.Fendevio.Hojin27.DataDefinition.txt"))
-            using (StreamReader reader = new StreamReader(stream, Encoding.UTF8))
+            Assembly assembly = Assembly.GetExecutingAssembly();
+            MainMenuDataSet menu = new MainMenuDataSet();
+            using (StreamReader reader = new StreamReader(assembly.GetManifestResourceStream("Hand.Fendevio.Hojin27.MenuData.xml"), Encoding.UTF8))
             {
-                D_.LoadDefinition(reader);
+                menu.ReadXml(reader);
+            }
+            using (StreamReader reader = new StreamReader(assembly.GetManifestResourceStream("Hand.Fendevio.Hojin27.DataDefinition.txt"), Encoding.UTF8))
+            {
+                D_.LoadDefinition(reader, menu.Tables["MainMenu"]);
             }
         }
     }

@@ -39,9 +39,9 @@ namespace Hand.Fendevio.Lambda
         private DataSet _oldT = new DataSet();
         private DataTable _hash;
         private DataDefinition _definition;
+        private DataTable _defaultMenu;
         private List<ICalculate> _calculators;
         private int _calcDepth;
-        private bool _changed;
 
         #endregion
 
@@ -155,6 +155,17 @@ namespace Hand.Fendevio.Lambda
         /// </summary>
         public bool IsCompress { get; set; }
 
+        /// <summary>
+        /// Lambda のメッセージと製品個別のメッセージ
+        /// </summary>
+        public MessageManager MessageMan { get; set; }
+        public MessageManager MessageManKobetu { get; set; }
+
+        /// <summary>
+        /// 処理中の表示（処理の途中のメッセージを出す）
+        /// </summary>
+        public ProgressDialog2 ProgressDialog2 { get; set; }
+
         public List<string> CheckSaveFileDBList { get; set; }
         public List<string> CheckSaveFileTreeList { get; set; }
         public string DataFile { get; set; }
@@ -174,11 +185,12 @@ namespace Hand.Fendevio.Lambda
         #region データ定義・作成・保存・読込
 
         /// <summary>
-        /// 製品のデータ定義（明細テーブルと帳票ごとの項目）を読み込みます。
+        /// 製品のデータ定義（明細テーブルと帳票ごとの項目）と既定の帳票メニュー（MainMenu）を読み込みます。
         /// </summary>
-        public void LoadDefinition(TextReader reader_)
+        public void LoadDefinition(TextReader reader_, DataTable defaultMenu_)
         {
             _definition = DataDefinition.Read(reader_);
+            _defaultMenu = defaultMenu_;
         }
 
         /// <summary>
@@ -201,6 +213,10 @@ namespace Hand.Fendevio.Lambda
         {
             this.SetT(new DataSet("HojinData"));
             this.CreateDefinedTables();
+            if (_defaultMenu != null)
+            {
+                _t.Tables.Add(_defaultMenu.Copy());
+            }
             this.FilePath = "";
             this.FileEdition = "";
             this.FileVersion = "";
@@ -290,21 +306,8 @@ namespace Hand.Fendevio.Lambda
             {
                 return;
             }
-            table_.ColumnChanging += (sender, e) =>
-            {
-                if (!object.Equals(e.Row[e.Column], e.ProposedValue))
-                {
-                    this.MarkChanged();
-                }
-            };
             table_.ColumnChanged += this.OnColumnChanged;
-            table_.RowChanged += (sender, e) =>
-            {
-                if (e.Action == DataRowAction.Add)
-                {
-                    this.MarkChanged();
-                }
-            };
+            table_.RowChanged += (sender, e) => this.MarkChanged();
             table_.RowDeleted += (sender, e) => this.MarkChanged();
         }
 
@@ -547,6 +550,7 @@ namespace Hand.Fendevio.Lambda
 
         private void OnColumnChanged(object sender, DataColumnChangeEventArgs e)
         {
+            this.MarkChanged();
             string table = e.Column.Table.TableName;
             if (this.InvokeEvent && _calcDepth == 0 && e.Column.ColumnName.StartsWith("C") && table.Length > 6)
             {
@@ -596,12 +600,12 @@ namespace Hand.Fendevio.Lambda
             {
                 for (int pass = 0; pass < MAX_PASS; pass++)
                 {
-                    _changed = false;
+                    List<object> before = this.TakeSnapshot();
                     foreach (ICalculate calculator in targets)
                     {
                         calculator.Calculate(this, eventArgs_);
                     }
-                    if (!_changed)
+                    if (before.SequenceEqual(this.TakeSnapshot()))
                     {
                         break;
                     }
@@ -611,6 +615,26 @@ namespace Hand.Fendevio.Lambda
             {
                 _calcDepth--;
             }
+        }
+
+        /// <summary>
+        /// 全テーブルの全ての値（演算の前後で値が変わったかを比べるため）
+        /// </summary>
+        private List<object> TakeSnapshot()
+        {
+            List<object> values = new List<object>();
+            foreach (DataTable table in _t.Tables)
+            {
+                values.Add(table.TableName);
+                foreach (DataRow row in table.Rows)
+                {
+                    if (row.RowState != DataRowState.Deleted)
+                    {
+                        values.AddRange(row.ItemArray);
+                    }
+                }
+            }
+            return values;
         }
 
         /// <summary>
@@ -647,7 +671,6 @@ namespace Hand.Fendevio.Lambda
 
         private void MarkChanged()
         {
-            _changed = true;
             this.Modified = true;
         }
 

@@ -5,6 +5,9 @@ using Hand.Fendevio.Hojin27;
 using Hand.Fendevio.Lambda;
 using Xunit;
 
+// The log library's WaitPool gives its thread-pool writes a fixed time; tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Hojin27.Tests
 {
 	public class DataTests
@@ -133,8 +136,8 @@ namespace Hojin27.Tests
 			D.Edition = 2015;
 			D.Version = "2.0";
 			D["X_NOZEISHANM"].SS = "株式会社テスト";
-			D["H01010_T_1_1_2"].C = 12345678m;
-			D["H01010_T_1_1_2"].A = FieldAttribute.Input;
+			D["H04000_T_13_1_1"].C = 12345678m;
+			D["H04000_T_13_1_1"].A = FieldAttribute.Input;
 			D.T.Tables["H060101"].Rows[3]["C3"] = 250m;
 			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dat");
 			try
@@ -147,8 +150,8 @@ namespace Hojin27.Tests
 				opened.Open(path);
 
 				Assert.Equal("株式会社テスト", opened["X_NOZEISHANM"].S);
-				Assert.Equal(12345678m, opened["H01010_T_1_1_2"].C);
-				Assert.Equal(FieldAttribute.Input, opened["H01010_T_1_1_2"].A);
+				Assert.Equal(12345678m, opened["H04000_T_13_1_1"].C);
+				Assert.Equal(FieldAttribute.Input, opened["H04000_T_13_1_1"].A);
 				Assert.Equal(250m, (decimal)opened.T.Tables["H060101"].Rows[3]["C3"]);
 				Assert.Equal("2015", opened.FileEdition);
 				Assert.Equal("2.0", opened.FileVersion);

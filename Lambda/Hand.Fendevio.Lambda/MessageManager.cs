@@ -1,0 +1,132 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Hand.Fendevio.Lambda
+{
+    /// <summary>
+    /// メッセージを表示し、押されたボタンの ID を返します。
+    /// </summary>
+    public class MessageManager : Component
+    {
+        /// <summary>
+        /// Lambda 自身のメッセージ
+        /// </summary>
+        private static readonly MessageSetting[] LAMBDA_MESSAGES =
+        {
+            Setting("M64", "確認", "<0>", "M64OK", "M64OK"),
+            Setting("M126", "バックアップ", "バックアップが終了しました。", "M126OK", "M126OK"),
+            Setting("M129", "リストア", "リストアが終了しました。", "M129OK", "M129OK"),
+            Setting("M131", "リストア", "リストアするデータを選択してください。", "M131OK", "M131OK"),
+        };
+
+        public MessageManager()
+        {
+            this.MessageSettings = new List<MessageSetting>();
+            this.MessageButtons = new List<MessageButton>();
+        }
+
+        public List<MessageSetting> MessageSettings { get; private set; }
+        public List<MessageButton> MessageButtons { get; private set; }
+
+        /// <summary>
+        /// 詳細を表示するか
+        /// </summary>
+        public bool IsDetailMessageDisp { get; set; }
+
+        /// <summary>
+        /// メッセージを表示します。引数は &lt;0&gt; &lt;1&gt; … に入ります。
+        /// </summary>
+        public string MessageShow(string id_, params string[] args_)
+        {
+            MessageSetting setting = this.MessageSettings.Concat(LAMBDA_MESSAGES).FirstOrDefault(s => s.ID == id_);
+            if (setting == null)
+            {
+                throw new LambdaException("MessageManager : メッセージ " + id_ + " がありません");
+            }
+            string text = Fill(setting.MessageMain, args_);
+            if (this.IsDetailMessageDisp && setting.MessageDetail != "")
+            {
+                text += "\r\n\r\n" + Fill(setting.MessageDetail, args_);
+            }
+            List<string> buttons = setting.Button.Count > 0 ? setting.Button : new List<string> { setting.AcceptButton };
+            return Show(Fill(setting.Title, args_), text, buttons.Select(b => new KeyValuePair<string, string>(b, this.ButtonText(b))).ToList(),
+                setting.AcceptButton, setting.CancelButton != "" ? setting.CancelButton : setting.AcceptButton);
+        }
+
+        /// <summary>
+        /// メッセージを表示します。sub_ は &lt;0&gt;、args_ はその後に入ります。
+        /// </summary>
+        public string MessageShow(string id_, string sub_, string[] args_)
+        {
+            return this.MessageShow(id_, new string[] { sub_ }.Concat(args_).ToArray());
+        }
+
+        /// <summary>
+        /// 設定の無いメッセージ（OK のみ）を表示します。
+        /// </summary>
+        public static void SimpleMessageShow(string title_, string main_, string detail_, string button_, MessageIconType icon_)
+        {
+            Show(title_, detail_ != "" ? main_ + "\r\n\r\n" + detail_ : main_,
+                new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>(button_, button_) }, button_, button_);
+        }
+
+        private string ButtonText(string id_)
+        {
+            MessageButton button = this.MessageButtons.FirstOrDefault(b => b.ID == id_);
+            return button != null ? button.Text : id_.EndsWith("Cancel") ? "キャンセル" : id_.EndsWith("No") ? "いいえ(&N)" : id_.EndsWith("Yes") ? "はい(&Y)" : "OK";
+        }
+
+        private static string Fill(string text_, string[] args_)
+        {
+            for (int i = 0; i < args_.Length; i++)
+            {
+                text_ = text_.Replace("<" + i + ">", args_[i]);
+            }
+            return text_;
+        }
+
+        private static MessageSetting Setting(string id_, string title_, string main_, string accept_, string cancel_)
+        {
+            return new MessageSetting { ID = id_, Title = title_, MessageMain = main_, AcceptButton = accept_, CancelButton = cancel_ };
+        }
+
+        /// <summary>
+        /// メッセージの画面を表示し、押されたボタンの ID を返します（閉じたときは取消のボタン）。
+        /// </summary>
+        private static string Show(string title_, string text_, List<KeyValuePair<string, string>> buttons_, string accept_, string cancel_)
+        {
+            using (Form form = new Form())
+            {
+                form.Text = title_;
+                form.FormBorderStyle = FormBorderStyle.FixedDialog;
+                form.StartPosition = FormStartPosition.CenterScreen;
+                form.MinimizeBox = false;
+                form.MaximizeBox = false;
+                form.AutoSize = true;
+                form.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+                FlowLayoutPanel panel = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, Padding = new Padding(12) };
+                panel.Controls.Add(new Label { Text = text_, AutoSize = true, MaximumSize = new Size(480, 0), Margin = new Padding(0, 0, 0, 12) });
+                FlowLayoutPanel buttonPanel = new FlowLayoutPanel { AutoSize = true };
+                string result = cancel_;
+                foreach (KeyValuePair<string, string> b in buttons_)
+                {
+                    Button button = new Button { Name = b.Key, Text = b.Value, AutoSize = true };
+                    string id = b.Key;
+                    button.Click += (sender, e) => { result = id; form.Close(); };
+                    buttonPanel.Controls.Add(button);
+                    if (id == accept_)
+                    {
+                        form.AcceptButton = button;
+                    }
+                }
+                panel.Controls.Add(buttonPanel);
+                form.Controls.Add(panel);
+                form.ShowDialog();
+                return result;
+            }
+        }
+    }
+}

@@ -1,0 +1,159 @@
+using System;
+using System.Data;
+using Hand.Fendevio.Hojin27;
+using Hand.Fendevio.Lambda;
+using Xunit;
+
+namespace Hojin27.Tests
+{
+	public class CalculationTests
+	{
+		/// <summary>
+		/// A return for 平成27年4月1日 to 平成28年3月31日 whose basic information is entered and
+		/// calculated first, as the basic-information screen does before the other forms are opened.
+		/// </summary>
+		internal static DataManager EnteredReturn(string kind_)
+		{
+			DataManager D = DataTests.NewReturn();
+			D.InvokeEvent = false;
+			D["X_JIGYONENDOFROMyy"].SC = "27";
+			D["X_JIGYONENDOFROMmm"].SC = "4";
+			D["X_JIGYONENDOFROMdd"].SC = "1";
+			D["X_JIGYONENDOTOyy"].SC = "28";
+			D["X_JIGYONENDOTOmm"].SC = "3";
+			D["X_JIGYONENDOTOdd"].SC = "31";
+			D["K01000_T_1_1_2"].SC = kind_;
+			CalculateMain.AllExecute(D, new EventArgs());
+			return D;
+		}
+
+		/// <summary>Income, capital, a dividend with tax withheld and one office in Tokyo.</summary>
+		internal static DataManager CalculatedReturn()
+		{
+			DataManager D = EnteredReturn("0");
+			D["H05010_T_3_5_1"].SC = "10000000";
+			D["H04000_T_13_1_1"].SC = "12345678";
+			D["CKYOTU_T_1_1_7"].SC = "2218000";
+			D["CKYOTU_T_8_1_6"].SC = "10000000";
+			DataRow dividend = D.T.Tables["H060101"].Select("", "VIEWIDX")[0];
+			dividend["C1"] = "配";
+			dividend["C3"] = 100000m;
+			dividend["C4"] = 20420m;
+			dividend["C5"] = 12;
+			dividend["C6"] = 12;
+			DataRow office = D.T.Tables["CJIGYO1"].Select("", "VIEWIDX")[0];
+			office["C1"] = "本社";
+			office["C3"] = "13";
+			office["C4"] = "東京都";
+			office["C7"] = 10m;
+			CalculateMain.AllExecute(D, new EventArgs());
+			return D;
+		}
+
+		[Fact]
+		public void ReturnIsCalculatedAcrossItsForms()
+		{
+			DataManager D = CalculatedReturn();
+
+			Assert.Equal(1, D["X_SHINKOKUKBNkubunCD"].I);
+			Assert.Equal(12m, D["K01000_T_3_1_1"].C);
+			// 別表一: 8,000,000 at 15% and the rest, in thousands, at 23.9%.
+			Assert.Equal(8000000m, D["H01010_T_2_1_2"].C);
+			Assert.Equal(4345000m, D["H01010_T_2_1_3"].C);
+			Assert.Equal(1200000m + 1038455m, D["H01010_T_1_1_2"].C);
+			// 別表六(一): the withheld tax on the dividend is credited.
+			Assert.Equal(20420m, D["H06010_T_1_3_7"].C);
+			Assert.Equal(20420m, D["H01010_T_1_1_13"].C);
+			Assert.Equal(2218000m, D["H01010_T_1_1_14"].C);
+			// 地方法人税: 4.4% of the tax in thousands, in hundreds.
+			Assert.Equal(98400m, D["H01010_T_8_1_11"].C);
+			// 第六号様式: the Tokyo row made from the office, 法人税割 at 3.2% and 均等割.
+			DataRow tokyo = D.T.Tables["C060001"].Select("", "VIEWIDX")[0];
+			Assert.Equal(13, (int)tokyo["C1"]);
+			Assert.Equal("東京都", tokyo["C2"]);
+			Assert.Equal(70900m, (decimal)tokyo["C37"]);
+			Assert.Equal(20000m, (decimal)tokyo["C39"]);
+			Assert.Equal(90900m, (decimal)tokyo["C45"]);
+		}
+
+		[Fact]
+		public void ReturnKindSetsTheCodeAndThePeriod()
+		{
+			DataManager interim = EnteredReturn("1");
+			Assert.Equal(2, interim["X_SHINKOKUKBNkubunCD"].I);
+			Assert.Equal(6m, interim["K01000_T_3_1_1"].C);
+
+			DataManager amended = EnteredReturn("2");
+			Assert.Equal(3, amended["X_SHINKOKUKBNkubunCD"].I);
+			Assert.Equal(ShinkokuKubunCD.修正申告, HojinUtility.GetShinkokuKubun(amended));
+			Assert.Equal(12m, amended["K01000_T_3_1_1"].C);
+		}
+
+		[Fact]
+		public void AmountsAreRoundedToThousandsAndClampedAtZero()
+		{
+			DataManager D = EnteredReturn("0");
+			D["H05010_T_3_5_1"].SC = "10000000";
+			D["H04000_T_13_1_1"].SC = "5432100";
+			CalculateMain.AllExecute(D, new EventArgs());
+			Assert.Equal(5432000m, D["H01010_T_2_1_2"].C);
+			Assert.Equal(0m, D["H01010_T_2_1_3"].C);
+
+			D["H04000_T_13_1_1"].SC = "-3000000";
+			CalculateMain.AllExecute(D, new EventArgs());
+			Assert.Equal(0m, D["H01010_T_2_1_2"].C);
+			Assert.Equal(0m, D["H01010_T_1_1_4"].C);
+		}
+
+		[Fact]
+		public void BothCalculatorsOfAFormRunUntilTheyAgree()
+		{
+			DataManager D = EnteredReturn("0");
+			DataRow office = D.T.Tables["CJIGYO1"].Select("", "VIEWIDX")[0];
+			office["C3"] = "48";
+			office["C6"] = "千代田区";
+			office["C8"] = 15;
+			office["C26"] = 7m;
+			D.AllCalculate = false;
+
+			// CalculateC06430_2 reads what TokyoSummaryCalculator writes for the same form.
+			D.ForcedInvokeCalculate("C06430");
+
+			Assert.Equal("千代田区", D["C06430_T_1_1_1"].S);
+			Assert.Equal(7m, D["C06430_T_1_1_2"].C);
+			Assert.Equal(15m, D["C06430_T_1_1_3"].C);
+		}
+
+		[Fact]
+		public void CalculatorIsFoundByItsFormNameNotItsClassName()
+		{
+			DataManager D = EnteredReturn("0");
+			D["H01010_T_1_1_2"].C = 1000000m;
+			D.AllCalculate = false;
+
+			D.ForcedInvokeCalculate("H06350");
+			Assert.Equal(0m, D["H06310_T_1_1_7"].C);
+
+			// CalculateH06350 calculates form H06310: 25% of 別表一's tax is the limit.
+			D.ForcedInvokeCalculate("H06310");
+			Assert.Equal(250000m, D["H06310_T_1_1_7"].C);
+		}
+
+		[Fact]
+		public void EditFromAScreenRecalculatesAndKeepsTheUsersValue()
+		{
+			DataManager D = CalculatedReturn();
+			D.InvokeEvent = true;
+
+			D["H04000_T_13_1_1"].SC = "20000000";
+			Assert.Equal(20000000m, D["H01010_T_1_1_1"].C);
+
+			// A calculated cell typed over by the user keeps the typed value.
+			DataTable table = D.T.Tables["C060001"];
+			table.Rows[0]["A_C39"] = FieldAttribute.Input;
+			table.Rows[0]["C39"] = 50000m;
+			Assert.Equal(50000m, (decimal)table.Rows[0]["C39"]);
+			Assert.Equal(50000m + 70900m, (decimal)table.Rows[0]["C45"]);
+		}
+	}
+}
