@@ -230,6 +230,29 @@ namespace Hand.Fendevio.Lambda
 
         #endregion
 
+        #region データ一覧
+
+        /// <summary>
+        /// 「&lt;項目キー=コード:名称,コード:名称,…&gt;」の書式で、データの項目の値を名称にします
+        /// （書式に無い値はそのまま）。
+        /// </summary>
+        public static string FieldFormatDecode(FendevioData data_, string format_)
+        {
+            string[] parts = format_.Trim('<', '>').Split(new char[] { '=' }, 2);
+            string value = data_[parts[0]];
+            foreach (string pair in parts[1].Split(','))
+            {
+                string[] codeName = pair.Split(':');
+                if (codeName[0] == value)
+                {
+                    return codeName[1];
+                }
+            }
+            return value;
+        }
+
+        #endregion
+
         #region 起動
 
         private static Mutex _duplexMutex;
