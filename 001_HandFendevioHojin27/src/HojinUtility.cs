@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -38,8 +39,37 @@ namespace Hand.Fendevio.Hojin27
         }
 
         /// <summary>
-        /// 製品のデータ定義（埋め込みリソース DataDefinition.txt）と既定の帳票メニュー（MenuData.xml）を
-        /// DataManager に渡します。
+        /// 年・月・日の項目（平成）の日付を半年後にします（中間申告の繰越）。
+        /// </summary>
+        public static void HalfYearKurikoshi(DataManager D_, string yy_, string mm_, string dd_)
+        {
+            KurikoshiDate(D_, yy_, mm_, dd_, 6);
+        }
+
+        /// <summary>
+        /// 年・月・日の項目（平成）の日付を months_ か月動かします。月末日は移した月の月末日になり、
+        /// 日付の入っていない項目はそのままです。
+        /// </summary>
+        public static void KurikoshiDate(DataManager D_, string yy_, string mm_, string dd_, int months_)
+        {
+            int yy = D_[yy_].I, mm = D_[mm_].I, dd = D_[dd_].I;
+            if (!Utility.IsDate(yy, mm, dd))
+            {
+                return;
+            }
+            DateTime date = Utility.WarekiToDateTime(4, yy, mm, dd).AddMonths(months_);
+            if (Utility.IsYMLastDay_Wareki(yy, mm, dd))
+            {
+                date = new DateTime(date.Year, date.Month, DateTime.DaysInMonth(date.Year, date.Month));
+            }
+            D_[yy_].SS = Convert.ToString(date.Year - 1988);
+            D_[mm_].SS = Convert.ToString(date.Month);
+            D_[dd_].SS = Convert.ToString(date.Day);
+        }
+
+        /// <summary>
+        /// 製品のデータ定義（埋め込みリソース DataDefinition.txt）と、新しい申告データが持つ帳票メニュー
+        /// （MenuData.xml）と財務諸表の表を DataManager に渡します。
         /// </summary>
         public static void LoadDataDefinition(DataManager D_)
         {
@@ -51,7 +81,8 @@ namespace Hand.Fendevio.Hojin27
             }
             using (StreamReader reader = new StreamReader(assembly.GetManifestResourceStream("Hand.Fendevio.Hojin27.DataDefinition.txt"), Encoding.UTF8))
             {
-                D_.LoadDefinition(reader, menu.Tables["MainMenu"]);
+                XBRLManager.SetXBRLTables(menu);
+                D_.LoadDefinition(reader, menu);
             }
         }
     }

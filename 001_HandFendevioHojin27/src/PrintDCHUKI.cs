@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
 using System.Windows.Forms;
 using System.Data;

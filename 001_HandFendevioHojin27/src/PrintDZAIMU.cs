@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
 using System.Windows.Forms;
 using System.Data;
@@ -60,7 +61,7 @@ namespace Hand.Fendevio.Hojin27
                 // DPLSYO uses _filter2, which also lets Attribute 1 rows with a value through. For
                 // DBSHYO and DPLSYO, GetInputLevelCondition2 appends " OR VIEWIDX IN(...)" so the
                 // heading rows above entered rows are kept too.
-                string Filter = (id_.Equals("DPLSYO") ? _filter2 : _filter) + (id_.Equals("DBSHYO") || id_.Equals("DPLSYO") ? GetInputLevelCondition2(_TableName(id_), dm_, dm_["DZAIMU_T_3_1_1"].Equals(1)) : "");
+                string Filter = (id_.Equals("DPLSYO") ? _filter2 : _filter) + (id_.Equals("DBSHYO") || id_.Equals("DPLSYO") ? GetInputLevelCondition2(_TableName(id_), dm_, dm_["DZAIMU_T_3_1_1"].I.Equals(1)) : "");
 
                 // Static, so the draw object built next reads the count of this instance. Building
                 // a second PrintDZAIMU before drawing the first overwrites it.
@@ -179,7 +180,7 @@ namespace Hand.Fendevio.Hojin27
                 {
                     // Must match the filter in the PrintDZAIMU constructor, or the rows drawn will
                     // not match _RowsCount and MaxPageNo.
-                    string Filter = (id_.Equals("DPLSYO") ? _filter2 : _filter) + (id_.Equals("DBSHYO") || id_.Equals("DPLSYO") ? GetInputLevelCondition2(_TableName(id_.Substring(0, 6)), dm_, dm_["DZAIMU_T_3_1_1"].Equals(1)) : "");
+                    string Filter = (id_.Equals("DPLSYO") ? _filter2 : _filter) + (id_.Equals("DBSHYO") || id_.Equals("DPLSYO") ? GetInputLevelCondition2(_TableName(id_.Substring(0, 6)), dm_, dm_["DZAIMU_T_3_1_1"].I.Equals(1)) : "");
 
                     DataRows[0] = dm_.T.Tables[_TableName(id_.Substring(0, 6))].Select(Filter, "VIEWIDX");
                 }

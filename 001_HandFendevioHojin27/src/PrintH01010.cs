@@ -1,4 +1,5 @@
 using System;
+using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
 using System.Windows.Forms;
 using System.Drawing;

@@ -8,7 +8,7 @@ using System.Drawing.Printing;
 
 namespace Hand.Fendevio.Hojin27
 {
-    class PrintHojin
+    class PrintHojin : IDisposable
     {
         private DataManager dataManager;
         private DataSet datasetManager;
@@ -107,6 +107,7 @@ namespace Hand.Fendevio.Hojin27
             DataSetManager = datasetManager_;
             MessageMan = messageManager_;
         }
+        public void Dispose() { }
         #endregion
         #region 印刷メソッド
         /// <summary>

@@ -39,7 +39,7 @@ namespace Hand.Fendevio.Lambda
         private DataSet _oldT = new DataSet();
         private DataTable _hash;
         private DataDefinition _definition;
-        private DataTable _defaultMenu;
+        private DataSet _defaultTables;
         private List<ICalculate> _calculators;
         private int _calcDepth;
 
@@ -185,12 +185,13 @@ namespace Hand.Fendevio.Lambda
         #region データ定義・作成・保存・読込
 
         /// <summary>
-        /// 製品のデータ定義（明細テーブルと帳票ごとの項目）と既定の帳票メニュー（MainMenu）を読み込みます。
+        /// 製品のデータ定義（明細テーブルと帳票ごとの項目）と、新しい申告データが持つその他の表
+        /// （帳票メニュー MainMenu など）を読み込みます。
         /// </summary>
-        public void LoadDefinition(TextReader reader_, DataTable defaultMenu_)
+        public void LoadDefinition(TextReader reader_, DataSet defaultTables_)
         {
             _definition = DataDefinition.Read(reader_);
-            _defaultMenu = defaultMenu_;
+            _defaultTables = defaultTables_;
         }
 
         /// <summary>
@@ -213,9 +214,12 @@ namespace Hand.Fendevio.Lambda
         {
             this.SetT(new DataSet("HojinData"));
             this.CreateDefinedTables();
-            if (_defaultMenu != null)
+            if (_defaultTables != null)
             {
-                _t.Tables.Add(_defaultMenu.Copy());
+                foreach (DataTable table in _defaultTables.Tables)
+                {
+                    _t.Tables.Add(table.Copy());
+                }
             }
             this.FilePath = "";
             this.FileEdition = "";

@@ -30,6 +30,8 @@ namespace Infragistics.Win.Misc
 			}
 		}
 
+		public bool UseAppStyling { get; set; }
+
 		/// <summary>Space around the text: Width left and right, Height above and below.</summary>
 		public new Size Padding
 		{
@@ -44,6 +46,7 @@ namespace Infragistics.Win.Misc
 		public Appearance HeaderAppearance { get; set; }
 		public UIElementBorderStyle HeaderBorderStyle { get; set; }
 		public GroupBoxViewStyle ViewStyle { get; set; }
+		public bool UseAppStyling { get; set; }
 
 		void ISupportInitialize.BeginInit() { }
 		void ISupportInitialize.EndInit() { }

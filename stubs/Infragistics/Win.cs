@@ -56,7 +56,7 @@ namespace Infragistics.Win
 
 	public enum DefaultableBoolean { Default, True, False }
 
-	public enum GradientStyle { None, Vertical, GlassTop25, VerticalWithGlassLeft50 }
+	public enum GradientStyle { None, Vertical, GlassTop25, VerticalWithGlassLeft50, Horizontal }
 
 	public enum Alpha { Opaque, Transparent }
 

@@ -1,0 +1,43 @@
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+using Hand.Fendevio.Lambda;
+
+namespace Hand.Fendevio.Hojin27
+{
+    /// <summary>
+    /// あて名印刷：法人の住所と名称（御中）を A4 の用紙に印刷します。
+    /// </summary>
+    public class PrintAtenaDialog : Form
+    {
+        private readonly PrintDocument document = new PrintDocument { DocumentName = "あて名印刷" };
+
+        public PrintAtenaDialog()
+        {
+            Text = "あて名印刷";
+            Size = new Size(600, 800);
+            StartPosition = FormStartPosition.CenterParent;
+            Button buttonPrint = new Button { Text = "印刷", Width = 90 };
+            Button buttonClose = new Button { Text = "閉じる(ESC)", Width = 90, DialogResult = DialogResult.Cancel };
+            FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 40, FlowDirection = FlowDirection.RightToLeft };
+            buttons.Controls.AddRange(new Control[] { buttonClose, buttonPrint });
+            Controls.Add(new PrintPreviewControl { Dock = DockStyle.Fill, Document = document, Zoom = 0.5 });
+            Controls.Add(buttons);
+            CancelButton = buttonClose;
+            buttonPrint.Click += (sender, e) => document.Print();
+            document.PrintPage += PrintPage;
+        }
+
+        public DataManager DataManager { get; set; }
+
+        private void PrintPage(object sender, PrintPageEventArgs e)
+        {
+            e.Graphics.PageUnit = GraphicsUnit.Millimeter;
+            using (Font font = new Font("IPAGothic", 6f, GraphicsUnit.Millimeter))
+            {
+                e.Graphics.DrawString(DataManager["X_NOZEISHAADR"].S, font, Brushes.Black, new RectangleF(30f, 40f, 150f, 30f));
+                e.Graphics.DrawString(DataManager["X_NOZEISHANM"].S + "　御中", font, Brushes.Black, new RectangleF(40f, 80f, 150f, 30f));
+            }
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Lambda.Print;
+
+namespace Hand.Fendevio.Hojin27
+{
+    /// <summary>
+    /// 事業税基本情報
+    /// </summary>
+    class PrintC06550 : PrintClass
+    {
+        public PrintC06550(string id_, DataManager dm_)
+            : base(id_, dm_)
+        {
+            drawClasses.Add(new HojinDrawClass(id_, PrintHojin.PRINTDATADLL, dm_));
+        }
+    }
+}

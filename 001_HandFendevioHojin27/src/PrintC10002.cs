@@ -1,0 +1,17 @@
+using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Lambda.Print;
+
+namespace Hand.Fendevio.Hojin27
+{
+    /// <summary>
+    /// 科目明細末尾５口座明細
+    /// </summary>
+    class PrintC10002 : PrintClass
+    {
+        public PrintC10002(string id_, DataManager dm_)
+            : base(id_, dm_)
+        {
+            drawClasses.Add(new HojinDrawClass(id_, PrintHojin.PRINTDATADLL, dm_));
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Lambda.Print;
+
+namespace Hand.Fendevio.Hojin27
+{
+    /// <summary>
+    /// 別表十六（七）
+    /// </summary>
+    class PrintH16070 : PrintClass
+    {
+        public PrintH16070(string id_, DataManager dm_)
+            : base(id_, dm_)
+        {
+            drawClasses.Add(new HojinDrawClass(id_, PrintHojin.PRINTDATADLL, dm_));
+        }
+    }
+}
