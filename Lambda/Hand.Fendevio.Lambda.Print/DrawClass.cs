@@ -39,16 +39,10 @@ namespace Hand.Fendevio.Lambda.Print
         /// </summary>
         public delegate int DataRowNo();
 
-        /// <summary>
-        /// レコードごとのデータ加工
-        /// </summary>
-        public delegate void ProcessData(ref OutRecClass outrec_);
-
         #endregion
 
         #region レイアウトの寸法（mm）
 
-        private const float MM = 100f / 25.4f;
         private const float LEFT = 10f;
         private const float TOP = 24f;
         private const float PITCH = 5f;
@@ -77,6 +71,7 @@ namespace Hand.Fendevio.Lambda.Print
         private int maxPageNo;
         private bool isMaxPageNoSet;
         private int curPageNo = 1;
+        private float dotsPerMm;
         private string documentName;
         private List<List<Item>> pages;
         private Dictionary<string, int> placedRows;
@@ -194,24 +189,23 @@ namespace Hand.Fendevio.Lambda.Print
         }
 
         /// <summary>
-        /// 頁を印刷します（g_ の単位は 1/100 インチにします）。withCaptions_ が false なら値だけを印刷します。
+        /// 頁を描きます（g_ の単位はピクセル、dotsPerMm_ は 1mm のピクセル数）。withCaptions_ が false なら値だけを描きます。
         /// </summary>
-        internal void DrawPage(Graphics g_, int pageNo_, bool withCaptions_)
+        internal void DrawPage(Graphics g_, float dotsPerMm_, int pageNo_, bool withCaptions_)
         {
             List<Item> items = PageItems(pageNo_);
             curPageNo = pageNo_;
-            // Mono の GDI+ は単位が mm のとき文字の揃えを誤るので、1/100 インチで描きます。
-            g_.PageUnit = GraphicsUnit.Display;
+            dotsPerMm = dotsPerMm_;
 
             OutRecClass title = new OutRecClass(new FieldNameClass("PRINT_Title", DataKind.PRINTINFO));
             title.Range = new RectangleF(LEFT, 7f, 150f, 7f);
             title.Font = TitleFont;
-            title.Text[0] = DocumentName + "　" + ID;
+            title.Text[0] = DocumentName == ID ? ID : DocumentName + "　" + ID;
             bool isHeader = DrawHeader(ref title);
             if (isHeader && withCaptions_)
             {
                 Draw(g_, title);
-                g_.DrawLine(Pens.Gray, (LEFT + Margin.X) * MM, (21.5f + Margin.Y) * MM, (200f + Margin.X) * MM, (21.5f + Margin.Y) * MM);
+                g_.DrawLine(Pens.Gray, (LEFT + Margin.X) * dotsPerMm, (21.5f + Margin.Y) * dotsPerMm, (200f + Margin.X) * dotsPerMm, (21.5f + Margin.Y) * dotsPerMm);
             }
 
             foreach (Item item in items)
@@ -267,7 +261,7 @@ namespace Hand.Fendevio.Lambda.Print
             }
             RectangleF range = outrec_.Range;
             range.Offset(Margin);
-            range = new RectangleF(range.X * MM, range.Y * MM, range.Width * MM, range.Height * MM);
+            range = new RectangleF(range.X * dotsPerMm, range.Y * dotsPerMm, range.Width * dotsPerMm, range.Height * dotsPerMm);
             using (StringFormat format = new StringFormat())
             {
                 format.Alignment = outrec_.Position.Alignment;
@@ -277,21 +271,18 @@ namespace Hand.Fendevio.Lambda.Print
                 {
                     format.FormatFlags |= StringFormatFlags.NoWrap;
                 }
-                if (outrec_.IsVert)
+                // 文字の大きさもピクセルで（Mono は画像の解像度を文字の大きさに使わないため）
+                Font font = outrec_.Font ?? ValueFont;
+                float size = font.Unit == GraphicsUnit.Point ? font.Size * 25.4f / 72f : font.Size;
+                using (Font pixelFont = new Font(font.FontFamily, size * dotsPerMm, font.Style, GraphicsUnit.Pixel))
                 {
-                    format.FormatFlags |= StringFormatFlags.DirectionVertical;
+                    float stretch = outrec_.Stretch > 0f ? outrec_.Stretch : 1f;
+                    System.Drawing.Drawing2D.GraphicsState state = g_.Save();
+                    g_.TranslateTransform(range.X, range.Y);
+                    g_.ScaleTransform(stretch, 1f);
+                    g_.DrawString(text, pixelFont, Brushes.Black, new RectangleF(0f, 0f, range.Width / stretch, range.Height), format);
+                    g_.Restore(state);
                 }
-                float stretch = outrec_.Stretch > 0f ? outrec_.Stretch : 1f;
-                if (stretch == 1f)
-                {
-                    g_.DrawString(text, outrec_.Font ?? ValueFont, Brushes.Black, range, format);
-                    return;
-                }
-                System.Drawing.Drawing2D.GraphicsState state = g_.Save();
-                g_.TranslateTransform(range.X, range.Y);
-                g_.ScaleTransform(stretch, 1f);
-                g_.DrawString(text, outrec_.Font ?? ValueFont, Brushes.Black, new RectangleF(0f, 0f, range.Width / stretch, range.Height), format);
-                g_.Restore(state);
             }
         }
 
@@ -525,7 +516,7 @@ namespace Hand.Fendevio.Lambda.Print
             {
                 return id;
             }
-            foreach (string form in new string[] { id, id.Substring(0, 5) + "0", id.Substring(0, 4) + "00" })
+            foreach (string form in new string[] { id, id.Substring(0, 5) + "0" })
             {
                 if (DataManager.GetFormFields(form).Count > 0 || DataManager.T.Tables.Contains(form + "1"))
                 {

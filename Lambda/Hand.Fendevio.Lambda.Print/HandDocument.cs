@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Drawing.Text;
 using System.Linq;
 
 namespace Hand.Fendevio.Lambda.Print
@@ -10,6 +11,7 @@ namespace Hand.Fendevio.Lambda.Print
     /// </summary>
     public class HandDocument : PrintDocument
     {
+        private const float DPI = 200f;
         private List<DrawClass> drawClassList = new List<DrawClass>();
         private List<KeyValuePair<DrawClass, int>> pages;
         private int next;
@@ -71,10 +73,22 @@ namespace Hand.Fendevio.Lambda.Print
         {
             base.OnPrintPage(e);
             KeyValuePair<DrawClass, int> page = pages[next++];
-            // 用紙の左上を原点に（単位 1/100 インチ）
-            e.Graphics.PageUnit = GraphicsUnit.Display;
-            e.Graphics.TranslateTransform(-e.PageSettings.HardMarginX, -e.PageSettings.HardMarginY);
-            page.Key.DrawPage(e.Graphics, page.Value, PrintMode == PrintMode.Print);
+            // 頁は A4 の画像（200dpi）に描いてから用紙に描きます。Mono の GDI+ はプリンタとプレビューで
+            // 文字の位置の単位が違うので、どちらにも同じに描ける画像にします。
+            using (Bitmap image = new Bitmap(1654, 2339))
+            {
+                image.SetResolution(DPI, DPI);
+                using (Graphics g = Graphics.FromImage(image))
+                {
+                    g.Clear(Color.White);
+                    g.PageUnit = GraphicsUnit.Pixel;
+                    g.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
+                    page.Key.DrawPage(g, DPI / 25.4f, page.Value, PrintMode == PrintMode.Print);
+                }
+                // 用紙の左上を原点に（単位 1/100 インチ）
+                e.Graphics.PageUnit = GraphicsUnit.Display;
+                e.Graphics.DrawImage(image, new RectangleF(-e.PageSettings.HardMarginX, -e.PageSettings.HardMarginY, 827f, 1169f));
+            }
             e.HasMorePages = next < pages.Count;
         }
 

@@ -14,7 +14,7 @@ namespace Hand.Fendevio.MahoujinShared27
     /// </summary>
     /// <remarks>
     /// 表の列：0 番号、1 帳票名、2 範囲（ボタン）、3 提出用、4 入力、5 控用、6 カラー、7 区分、8 帳票ID。
-    /// 帳票は帳票メニュー（MainMenu）の区分から IsID が true のものを並べます。
+    /// 帳票は帳票メニュー（MainMenu）の区分の帳票を並べ、IsID が false のものは選べなくします。
     /// </remarks>
     public class HandPrintHakushiDialog : HandPrintDialogBase
     {
@@ -108,17 +108,20 @@ namespace Hand.Fendevio.MahoujinShared27
             DataTable menu = DataManager.T.Tables["MainMenu"];
             foreach (DataRow row in menu.Select(string.Empty, "SORT").Where(r => IsGroup(r, group_)))
             {
+                // 印刷できない帳票（IsID が false）も並べ、選べないようにします。
                 string id = Convert.ToString(row["ID"]);
-                if (!IsID(id, group_))
-                {
-                    continue;
-                }
-                bool isRange = RangeItems.ContainsKey(id) || IsRange(id);
+                bool isPrintable = IsID(id, group_);
+                bool isRange = isPrintable && (RangeItems.ContainsKey(id) || IsRange(id));
                 int index = grid_.Rows.Add(grid_.Rows.Count + 1, Convert.ToString(row["MEI"]), isRange ? "範囲" : "", false,
                     MahoujinShared.IsSelect(DataManager, id) ? "○" : "", false, true, group_, id);
-                if (!isRange)
+                if (!isPrintable)
                 {
-                    grid_.Rows[index].Cells[2] = new DataGridViewTextBoxCell { Value = "" };
+                    grid_.Rows[index].DefaultCellStyle.ForeColor = System.Drawing.Color.Gray;
+                    foreach (int column in new int[] { 3, 5, 6 })
+                    {
+                        ((DataGridViewDisableCheckBoxCell)grid_.Rows[index].Cells[column]).EnabledCell = false;
+                        ((DataGridViewDisableCheckBoxCell)grid_.Rows[index].Cells[column]).VisibleCell = false;
+                    }
                 }
             }
         }
@@ -211,7 +214,7 @@ namespace Hand.Fendevio.MahoujinShared27
         private void OnGridCellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             DataGridView grid = (DataGridView)sender;
-            if (e.RowIndex < 0 || e.ColumnIndex != 2 || !(grid[2, e.RowIndex] is DataGridViewButtonCell))
+            if (e.RowIndex < 0 || e.ColumnIndex != 2)
             {
                 return;
             }
