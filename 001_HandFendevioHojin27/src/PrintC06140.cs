@@ -1,41 +1,15 @@
-using System.Data;
-using System.Linq;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.Lambda.Print;
 
 namespace Hand.Fendevio.Hojin27
 {
     /// <summary>
     /// 通常科目出力項目情報：所得割の超過税率の都道府県（C060001 の C150 が 1）の一行ごとに一頁
     /// </summary>
-    class PrintC06140 : PrintClass
+    class PrintC06140 : HojinRowPrintClass
     {
         public PrintC06140(string id_, DataManager dm_)
-            : base(id_, dm_)
+            : base(id_, dm_, DB.C060001, "C150 = 1")
         {
-        }
-
-        /// <summary>
-        /// item_ は行の VIEWIDX（-1 は全ての行）
-        /// </summary>
-        public override void SetSelectedItems(int item_)
-        {
-            drawClasses.Add(new HojinRowDrawClass(ID, PrintHojin.PRINTDATADLL, DataManager,
-                Rows().Where(r => item_ < 1 || (int)r["VIEWIDX"] == item_).ToArray()));
-        }
-
-        /// <summary>
-        /// items_[i] は i 番目の行を印刷するか
-        /// </summary>
-        public override void SetSelectedItems(bool[] items_)
-        {
-            drawClasses.Add(new HojinRowDrawClass(ID, PrintHojin.PRINTDATADLL, DataManager,
-                Rows().Where((r, i) => i < items_.Length && items_[i]).ToArray()));
-        }
-
-        private DataRow[] Rows()
-        {
-            return DataManager.T.Tables[DB.C060001].Select("C150 = 1", "VIEWIDX");
         }
     }
 }

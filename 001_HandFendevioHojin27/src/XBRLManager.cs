@@ -19,14 +19,6 @@ namespace Hand.Fendevio.Hojin27
         public static readonly string[] XBRL_TABLES = { "XBRLBS", "XBRLPL", "XBRLSC", "XBRLSE", "XBRLNT" };
 
         /// <summary>
-        /// 申告データに財務諸表の表と科目の対応表が無ければ作ります。
-        /// </summary>
-        public static void SetXBRLTables(DataManager D_)
-        {
-            SetXBRLTables(D_.T);
-        }
-
-        /// <summary>
         /// 今年度版の財務諸表の様式（雛形）を取得します。申告データには表を（無ければ）作り、
         /// hinagataXBRLDataSet_ には表示方法（ComboKubun・ComboIndex）ごとのすべての様式の行を入れます。
         /// </summary>
@@ -36,7 +28,7 @@ namespace Hand.Fendevio.Hojin27
         /// </remarks>
         public static void SetHinagataXBRLDataSet(DataManager D_, DataSet hinagataXBRLDataSet_)
         {
-            SetXBRLTables(D_);
+            SetXBRLTables(D_.T);
             SetXBRLTables(hinagataXBRLDataSet_);
         }
 

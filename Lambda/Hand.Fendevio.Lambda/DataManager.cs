@@ -543,7 +543,7 @@ namespace Hand.Fendevio.Lambda
             {
                 foreach (DataColumn column in table.Columns)
                 {
-                    if (column.ColumnName.StartsWith("C") && !IsEmptyValue(Convert.ToString(row[column])))
+                    if (IsValueColumn(column) && !IsEmptyValue(Convert.ToString(row[column])))
                     {
                         return true;
                     }
@@ -552,11 +552,20 @@ namespace Hand.Fendevio.Lambda
             return false;
         }
 
+        /// <summary>
+        /// 明細の値の列（C と番号）か
+        /// </summary>
+        private static bool IsValueColumn(DataColumn column_)
+        {
+            string name = column_.ColumnName;
+            return name.Length > 1 && name[0] == 'C' && name.Skip(1).All(char.IsDigit);
+        }
+
         private void OnColumnChanged(object sender, DataColumnChangeEventArgs e)
         {
             this.MarkChanged();
             string table = e.Column.Table.TableName;
-            if (this.InvokeEvent && _calcDepth == 0 && e.Column.ColumnName.StartsWith("C") && table.Length > 6)
+            if (this.InvokeEvent && _calcDepth == 0 && IsValueColumn(e.Column) && table.Length > 6)
             {
                 this.Recalculate(table.Substring(0, 6), e);
             }
