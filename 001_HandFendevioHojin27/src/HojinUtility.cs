@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -68,6 +69,31 @@ namespace Hand.Fendevio.Hojin27
         }
 
         /// <summary>
+        /// 地方税の電子申告のチェックができるか（"1"）：eLTAX を利用し（K01000_T_1_1_40）、全ての事業所に
+        /// 地方公共団体コードがあり、全ての提出先（C060001 の C401、C200001 の C402）が選ばれていること。
+        /// </summary>
+        public static string IsTihozeiCheck(DataManager D_)
+        {
+            bool ok = D_["K01000_T_1_1_40"].I == 1
+                && Table_CJIGYO_0.LocalPublicGroupCodeCheck(D_, D_.MessageManKobetu) < 0
+                && D_.T.Tables["C060001"].Select("C401 = ''").Length == 0
+                && D_.T.Tables["C200001"].Select("C402 = ''").Length == 0;
+            return ok ? "1" : "0";
+        }
+
+        /// <summary>
+        /// 製品の既定の帳票メニュー（埋め込みリソース MenuData.xml）を読みます。
+        /// </summary>
+        public static void LoadMenu(MainMenuDataSet menu_)
+        {
+            using (StreamReader reader = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream("Hand.Fendevio.Hojin27.MenuData.xml"), Encoding.UTF8))
+            {
+                menu_.Clear();
+                menu_.ReadXml(reader);
+            }
+        }
+
+        /// <summary>
         /// 製品のデータ定義（埋め込みリソース DataDefinition.txt）と、新しい申告データが持つ帳票メニュー
         /// （MenuData.xml）と財務諸表の表を DataManager に渡します。
         /// </summary>
@@ -75,10 +101,7 @@ namespace Hand.Fendevio.Hojin27
         {
             Assembly assembly = Assembly.GetExecutingAssembly();
             MainMenuDataSet menu = new MainMenuDataSet();
-            using (StreamReader reader = new StreamReader(assembly.GetManifestResourceStream("Hand.Fendevio.Hojin27.MenuData.xml"), Encoding.UTF8))
-            {
-                menu.ReadXml(reader);
-            }
+            LoadMenu(menu);
             using (StreamReader reader = new StreamReader(assembly.GetManifestResourceStream("Hand.Fendevio.Hojin27.DataDefinition.txt"), Encoding.UTF8))
             {
                 XBRLManager.SetXBRLTables(menu);

@@ -47,7 +47,14 @@ namespace Hand.Fendevio.Hojin27
                 return;
             }
             //ログオンスプラッシュ
-            ShellExecute(IntPtr.Zero, "open", "Splash.exe", null, null, 5);
+            try
+            {
+                ShellExecute(IntPtr.Zero, "open", "Splash.exe", null, null, 5);
+            }
+            catch (DllNotFoundException)
+            {
+                // shell32 is Windows only: under Mono there is no splash and start goes on.
+            }
 
             Application.EnableVisualStyles();
             // Must run before any window is created, so it stays ahead of Application.Run.

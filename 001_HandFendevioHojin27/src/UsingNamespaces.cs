@@ -8,4 +8,33 @@ namespace Hand.Fendevio.FendevioShared { }
 namespace Hand.Fendevio.FendevioShared.FendevioSchemaCheck { }
 namespace Hand.Fendevio.Sch { }
 namespace Hand.Fendevio.Lambda.Miscs { }
-namespace Infragistics.Win.UltraWinToolbars { }
+
+// Types of the maker's e-filing master and depreciation libraries that the program's files name
+// only as the target of a using alias; nothing of them is used.
+namespace Hand.Fendevio.DenshiMaster
+{
+    class Encoder { }
+    class Decoder { }
+    class EnumConverter { }
+    class EnumUtility { }
+}
+namespace Hand.Fendevio.GenkaData
+{
+    class GenkaData { }
+}
+namespace Hand.Fendevio.Athena.DenshiMaster2
+{
+    /// <summary>
+    /// 電子申告のマスター（Master.xml）
+    /// </summary>
+    public static class MasterFileLibrary
+    {
+        /// <summary>
+        /// マスターの版（マスターが無ければ空）
+        /// </summary>
+        public static string GetMasterFileVersion()
+        {
+            return "";
+        }
+    }
+}

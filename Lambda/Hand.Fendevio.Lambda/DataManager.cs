@@ -208,6 +208,37 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
+        /// 帳票の明細テーブルの名前（帳票ID＋番号、番号順）
+        /// </summary>
+        public IList<string> GetFormTables(string formId_)
+        {
+            if (_definition == null)
+            {
+                return new List<string>();
+            }
+            return _definition.Tables.Keys
+                .Where(n => n.Length > formId_.Length && n.StartsWith(formId_) && n.Substring(formId_.Length).All(char.IsDigit))
+                .OrderBy(n => int.Parse(n.Substring(formId_.Length))).ToList();
+        }
+
+        /// <summary>
+        /// 定義された全ての明細テーブルの名前
+        /// </summary>
+        public IList<string> GetDefinedTables()
+        {
+            return _definition == null ? new List<string>() : _definition.Tables.Keys.ToList();
+        }
+
+        /// <summary>
+        /// 明細テーブルの設計行数（定義に無いテーブルは 0）
+        /// </summary>
+        public int GetDesignRowCount(string tableName_)
+        {
+            DataDefinition.TableDef def;
+            return _definition != null && _definition.Tables.TryGetValue(tableName_, out def) ? def.DesignRows : 0;
+        }
+
+        /// <summary>
         /// 新しい申告データを作成します。
         /// </summary>
         public void NewData()
@@ -236,6 +267,10 @@ namespace Hand.Fendevio.Lambda
         {
             _t.ExtendedProperties["Edition"] = this.Edition.ToString();
             _t.ExtendedProperties["Version"] = this.Version;
+            foreach (string key in FendevioData.ListFields)
+            {
+                _t.ExtendedProperties[key] = this[key].S;
+            }
 
             using (Stream file = File.Create(filePath_))
             {
@@ -272,6 +307,20 @@ namespace Hand.Fendevio.Lambda
             this.IsReadOnly = (File.GetAttributes(filePath_) & FileAttributes.ReadOnly) != 0;
             this.Modified = false;
             this.IsDataAlive = true;
+        }
+
+        /// <summary>
+        /// 申告データを閉じます（データの無い状態にします）。
+        /// </summary>
+        public void CloseData()
+        {
+            this.SetT(new DataSet("HojinData"));
+            this.FilePath = "";
+            this.FileEdition = "";
+            this.FileVersion = "";
+            this.IsReadOnly = false;
+            this.Modified = false;
+            this.IsDataAlive = false;
         }
 
         /// <summary>

@@ -16,6 +16,9 @@ namespace Hand.Fendevio.Lambda
         /// </summary>
         private static readonly MessageSetting[] LAMBDA_MESSAGES =
         {
+            Setting("M1", "確認", "データが変更されています。\r\n保存しますか？", "M1Yes", "M1Cancel", "M1Yes", "M1No", "M1Cancel"),
+            Setting("M3", "上書き保存", "読取専用のデータは上書き保存できません。\r\n名前を付けて保存してください。", "M3OK", "M3OK"),
+            Setting("M4", "データを開く", "データを開けませんでした。\r\n<0>\r\n<1>", "M4OK", "M4OK"),
             Setting("M64", "確認", "<0>", "M64OK", "M64OK"),
             Setting("M126", "バックアップ", "バックアップが終了しました。", "M126OK", "M126OK"),
             Setting("M129", "リストア", "リストアが終了しました。", "M129OK", "M129OK"),
@@ -57,11 +60,20 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
-        /// メッセージを表示します。sub_ は &lt;0&gt;、args_ はその後に入ります。
+        /// メッセージを表示します。sub_ は呼び出し元の区分の番号（"01" など）で、文には入りません。
+        /// args_ が &lt;0&gt; &lt;1&gt; … に入ります。
         /// </summary>
         public string MessageShow(string id_, string sub_, string[] args_)
         {
-            return this.MessageShow(id_, new string[] { sub_ }.Concat(args_).ToArray());
+            return this.MessageShow(id_, args_);
+        }
+
+        /// <summary>
+        /// メッセージを表示します。sub_ は呼び出し元の区分の番号（"01" など）、arg_ が &lt;0&gt; に入ります。
+        /// </summary>
+        public string MessageShow(string id_, string sub_, string arg_)
+        {
+            return this.MessageShow(id_, new string[] { arg_ });
         }
 
         /// <summary>
@@ -88,9 +100,9 @@ namespace Hand.Fendevio.Lambda
             return text_;
         }
 
-        private static MessageSetting Setting(string id_, string title_, string main_, string accept_, string cancel_)
+        private static MessageSetting Setting(string id_, string title_, string main_, string accept_, string cancel_, params string[] buttons_)
         {
-            return new MessageSetting { ID = id_, Title = title_, MessageMain = main_, AcceptButton = accept_, CancelButton = cancel_ };
+            return new MessageSetting { ID = id_, Title = title_, MessageMain = main_, AcceptButton = accept_, CancelButton = cancel_, Button = buttons_.ToList() };
         }
 
         /// <summary>

@@ -76,6 +76,10 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		public Appearance Appearance { get; set; }
+
+		/// <summary>The grid's bands: band 0 holds the grid's own columns.</summary>
+		public UltraGridBand[] Bands { get { return new UltraGridBand[] { new UltraGridBand(grid) }; } }
+
 		/// <summary>The bands given at design time; their columns name the captions and widths.</summary>
 		public List<UltraGridBand> BandsSerializer { get { return bandsSerializer; } }
 		public int MaxColScrollRegions { get; set; }
@@ -164,12 +168,19 @@ namespace Infragistics.Win.UltraWinGrid
 
 	public class UltraGridBand
 	{
-		private readonly ColumnsCollection columns = new ColumnsCollection();
+		private readonly ColumnsCollection columns;
 		private readonly BandHeader header = new BandHeader();
 
 		public UltraGridBand(string key_, int parentIndex_)
 		{
 			Key = key_;
+			columns = new ColumnsCollection(null);
+		}
+
+		internal UltraGridBand(UltraGrid grid_)
+		{
+			Key = "";
+			columns = new ColumnsCollection(grid_);
 		}
 
 		public string Key { get; private set; }
@@ -185,6 +196,24 @@ namespace Infragistics.Win.UltraWinGrid
 	public class ColumnsCollection
 	{
 		private readonly List<UltraGridColumn> columns = new List<UltraGridColumn>();
+		private readonly UltraGrid grid;
+
+		internal ColumnsCollection(UltraGrid grid_)
+		{
+			grid = grid_;
+		}
+
+		/// <summary>The grid's column with that key (a missing key throws).</summary>
+		public UltraGridColumn this[string key_]
+		{
+			get
+			{
+				DataGridViewColumn column = grid == null ? null : grid.Columns[key_];
+				if (column == null)
+					throw new KeyNotFoundException(key_);
+				return new UltraGridColumn(column);
+			}
+		}
 
 		public void AddRange(object[] columns_)
 		{
@@ -200,19 +229,56 @@ namespace Infragistics.Win.UltraWinGrid
 
 	public class UltraGridColumn
 	{
-		private readonly ColumnHeader header = new ColumnHeader();
+		private readonly ColumnHeader header;
+		private readonly DataGridViewColumn column;
 
-		public UltraGridColumn(string key_) { Key = key_; }
+		public UltraGridColumn(string key_)
+		{
+			Key = key_;
+			header = new ColumnHeader(null);
+		}
+
+		/// <summary>A column of a grid: its settings act on the grid's column.</summary>
+		internal UltraGridColumn(DataGridViewColumn column_)
+		{
+			Key = column_.Name;
+			column = column_;
+			header = new ColumnHeader(column_);
+		}
 
 		public string Key { get; private set; }
 		public ColumnHeader Header { get { return header; } }
 		public int Width { get; set; }
+
+		public bool Hidden
+		{
+			get { return column != null && !column.Visible; }
+			set { if (column != null) column.Visible = !value; }
+		}
 	}
 
 	public class ColumnHeader
 	{
-		public string Caption { get; set; }
-		public int VisiblePosition { get; set; }
+		private readonly DataGridViewColumn column;
+		private string caption;
+		private int visiblePosition;
+
+		internal ColumnHeader(DataGridViewColumn column_)
+		{
+			column = column_;
+		}
+
+		public string Caption
+		{
+			get { return column == null ? caption : column.HeaderText; }
+			set { if (column == null) caption = value; else column.HeaderText = value; }
+		}
+
+		public int VisiblePosition
+		{
+			get { return column == null ? visiblePosition : column.DisplayIndex; }
+			set { if (column == null) visiblePosition = value; else column.DisplayIndex = Math.Min(value, column.DataGridView.Columns.Count - 1); }
+		}
 	}
 
 	public class RowsCollection : IEnumerable<UltraGridRow>

@@ -9,14 +9,34 @@ namespace Infragistics.Win.UltraWinToolTip
 	{
 		private readonly ToolTip toolTip = new ToolTip();
 
+		/// <summary>Whether the tool tips show.</summary>
+		public bool Enabled
+		{
+			get { return toolTip.Active; }
+			set { toolTip.Active = value; }
+		}
+
 		public void SetUltraToolTip(Control control_, UltraToolTipInfo info_)
 		{
-			toolTip.SetToolTip(control_, info_ == null ? null : info_.ToolTipText);
+			toolTip.SetToolTip(control_, info_ == null || info_.Enabled == DefaultableBoolean.False ? null : info_.ToolTipText);
 		}
 	}
 
 	public class UltraToolTipInfo
 	{
+		public UltraToolTipInfo()
+		{
+		}
+
+		public UltraToolTipInfo(string toolTipText_, ToolTipImage toolTipImage_, string toolTipTitle_, DefaultableBoolean enabled_)
+		{
+			ToolTipText = toolTipText_;
+			ToolTipTitle = toolTipTitle_;
+			Enabled = enabled_;
+		}
+
 		public string ToolTipText { get; set; }
+		public string ToolTipTitle { get; set; }
+		public DefaultableBoolean Enabled { get; set; }
 	}
 }

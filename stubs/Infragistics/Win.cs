@@ -56,9 +56,13 @@ namespace Infragistics.Win
 
 	public enum DefaultableBoolean { Default, True, False }
 
-	public enum GradientStyle { None, Vertical, GlassTop25, VerticalWithGlassLeft50, Horizontal }
+	public enum GradientStyle { None, Vertical, GlassTop25, VerticalWithGlassLeft50, Horizontal, VertSplit3DBorder, VertSplit3DGlossy }
 
 	public enum Alpha { Opaque, Transparent }
 
 	public enum UIElementBorderStyle { None, Rounded4 }
+
+	public enum UIElementButtonStyle { Default, Borderless }
+
+	public enum ToolTipImage { Default, None }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 
-namespace Hand.Fendevio.Hojin27
+namespace Hand.Fendevio.Lambda
 {
     /// <summary>
     /// 帳票メニュー（MainMenu テーブル）の型付きデータセット。MenuData.xml / MenuData_Yotei.xml を ReadXml で読みます。

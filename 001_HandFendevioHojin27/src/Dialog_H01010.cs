@@ -1,0 +1,17 @@
+using System;
+using Hand.Fendevio.Lambda;
+
+namespace Hand.Fendevio.Hojin27
+{
+	/// <summary>
+	/// 「別表一（一）」のダイアログ
+	/// </summary>
+	public class Dialog_H01010 : FormDialogBaseHojin
+	{
+		public Dialog_H01010(DataManager dataManager_, String formName_)
+			: base(dataManager_, formName_)
+		{
+			this.Title = "別表一（一）";
+		}
+	}
+}

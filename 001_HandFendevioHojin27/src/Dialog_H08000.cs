@@ -1,0 +1,17 @@
+using System;
+using Hand.Fendevio.Lambda;
+
+namespace Hand.Fendevio.Hojin27
+{
+	/// <summary>
+	/// 「別表八（一）」のダイアログ
+	/// </summary>
+	public class Dialog_H08000 : FormDialogBaseHojin
+	{
+		public Dialog_H08000(DataManager dataManager_, String formName_)
+			: base(dataManager_, formName_)
+		{
+			this.Title = "別表八（一）";
+		}
+	}
+}

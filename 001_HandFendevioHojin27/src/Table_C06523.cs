@@ -1,0 +1,15 @@
+using Hand.Fendevio.Lambda;
+
+namespace Hand.Fendevio.Hojin27
+{
+	/// <summary>
+	/// 「外形標準課税 付表二」の入力画面
+	/// </summary>
+	public class Table_C06523 : FormMDIBase
+	{
+		public Table_C06523(DataManager dataManager_)
+		{
+			this.D = dataManager_;
+		}
+	}
+}

@@ -1,0 +1,49 @@
+using Hand.Fendevio.Lambda;
+
+namespace Hand.Fendevio.Hojin27
+{
+	/// <summary>
+	/// 「申告税額」の入力画面
+	/// </summary>
+	public class Table_C06900 : FormMDIBase
+	{
+		public Table_C06900(DataManager dataManager_)
+		{
+			this.D = dataManager_;
+		}
+
+		/// <summary>
+		/// 明細の行（0～9）の番号。行の項目でなければ -1。
+		/// </summary>
+		/// <remarks>行 i は C06900_T_1_(2～4)_(i+1) です。</remarks>
+		public static int GetRowIndexC06900(string fno_)
+		{
+			string[] parts = fno_.Split('_');
+			int line, number;
+			if (parts.Length != 5 || parts[0] != "C06900" || parts[2] != "1"
+				|| !int.TryParse(parts[3], out line) || !int.TryParse(parts[4], out number) || line < 2 || line > 4 || number < 1 || number > 10)
+			{
+				return -1;
+			}
+			return number - 1;
+		}
+
+		/// <summary>
+		/// 明細の行（0～9）の項目のキー
+		/// </summary>
+		public static string[] GetRowFieldNoC06900(int index_)
+		{
+			return new string[] { "C06900_T_1_2_" + (index_ + 1), "C06900_T_1_3_" + (index_ + 1), "C06900_T_1_4_" + (index_ + 1) };
+		}
+
+		/// <summary>
+		/// 行を上（up_）または下へ動かした後の、同じ列の項目のキー
+		/// </summary>
+		public static string GetMoveFieldNoC06900(string fno_, bool up_)
+		{
+			string[] parts = fno_.Split('_');
+			parts[4] = (int.Parse(parts[4]) + (up_ ? -1 : 1)).ToString();
+			return string.Join("_", parts);
+		}
+	}
+}

@@ -1,0 +1,39 @@
+using System.Windows.Forms;
+using Hand.Fendevio.Lambda;
+
+namespace Hand.Fendevio.Hojin27
+{
+	/// <summary>
+	/// 「付表七」の入力画面
+	/// </summary>
+	/// <remarks>項目と明細は帳票 C06000 のデータです。</remarks>
+	public class Table_C07001 : FormMDIBase
+	{
+		public Table_C07001(DataManager dataManager_)
+		{
+			this.dataGridView1 = this.CreateRowPageList("C060001", "KenMei", "C2");
+			this.D = dataManager_;
+		}
+
+		/// <summary>
+		/// 項目と明細を持つ帳票のID
+		/// </summary>
+		public override string FormId
+		{
+			get { return "C06000"; }
+		}
+
+		/// <summary>
+		/// 事業所の一覧（列 KenMei は都道府県名）。選んだ事業所の行に移ります。
+		/// </summary>
+		public DataGridView dataGridView1;
+
+		/// <summary>
+		/// 表示している頁（明細の行、0 から）
+		/// </summary>
+		public int ViewIdx
+		{
+			get { return System.Math.Max(0, this.GetAllActiveRowIndex()); }
+		}
+	}
+}

@@ -1,0 +1,30 @@
+using System.Windows.Forms;
+using Hand.Fendevio.Lambda;
+
+namespace Hand.Fendevio.Hojin27
+{
+	/// <summary>
+	/// 「議員等報酬 資金 係数」の入力画面
+	/// </summary>
+	public class Table_C20000 : FormMDIBase
+	{
+		public Table_C20000(DataManager dataManager_)
+		{
+			this.dataGridView1 = this.CreateRowPageList("C200001", "KenMei", "C4");
+			this.D = dataManager_;
+		}
+
+		/// <summary>
+		/// 事業所の一覧（列 KenMei は都道府県名）。選んだ事業所の行に移ります。
+		/// </summary>
+		public DataGridView dataGridView1;
+
+		/// <summary>
+		/// 表示している頁（明細の行、0 から）
+		/// </summary>
+		public int ViewIdx
+		{
+			get { return System.Math.Max(0, this.GetAllActiveRowIndex()); }
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using Hand.Fendevio.Lambda;
+
+namespace Hand.Fendevio.Hojin27
+{
+	/// <summary>
+	/// 「別表十一（二）」の入力画面
+	/// </summary>
+	public class Table_H11020 : FormMDIBase
+	{
+		public Table_H11020(DataManager dataManager_)
+		{
+			this.D = dataManager_;
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using Hand.Fendevio.Lambda;
+
+namespace Hand.Fendevio.Hojin27
+{
+	/// <summary>
+	/// 「納付書（市町村）」の入力画面
+	/// </summary>
+	/// <remarks>項目と明細は帳票 C20000 のデータです。</remarks>
+	public class Table_NSICHO : FormMDIBase
+	{
+		public Table_NSICHO(DataManager dataManager_)
+		{
+			this.D = dataManager_;
+		}
+
+		/// <summary>
+		/// 項目と明細を持つ帳票のID
+		/// </summary>
+		public override string FormId
+		{
+			get { return "C20000"; }
+		}
+	}
+}
