@@ -46,14 +46,10 @@ namespace Hand.Fendevio.Lambda.Controls
     }
 
     /// <summary>
-    /// 選択肢の入力（値は選んだ位置）
+    /// 選択肢の入力（値は選んだ位置。選択肢が無ければ入力した文字）
     /// </summary>
     public class laComboBox : ComboBox, ILaEditor
     {
-        public laComboBox()
-        {
-            this.DropDownStyle = ComboBoxStyle.DropDownList;
-        }
 
         public Cell Cell { get; set; }
         public int CurrentRecordNum { get; set; }
@@ -63,12 +59,21 @@ namespace Hand.Fendevio.Lambda.Controls
 
         public void SetValue(string value_)
         {
+            if (this.Items.Count == 0)
+            {
+                this.Text = value_;
+                return;
+            }
             int index;
             this.SelectedIndex = int.TryParse(value_, out index) && index >= 0 && index < this.Items.Count ? index : -1;
         }
 
         public string GetValue()
         {
+            if (this.Items.Count == 0)
+            {
+                return this.Text;
+            }
             return this.SelectedIndex < 0 ? "" : this.SelectedIndex.ToString();
         }
     }

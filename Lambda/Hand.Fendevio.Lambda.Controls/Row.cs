@@ -78,7 +78,7 @@ namespace Hand.Fendevio.Lambda.Controls
         /// </summary>
         internal void Build(ICollection<Cell> editorCells_)
         {
-            string title = string.Join("　", _fixedCells.Select(f => f.Text).Where(t => t != ""));
+            string title = _fixedCells.Select(f => f.Text).FirstOrDefault(t => t != "") ?? "";
             _title.Text = title;
             _title.Height = title == "" ? 0 : 20;
             _gridCells = _cells.Where(c => !editorCells_.Contains(c)).ToList();

@@ -194,12 +194,21 @@ namespace Hand.Fendevio.Lambda
                 }
             }
 
+            // 項目に結び付かない入力コントロール（明細の中の入力用など）は使いません。
+            foreach (Control control in named.Values)
+            {
+                if (!(control is laButton) && ((ILaEditor)control).Cell == null)
+                {
+                    control.Visible = false;
+                }
+            }
             foreach (Row row in _rows)
             {
                 row.MDI = this;
                 row.DataManager = this.D;
                 row.Build(editorCells);
                 this.WireRow(row);
+                this.MoveBesideEditors(row);
             }
             foreach (RowList list in _rowLists)
             {
@@ -404,6 +413,13 @@ namespace Hand.Fendevio.Lambda
             editor_.Cell = cell_;
             _editors[cell_.FNo] = editor_;
             Control control = (Control)editor_;
+            if (cell_.Caption != "" && control.Parent != null)
+            {
+                // 見出しを持たないコントロールには、左に見出しを付けます。
+                Label caption = new Label { Text = cell_.Caption, AutoSize = false, TextAlign = ContentAlignment.MiddleRight };
+                caption.Bounds = new Rectangle(Math.Max(0, control.Left - 124), control.Top, Math.Min(120, control.Left), Math.Max(20, Math.Min(control.Height, 24)));
+                control.Parent.Controls.Add(caption);
+            }
             control.Enter += (sender, e) => this.EnterCell(sender, cell_, null, -1);
             if (editor_ is laTextBox)
             {
@@ -433,6 +449,21 @@ namespace Hand.Fendevio.Lambda
                     button.Enter += (sender, e) => this.EnterCell(sender, cell_, null, -1);
                 }
             }
+        }
+
+        /// <summary>
+        /// 画面の設計で入力コントロールと重なる Row の表を、入力コントロールの右に置きます。
+        /// </summary>
+        private void MoveBesideEditors(Row row_)
+        {
+            Rectangle[] bounds = _editors.Values.Select(e => (Control)e).Where(c => c.Parent == row_.Parent && c.Bounds.IntersectsWith(row_.Bounds))
+                .Select(c => c.Bounds).ToArray();
+            if (bounds.Length == 0 || row_.Dock != DockStyle.None)
+            {
+                return;
+            }
+            int left = bounds.Max(b => b.Right) + 12;
+            row_.Bounds = new Rectangle(left, row_.Top, Math.Max(row_.Width, 420), Math.Max(row_.Height, row_.PreferredGridHeight));
         }
 
         private void CommitEditor(ILaEditor editor_)

@@ -208,8 +208,8 @@ namespace Hand.Fendevio.Lambda
                 new string[] { "ツール(&T)", "設定", "デバッグ画面", "RowDataMonitor", "ＤＢデータ作成" },
                 new string[] { "ヘルプ(&H)", "目次", "バージョン情報", "SystemInfo" },
             };
-            UltraToolbar standard = this.ultraToolbarsManager1.Toolbars.AddToolbar("標準");
             UltraToolbar recalc = this.ultraToolbarsManager1.Toolbars.AddToolbar(RECALC_TOOLBAR);
+            UltraToolbar standard = this.ultraToolbarsManager1.Toolbars.AddToolbar("標準");
             foreach (string[] menu in menus)
             {
                 PopupMenuTool popup = new PopupMenuTool(menu[0]);
@@ -303,6 +303,7 @@ namespace Hand.Fendevio.Lambda
 
         protected override void OnLoad(EventArgs e)
         {
+            this.Bounds = Screen.PrimaryScreen.WorkingArea;
             this.WindowState = FormWindowState.Maximized;
             this.ArrangeLayout();
             this.IniFileMove();
@@ -320,6 +321,12 @@ namespace Hand.Fendevio.Lambda
         /// </summary>
         private void ArrangeLayout()
         {
+            // ペインを隠す（自動で隠す）ことはしないので、その領域は使いません。
+            foreach (Control control in new Control[] { this._FormMainBaseAutoHideControl, this._FormMainBaseUnpinnedTabAreaTop,
+                this._FormMainBaseUnpinnedTabAreaBottom, this._FormMainBaseUnpinnedTabAreaLeft, this._FormMainBaseUnpinnedTabAreaRight })
+            {
+                control.Visible = false;
+            }
             Control mdiClient = this.Controls.OfType<MdiClient>().FirstOrDefault();
             List<Control> order = new List<Control> { this.UCDataListRecentOpen };
             if (mdiClient != null)

@@ -14,7 +14,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 	{
 		private readonly TabGroupSettings tabGroupSettings = new TabGroupSettings();
 		private readonly TabSettings tabSettings = new TabSettings();
-		private readonly ToolStrip strip = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden };
+		private readonly ToolStrip strip = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, Visible = false };
 		private Form mdiParent;
 
 		public TabGroupSettings TabGroupSettings { get { return tabGroupSettings; } }
@@ -38,18 +38,19 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 			foreach (Form child in mdiParent.MdiChildren)
 			{
 				Form target = child;
-				if (!child.IsDisposed && child.Visible)
+				if (child.IsDisposed)
 				{
-					ToolStripButton button = new ToolStripButton(child.Text) { Checked = child == mdiParent.ActiveMdiChild };
-					button.Click += (sender, e) => target.Activate();
-					strip.Items.Add(button);
-					child.FormClosed -= ChildClosed;
-					child.FormClosed += ChildClosed;
-					if (child.WindowState != FormWindowState.Maximized)
-					{
-						child.WindowState = FormWindowState.Maximized;
-					}
+					continue;
 				}
+				if (child.WindowState != FormWindowState.Maximized)
+				{
+					child.WindowState = FormWindowState.Maximized;
+				}
+				child.FormClosed -= ChildClosed;
+				child.FormClosed += ChildClosed;
+				ToolStripButton button = new ToolStripButton(child.Text) { Checked = child == mdiParent.ActiveMdiChild };
+				button.Click += (sender, e) => target.Activate();
+				strip.Items.Add(button);
 			}
 			strip.Visible = strip.Items.Count > 0;
 		}

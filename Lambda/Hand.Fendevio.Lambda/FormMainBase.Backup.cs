@@ -30,22 +30,5 @@ namespace Hand.Fendevio.Lambda
         protected void ZeirishiIkkatuProc(FormSearch f_, DataListColumnSetEventHandler columnSet_)
         {
         }
-
-        /// <summary>
-        /// データ繰越・修正申告・予定申告のデータ作成
-        /// </summary>
-        protected void FormKurikoshiShowProc(FormKurikoshiBase f_, Action<DataManager> convert_, string title_, string helpCode_, DialogPropertyEdit property_)
-        {
-            f_.Text = title_;
-            f_.ShowDialog(this);
-        }
-
-        /// <summary>
-        /// 設定の画面を表示します。
-        /// </summary>
-        protected void OptionFormShowProc(FormOptionSetting f_)
-        {
-            f_.ShowDialog(this);
-        }
     }
 }
