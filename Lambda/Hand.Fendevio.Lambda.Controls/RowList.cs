@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Hand.Fendevio.Lambda.Controls
@@ -84,7 +85,10 @@ namespace Hand.Fendevio.Lambda.Controls
             this.Header.FixedCells.Clear();
             this.Header.FixedCells.AddRange(_headerFixedCells);
             this.Header.Build(editorCells_);
-            this.Header.Height = _headerCells.Count + _headerFixedCells.Count == 0 ? 0 : this.Header.PreferredGridHeight;
+            // 見出しに入力コントロールがあれば、画面の設計の見出しの高さをそのコントロールに空けます。
+            int editorSpace = _headerCells.Any(c => editorCells_.Contains(c)) ? this.HeaderHeight : 0;
+            this.Header.Padding = new Padding(0, editorSpace, 0, 0);
+            this.Header.Height = _headerCells.Count + _headerFixedCells.Count == 0 ? 0 : editorSpace + this.Header.PreferredGridHeight;
             this.Footer.Cells.Clear();
             this.Footer.Cells.AddRange(_footerCells);
             this.Footer.FixedCells.Clear();

@@ -42,6 +42,14 @@ namespace Hand.Fendevio.Lambda
         private DataSet _defaultTables;
         private List<ICalculate> _calculators;
         private int _calcDepth;
+        private readonly HashSet<string> _calculatedKeys = new HashSet<string>();
+        private readonly HashSet<string> _overridableKeys = new HashSet<string>();
+
+        /// <summary>
+        /// テーブルを持つ DataManager（明細の行から DataManager を探すため）
+        /// </summary>
+        internal static readonly System.Runtime.CompilerServices.ConditionalWeakTable<DataTable, DataManager> Owners
+            = new System.Runtime.CompilerServices.ConditionalWeakTable<DataTable, DataManager>();
 
         #endregion
 
@@ -359,6 +367,8 @@ namespace Hand.Fendevio.Lambda
             {
                 return;
             }
+            Owners.Remove(table_);
+            Owners.Add(table_, this);
             table_.ColumnChanged += this.OnColumnChanged;
             table_.RowChanged += (sender, e) => this.MarkChanged();
             table_.RowDeleted += (sender, e) => this.MarkChanged();
@@ -406,6 +416,10 @@ namespace Hand.Fendevio.Lambda
 
         internal void SetFieldValue(string key_, string value_)
         {
+            if (_calcDepth > 0 && !IsEmptyValue(value_))
+            {
+                _calculatedKeys.Add(key_);
+            }
             DataRow row = this.GetOrAddField(key_);
             if ((string)row["VALUE"] != value_)
             {
@@ -602,6 +616,23 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
+        /// 演算で値が入り、利用者が上書きできない項目か（キー、明細は「テーブル名.列名」）。
+        /// 演算が値（空・0 以外）を書いた項目のうち、演算が利用者の入力を残す（DataFieldInputCheck）もの以外です。
+        /// </summary>
+        public bool IsCalculated(string key_)
+        {
+            return _calculatedKeys.Contains(key_) && !_overridableKeys.Contains(key_);
+        }
+
+        /// <summary>
+        /// 演算が利用者の入力を残す項目として覚えます（Utility.DataFieldInputCheck が呼びます）。
+        /// </summary>
+        internal void MarkOverridable(string key_)
+        {
+            _overridableKeys.Add(key_);
+        }
+
+        /// <summary>
         /// 明細の値の列（C と番号）か
         /// </summary>
         private static bool IsValueColumn(DataColumn column_)
@@ -613,6 +644,10 @@ namespace Hand.Fendevio.Lambda
         private void OnColumnChanged(object sender, DataColumnChangeEventArgs e)
         {
             this.MarkChanged();
+            if (_calcDepth > 0 && !IsEmptyValue(Convert.ToString(e.ProposedValue, System.Globalization.CultureInfo.InvariantCulture)))
+            {
+                _calculatedKeys.Add(e.Column.Table.TableName + "." + e.Column.ColumnName);
+            }
             string table = e.Column.Table.TableName;
             if (this.InvokeEvent && _calcDepth == 0 && IsValueColumn(e.Column) && table.Length > 6)
             {

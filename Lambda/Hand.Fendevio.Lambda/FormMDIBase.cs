@@ -49,6 +49,11 @@ namespace Hand.Fendevio.Lambda
         #region 変数
 
         /// <summary>
+        /// 入力できないセルの背景
+        /// </summary>
+        private static readonly Color READONLY_COLOR = Color.FromArgb(235, 235, 235);
+
+        /// <summary>
         /// 画面の大きさ（スクロールの範囲）を決めるコントロール
         /// </summary>
         protected Control DummyScrollControl;
@@ -413,12 +418,19 @@ namespace Hand.Fendevio.Lambda
             editor_.Cell = cell_;
             _editors[cell_.FNo] = editor_;
             Control control = (Control)editor_;
-            if (cell_.Caption != "" && control.Parent != null)
+            if (cell_.Caption != "" && control.Parent != null && (control.Left >= 80 || control.Top >= 14))
             {
-                // 見出しを持たないコントロールには、左に見出しを付けます。
+                // 見出しを持たないコントロールには、左（余地が無ければ上）に見出しを付けます。
                 Label caption = new Label { Text = cell_.Caption, AutoSize = false, TextAlign = ContentAlignment.MiddleRight };
-                caption.Bounds = new Rectangle(Math.Max(0, control.Left - 124), control.Top, Math.Min(120, control.Left), Math.Max(20, Math.Min(control.Height, 24)));
+                caption.Bounds = control.Left >= 80
+                    ? new Rectangle(Math.Max(0, control.Left - 124), control.Top, Math.Min(120, control.Left - 4), Math.Max(20, Math.Min(control.Height, 24)))
+                    : new Rectangle(control.Left, control.Top - 14, control.Width, 14);
+                if (control.Left < 80)
+                {
+                    caption.TextAlign = ContentAlignment.BottomLeft;
+                }
                 control.Parent.Controls.Add(caption);
+                caption.BringToFront();
             }
             control.Enter += (sender, e) => this.EnterCell(sender, cell_, null, -1);
             if (editor_ is laTextBox)
@@ -610,7 +622,8 @@ namespace Hand.Fendevio.Lambda
                         DataGridViewCell cell = row.Grid[1, i];
                         cell.Value = this.FormatField(fNo);
                         FieldAttribute attribute = this.D[fNo].A;
-                        cell.ReadOnly = this.D.IsReadOnly || IsLocked(attribute);
+                        cell.ReadOnly = this.D.IsReadOnly || IsLocked(attribute) || this.D.IsCalculated(fNo);
+                        cell.Style.BackColor = cell.ReadOnly ? READONLY_COLOR : Color.Empty;
                         cell.Style.ForeColor = this.AttributeColor(attribute);
                         cell.Style.Alignment = this.KindOf(fNo) == 's' ? DataGridViewContentAlignment.MiddleLeft : DataGridViewContentAlignment.MiddleRight;
                     }
@@ -651,7 +664,8 @@ namespace Hand.Fendevio.Lambda
                     cell.Value = value is decimal ? FormatAmount((decimal)value) : Convert.ToString(value, CultureInfo.InvariantCulture);
                     FieldAttribute attribute = rows[r].Table.Columns.Contains("A_" + column) && rows[r]["A_" + column] is int
                         ? (FieldAttribute)(int)rows[r]["A_" + column] : FieldAttribute.Normal;
-                    cell.ReadOnly = this.D.IsReadOnly || IsLocked(attribute);
+                    cell.ReadOnly = this.D.IsReadOnly || IsLocked(attribute) || this.D.IsCalculated(rows[r].Table.TableName + "." + column);
+                    cell.Style.BackColor = cell.ReadOnly ? READONLY_COLOR : Color.Empty;
                     cell.Style.ForeColor = this.AttributeColor(attribute);
                     cell.Style.Alignment = value is string ? DataGridViewContentAlignment.MiddleLeft : DataGridViewContentAlignment.MiddleRight;
                 }
@@ -842,15 +856,29 @@ namespace Hand.Fendevio.Lambda
             }
         }
 
+        /// <summary>
+        /// 入力の後に、この画面と（メイン画面の中なら）開いている全ての画面を表示し直します。
+        /// </summary>
         private void BeginReDraw()
         {
+            MethodInvoker redraw = () =>
+            {
+                if (this.MdiParentForm != null)
+                {
+                    this.MdiParentForm.RedrawMDIChildren();
+                }
+                else
+                {
+                    this.ReDraw();
+                }
+            };
             if (this.IsHandleCreated)
             {
-                this.BeginInvoke((MethodInvoker)this.ReDraw);
+                this.BeginInvoke(redraw);
             }
             else
             {
-                this.ReDraw();
+                redraw();
             }
         }
 

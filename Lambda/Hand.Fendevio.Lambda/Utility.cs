@@ -105,6 +105,11 @@ namespace Hand.Fendevio.Lambda
         /// </summary>
         public static bool DataFieldInputCheck(DataRow row_, string column_)
         {
+            DataManager owner;
+            if (DataManager.Owners.TryGetValue(row_.Table, out owner))
+            {
+                owner.MarkOverridable(row_.Table.TableName + "." + column_);
+            }
             return (FieldAttribute)row_["A_" + column_] != FieldAttribute.Input;
         }
 
@@ -113,6 +118,7 @@ namespace Hand.Fendevio.Lambda
         /// </summary>
         public static bool DataFieldInputCheck(DataManager D_, string key_)
         {
+            D_.MarkOverridable(key_);
             return D_[key_].A != FieldAttribute.Input;
         }
 

@@ -28,7 +28,13 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 				mdiParent = value;
 				mdiParent.Controls.Add(strip);
 				strip.SendToBack();
-				mdiParent.MdiChildActivate += (sender, e) => Refresh();
+				mdiParent.MdiChildActivate += (sender, e) =>
+				{
+					Refresh();
+					// The new child is maximized once its activation is over.
+					if (mdiParent.IsHandleCreated)
+						mdiParent.BeginInvoke((MethodInvoker)Refresh);
+				};
 			}
 		}
 
@@ -42,10 +48,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 				{
 					continue;
 				}
-				if (child.WindowState != FormWindowState.Maximized)
-				{
-					child.WindowState = FormWindowState.Maximized;
-				}
+				Fill(child);
 				child.FormClosed -= ChildClosed;
 				child.FormClosed += ChildClosed;
 				ToolStripButton button = new ToolStripButton(child.Text) { Checked = child == mdiParent.ActiveMdiChild };
@@ -54,6 +57,24 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 			}
 			strip.Visible = strip.Items.Count > 0;
 		}
+
+		/// <summary>The child takes the whole MDI area (as a tab page does).</summary>
+		private void Fill(Form child_)
+		{
+			MdiClient client = null;
+			foreach (Control control in mdiParent.Controls)
+				if (control is MdiClient)
+					client = (MdiClient)control;
+			if (client == null || child_.WindowState != FormWindowState.Normal)
+				return;
+			if (!resizeHooked)
+			{
+				resizeHooked = true;
+				client.Resize += (sender, e) => { foreach (Form f in mdiParent.MdiChildren) Fill(f); };
+			}
+			child_.Bounds = new System.Drawing.Rectangle(0, 0, client.ClientSize.Width - 4, client.ClientSize.Height - 4);
+		}
+		private bool resizeHooked;
 
 		private void ChildClosed(object sender, FormClosedEventArgs e)
 		{

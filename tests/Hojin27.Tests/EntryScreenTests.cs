@@ -1,0 +1,101 @@
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Hand.Fendevio.Hojin27;
+using Hand.Fendevio.Lambda;
+using Xunit;
+
+namespace Hojin27.Tests
+{
+	/// <summary>The entry screens under Xvfb: opened from the forms' tools, typed into, rows edited.</summary>
+	public class EntryScreenTests
+	{
+		/// <summary>Types a value into the field/value grid of a screen, as a user does.</summary>
+		private static void Type(FormMDIBase screen_, string key_, string text_)
+		{
+			DataGridView grid = Gui.Controls(screen_).OfType<DataGridView>().First(g => g.Columns.Count == 2
+				&& g.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells[0].Value == key_));
+			DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == key_);
+			grid.Focus();
+			grid.CurrentCell = row.Cells[1];
+			Assert.True(grid.BeginEdit(true), key_ + " is read-only");
+			grid.EditingControl.Text = text_;
+			grid.EndEdit();
+			Gui.Pump(200);
+		}
+
+		private static string Shown(FormMDIBase screen_, string key_)
+		{
+			return Gui.Controls(screen_).OfType<DataGridView>().SelectMany(g => g.Rows.Cast<DataGridViewRow>())
+				.First(r => r.Cells.Count == 2 && (string)r.Cells[0].Value == key_).Cells[1].Value as string;
+		}
+
+		[Fact]
+		public void AmountTypedIntoOneFormChangesAnotherOpenForm()
+		{
+			using (FormMain main = Gui.StartMain())
+			{
+				Gui.Run(() => main.NewData());
+				Gui.Run(() => Gui.Click(main, "H01010_HOJIN"));
+				FormMDIBase h01010 = main.SearchChildForm("H01010_HOJIN");
+				Gui.Run(() => Gui.Click(main, "H04000_HOJIN"));
+				FormMDIBase h04000 = (FormMDIBase)main.ActiveMdiChild;
+				Assert.Equal("H04000_HOJIN", h04000.Name);
+
+				Gui.Run(() => Type(h04000, "H04000_T_13_1_1", "12,345,678"));
+
+				Assert.Equal(12345678m, main.DataManager["H04000_T_13_1_1"].C);
+				Assert.Equal(FieldAttribute.Input, main.DataManager["H04000_T_13_1_1"].A);
+				// 別表一 takes the income of 別表四, and its open screen shows it.
+				Assert.Equal(12345678m, main.DataManager["H01010_T_1_1_1"].C);
+				Assert.Equal("12,345,678", Shown(h01010, "H01010_T_1_1_1"));
+			}
+		}
+
+		[Fact]
+		public void FormAlreadyOpenIsBroughtToTheFrontNotOpenedTwice()
+		{
+			using (FormMain main = Gui.StartMain())
+			{
+				Gui.Run(() => main.NewData());
+				Gui.Run(() => Gui.Click(main, "H01010_HOJIN"));
+				Gui.Run(() => Gui.Click(main, "K01000_KIHON"));
+				Assert.Equal("K01000_KIHON", main.ActiveMdiChild.Name);
+
+				Gui.Run(() => Gui.Click(main, "H01010_HOJIN"));
+
+				Assert.Equal("H01010_HOJIN", main.ActiveMdiChild.Name);
+				Assert.Single(main.MdiChildren, f => f.Name == "H01010_HOJIN");
+			}
+		}
+
+		[Fact]
+		public void DetailRowIsMovedUpAndDeleted()
+		{
+			using (FormMain main = Gui.StartMain())
+			{
+				Gui.Run(() => main.NewData());
+				DataTable table = main.DataManager.T.Tables["H040001"];
+				DataRow[] rows = table.Select("", "VIEWIDX");
+				rows[0]["C1"] = "交際費等の損金不算入額";
+				rows[1]["C1"] = "寄附金の損金不算入額";
+				Gui.Run(() => Gui.Click(main, "H04000_HOJIN"));
+				FormMDIBase screen = (FormMDIBase)main.ActiveMdiChild;
+				Gui.Run(() => screen.MoveFieldNo("H04000_D_1_C1", 1));
+
+				Gui.Run(() => Gui.Click(main, "行上移動"));
+
+				Assert.Equal("寄附金の損金不算入額", table.Select("", "VIEWIDX")[0]["C1"]);
+				Assert.Equal(0, screen.GetActiveRowIndex());
+
+				Gui.Run(() => Gui.Click(main, "行削除"));
+
+				DataRow[] after = table.Select("", "VIEWIDX");
+				Assert.Equal("交際費等の損金不算入額", after[0]["C1"]);
+				// The table keeps its design rows, numbered from 1 again.
+				Assert.Equal(rows.Length, after.Length);
+				Assert.Equal(Enumerable.Range(1, after.Length), after.Select(r => (int)r["VIEWIDX"]));
+			}
+		}
+	}
+}
