@@ -79,48 +79,52 @@ namespace Hand.Fendevio.Hojin27
             this.tabPageH06030 = new System.Windows.Forms.TabPage();
             this.Grid_H05020 = new System.Windows.Forms.DataGridView();
             this.flowH06030 = new System.Windows.Forms.FlowLayoutPanel();
-            this.Lable_H06030_T_2_8_1 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_8_1", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_8_2 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_8_2", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_8_3 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_8_3", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_8_4 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_8_4", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_8_5 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_8_5", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_8_6 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_8_6", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_9_2 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_2", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_9_6 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_6", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_9_10 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_10", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_9_14 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_14", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_9_18 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_18", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_9_22 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_22", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_9_26 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_26", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_9_30 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_30", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_9_34 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_34", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_9_38 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_38", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_9_42 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_42", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_9_46 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_46", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_10_1 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_1", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_10_2 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_2", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_10_3 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_3", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_10_4 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_4", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_10_5 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_5", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_10_6 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_6", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_10_7 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_7", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_10_8 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_8", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_10_9 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_9", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_10_10 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_10", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_10_11 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_11", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_10_12 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_12", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_10_13 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_13", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_10_14 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_14", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_10_15 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_15", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_10_16 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_16", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_10_17 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_17", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_10_18 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_18", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_11_1 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_11_1", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_11_2 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_11_2", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_11_3 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_11_3", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_11_4 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_11_4", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_11_5 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_11_5", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
-            this.Lable_H06030_T_2_11_6 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_11_6", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 12, 3) };
+            // 別表六（四）の値のラベル（名前と同じキーの見出しを前に置きます）
+            System.Windows.Forms.Label[] valueLabels =
+            {
+                this.Lable_H06030_T_2_8_1 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_8_1" },
+                this.Lable_H06030_T_2_8_2 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_8_2" },
+                this.Lable_H06030_T_2_8_3 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_8_3" },
+                this.Lable_H06030_T_2_8_4 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_8_4" },
+                this.Lable_H06030_T_2_8_5 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_8_5" },
+                this.Lable_H06030_T_2_8_6 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_8_6" },
+                this.Lable_H06030_T_2_9_2 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_2" },
+                this.Lable_H06030_T_2_9_6 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_6" },
+                this.Lable_H06030_T_2_9_10 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_10" },
+                this.Lable_H06030_T_2_9_14 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_14" },
+                this.Lable_H06030_T_2_9_18 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_18" },
+                this.Lable_H06030_T_2_9_22 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_22" },
+                this.Lable_H06030_T_2_9_26 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_26" },
+                this.Lable_H06030_T_2_9_30 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_30" },
+                this.Lable_H06030_T_2_9_34 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_34" },
+                this.Lable_H06030_T_2_9_38 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_38" },
+                this.Lable_H06030_T_2_9_42 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_42" },
+                this.Lable_H06030_T_2_9_46 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_9_46" },
+                this.Lable_H06030_T_2_10_1 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_1" },
+                this.Lable_H06030_T_2_10_2 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_2" },
+                this.Lable_H06030_T_2_10_3 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_3" },
+                this.Lable_H06030_T_2_10_4 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_4" },
+                this.Lable_H06030_T_2_10_5 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_5" },
+                this.Lable_H06030_T_2_10_6 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_6" },
+                this.Lable_H06030_T_2_10_7 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_7" },
+                this.Lable_H06030_T_2_10_8 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_8" },
+                this.Lable_H06030_T_2_10_9 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_9" },
+                this.Lable_H06030_T_2_10_10 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_10" },
+                this.Lable_H06030_T_2_10_11 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_11" },
+                this.Lable_H06030_T_2_10_12 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_12" },
+                this.Lable_H06030_T_2_10_13 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_13" },
+                this.Lable_H06030_T_2_10_14 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_14" },
+                this.Lable_H06030_T_2_10_15 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_15" },
+                this.Lable_H06030_T_2_10_16 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_16" },
+                this.Lable_H06030_T_2_10_17 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_17" },
+                this.Lable_H06030_T_2_10_18 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_10_18" },
+                this.Lable_H06030_T_2_11_1 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_11_1" },
+                this.Lable_H06030_T_2_11_2 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_11_2" },
+                this.Lable_H06030_T_2_11_3 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_11_3" },
+                this.Lable_H06030_T_2_11_4 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_11_4" },
+                this.Lable_H06030_T_2_11_5 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_11_5" },
+                this.Lable_H06030_T_2_11_6 = new System.Windows.Forms.Label { Name = "Lable_H06030_T_2_11_6" },
+            };
             this.tabControl1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -141,90 +145,13 @@ namespace Hand.Fendevio.Hojin27
             // 
             this.flowH06030.Dock = System.Windows.Forms.DockStyle.Fill;
             this.flowH06030.AutoScroll = true;
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_8_1", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_8_1);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_8_2", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_8_2);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_8_3", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_8_3);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_8_4", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_8_4);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_8_5", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_8_5);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_8_6", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_8_6);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_9_2", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_9_2);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_9_6", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_9_6);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_9_10", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_9_10);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_9_14", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_9_14);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_9_18", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_9_18);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_9_22", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_9_22);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_9_26", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_9_26);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_9_30", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_9_30);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_9_34", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_9_34);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_9_38", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_9_38);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_9_42", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_9_42);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_9_46", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_9_46);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_10_1", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_10_1);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_10_2", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_10_2);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_10_3", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_10_3);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_10_4", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_10_4);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_10_5", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_10_5);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_10_6", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_10_6);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_10_7", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_10_7);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_10_8", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_10_8);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_10_9", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_10_9);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_10_10", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_10_10);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_10_11", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_10_11);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_10_12", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_10_12);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_10_13", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_10_13);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_10_14", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_10_14);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_10_15", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_10_15);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_10_16", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_10_16);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_10_17", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_10_17);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_10_18", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_10_18);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_11_1", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_11_1);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_11_2", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_11_2);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_11_3", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_11_3);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_11_4", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_11_4);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_11_5", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_11_5);
-            this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = "H06030_T_2_11_6", AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
-            this.flowH06030.Controls.Add(this.Lable_H06030_T_2_11_6);
+            foreach (System.Windows.Forms.Label label in valueLabels)
+            {
+                label.AutoSize = true;
+                label.Margin = new System.Windows.Forms.Padding(3, 6, 12, 3);
+                this.flowH06030.Controls.Add(new System.Windows.Forms.Label { Text = label.Name.Substring("Lable_".Length), AutoSize = true, Margin = new System.Windows.Forms.Padding(3, 6, 0, 3) });
+                this.flowH06030.Controls.Add(label);
+            }
             // 
             // tabControl1
             // 

@@ -169,6 +169,12 @@ namespace Hand.Fendevio.Hojin27
         {
             ProductTitle = Program.PRODUCTNAME;
             ShowHelp.HelpFileName = Program.HELP_FILENAME;
+            // バージョン情報・システム情報に出す版（部品はそれを持つアセンブリの版）
+            FormVersionInfo.ProgramVersion = Program.VERSION;
+            FormVersionInfo.LambdaDLLVersion = typeof(FormMainBase).Assembly.GetName().Version.ToString();
+            FormVersionInfo.PrintDLLVersion = typeof(Hand.Fendevio.Lambda.Print.PrintClass).Assembly.GetName().Version.ToString();
+            FormVersionInfo.DenshiMasterDLLVersion = typeof(Hand.Fendevio.Athena.DenshiMaster2.MasterFileLibrary).Assembly.GetName().Version.ToString();
+            FormVersionInfo.MahoujinCommonDLLVersion = typeof(Hand.Fendevio.MahoujinShared27.MahoujinShared).Assembly.GetName().Version.ToString();
         }
 
         private void FormMain_Shown(object sender, EventArgs e)

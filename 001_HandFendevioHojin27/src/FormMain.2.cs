@@ -556,13 +556,20 @@ namespace Hand.Fendevio.Hojin27
                             text += System.Environment.NewLine;//改行
 
                             // Win32_Processor returns one instance per processor, so each
-                            // processor adds its own pair of lines.
-                            ManagementClass management = new ManagementClass("Win32_Processor");
-                            ManagementObjectCollection mems = management.GetInstances();
-                            foreach (ManagementObject memorys in mems)
+                            // processor adds its own pair of lines. WMI is Windows only (Mono
+                            // throws NotImplementedException): then the processor lines are left out.
+                            try
                             {
-                                text += "Processor Name," + memorys["Name"].ToString() + System.Environment.NewLine;
-                                text += "Processor ClockSpeed," + memorys["MaxClockSpeed"].ToString() + System.Environment.NewLine;
+                                ManagementClass management = new ManagementClass("Win32_Processor");
+                                ManagementObjectCollection mems = management.GetInstances();
+                                foreach (ManagementObject memorys in mems)
+                                {
+                                    text += "Processor Name," + memorys["Name"].ToString() + System.Environment.NewLine;
+                                    text += "Processor ClockSpeed," + memorys["MaxClockSpeed"].ToString() + System.Environment.NewLine;
+                                }
+                            }
+                            catch (NotImplementedException)
+                            {
                             }
 
                             text += System.Environment.NewLine;//改行

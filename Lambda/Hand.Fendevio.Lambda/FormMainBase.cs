@@ -778,12 +778,16 @@ namespace Hand.Fendevio.Lambda
             this.MenuEnableSetSub("名前を付けて保存", alive);
             this.MenuEnableSetSub("閉じる", alive);
             this.MenuEnableSetSub("再計算", writable);
-            foreach (string key in new string[] { "白紙印刷", "OCR印刷", "あて名印刷", "納付書伝送ファイル作成", "減価償却データインポート", "ＤＢデータ作成", "デバッグ画面" })
+            foreach (string key in new string[] { "OCR印刷", "あて名印刷", "納付書伝送ファイル作成" })
             {
                 if (!alive)
                 {
                     this.MenuEnableSetSub(key, false);
                 }
+            }
+            foreach (string key in new string[] { "白紙印刷", "減価償却データインポート", "ＤＢデータ作成", "デバッグ画面" })
+            {
+                this.MenuEnableSetSub(key, alive);
             }
             this.MenuEnableSetSub("RowDataMonitor", mdi != null);
             this.MenuEnableSetSub("行挿入", writable && mdi != null && this.rowEditState.IsInsert);

@@ -23,6 +23,7 @@ namespace Hand.Fendevio.Lambda
             Setting("M126", "バックアップ", "バックアップが終了しました。", "M126OK", "M126OK"),
             Setting("M129", "リストア", "リストアが終了しました。", "M129OK", "M129OK"),
             Setting("M131", "リストア", "リストアするデータを選択してください。", "M131OK", "M131OK"),
+            Setting("M160", "ヘルプ", "ヘルプを表示できません。\r\n<0>\r\n<1>", "M160OK", "M160OK"),
         };
 
         public MessageManager()
@@ -81,8 +82,9 @@ namespace Hand.Fendevio.Lambda
         /// </summary>
         public static void SimpleMessageShow(string title_, string main_, string detail_, string button_, MessageIconType icon_)
         {
+            string button = button_ != "" ? button_ : "OK";
             Show(title_, detail_ != "" ? main_ + "\r\n\r\n" + detail_ : main_,
-                new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>(button_, button_) }, button_, button_);
+                new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>(button, button) }, button, button);
         }
 
         private string ButtonText(string id_)
