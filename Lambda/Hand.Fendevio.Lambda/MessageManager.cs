@@ -23,6 +23,13 @@ namespace Hand.Fendevio.Lambda
             Setting("M126", "バックアップ", "バックアップが終了しました。", "M126OK", "M126OK"),
             Setting("M129", "リストア", "リストアが終了しました。", "M129OK", "M129OK"),
             Setting("M131", "リストア", "リストアするデータを選択してください。", "M131OK", "M131OK"),
+            Setting("M201", "<0>", "<0>するデータを選択してください。", "M201OK", "M201OK"),
+            Setting("M202", "フォルダの選択", "データのフォルダとは別の、既にあるフォルダを選択してください。", "M202OK", "M202OK"),
+            Setting("M203", "確認", "<0> は既にあります。\r\n置き換えますか？", "M203No", "M203Cancel", "M203Yes", "M203No", "M203Cancel"),
+            Setting("M204", "確認", "<0> は開いているデータです。\r\nデータを閉じてから実行してください。", "M204OK", "M204OK"),
+            Setting("M205", "削除", "選択した <0> 件のデータを削除します。\r\nよろしいですか？", "M205No", "M205No", "M205Yes", "M205No"),
+            Setting("M206", "<0>", "<0>が終了しました。（<1> 件）", "M206OK", "M206OK"),
+            Setting("M207", "<0>", "次のデータを処理できませんでした。\r\n<1>", "M207OK", "M207OK"),
         };
 
         public MessageManager()
@@ -119,9 +126,9 @@ namespace Hand.Fendevio.Lambda
                 form.MaximizeBox = false;
                 form.AutoSize = true;
                 form.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-                FlowLayoutPanel panel = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, Padding = new Padding(12) };
+                FlowLayoutPanel panel = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoSize = true, Padding = new Padding(12) };
                 panel.Controls.Add(new Label { Text = text_, AutoSize = true, MaximumSize = new Size(480, 0), Margin = new Padding(0, 0, 0, 12) });
-                FlowLayoutPanel buttonPanel = new FlowLayoutPanel { AutoSize = true };
+                FlowLayoutPanel buttonPanel = new FlowLayoutPanel { AutoSize = true, WrapContents = false };
                 string result = cancel_;
                 foreach (KeyValuePair<string, string> b in buttons_)
                 {

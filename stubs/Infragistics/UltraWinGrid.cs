@@ -6,6 +6,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinGrid
@@ -277,7 +278,26 @@ namespace Infragistics.Win.UltraWinGrid
 		public int VisiblePosition
 		{
 			get { return column == null ? visiblePosition : column.DisplayIndex; }
-			set { if (column == null) visiblePosition = value; else column.DisplayIndex = Math.Min(value, column.DataGridView.Columns.Count - 1); }
+			set
+			{
+				if (column == null)
+				{
+					visiblePosition = value;
+					return;
+				}
+				DataGridViewColumnCollection columns = column.DataGridView.Columns;
+				int position = Math.Min(value, columns.Count - 1);
+				column.DisplayIndex = position;
+				if (column.DisplayIndex != position)
+				{
+					// Mono's DataGridView puts a moved column one place off (next to the column that held the
+					// position): send every column to the end in the wanted order instead.
+					List<DataGridViewColumn> order = columns.Cast<DataGridViewColumn>().Where(c => c != column).OrderBy(c => c.DisplayIndex).ToList();
+					order.Insert(position, column);
+					foreach (DataGridViewColumn c in order)
+						c.DisplayIndex = columns.Count;
+				}
+			}
 		}
 	}
 
