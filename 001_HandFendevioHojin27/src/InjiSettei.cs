@@ -5,8 +5,9 @@ using Hand.Fendevio.Lambda;
 namespace Hand.Fendevio.Hojin27
 {
     /// <summary>
-    /// 白紙印刷の印字設定：法人税・地方税の帳票ごとの印字位置のずれ（上下・左右、mm）。
-    /// 申告データの INJI_HOJIN_Y / _X、INJI_TIHOU_Y / _X に保存します。
+    /// 白紙印刷の印字設定：法人税・地方税の帳票の印字位置のずれ（上下・左右、mm）。
+    /// 申告データの INJI_HOJIN_Y / _X、INJI_TIHOU_Y / _X に保存し、白紙の印刷とプレビューで
+    /// 帳票メニューの区分（HOJIN、TIHOU）の帳票の頁をずらします（DrawClass）。
     /// </summary>
     public class InjiSettei : UserControl
     {
@@ -59,16 +60,22 @@ namespace Hand.Fendevio.Hojin27
             tabGroups.SelectedIndex = dm_["K01000_T_1_1_2"].I == 3 ? 1 : 0;
         }
 
-        private static decimal Clamp(NumericUpDown numeric_, decimal value_)
+        /// <summary>
+        /// 保存したずれを入力欄の範囲に収めます（InjiSetteiOCR も使います）。
+        /// </summary>
+        internal static decimal Clamp(NumericUpDown numeric_, decimal value_)
         {
             return System.Math.Max(numeric_.Minimum, System.Math.Min(numeric_.Maximum, value_));
         }
 
-        private static NumericUpDown NewNumeric(TabPage page_, string caption_, int y_)
+        /// <summary>
+        /// ずれ（mm）の入力欄を項目名と共に parent_ に加えます（InjiSetteiOCR も使います）。
+        /// </summary>
+        internal static NumericUpDown NewNumeric(Control parent_, string caption_, int y_)
         {
-            page_.Controls.Add(new Label { Text = caption_, Location = new Point(12, y_ + 3), AutoSize = true });
+            parent_.Controls.Add(new Label { Text = caption_, Location = new Point(12, y_ + 3), AutoSize = true });
             NumericUpDown numeric = new NumericUpDown { Minimum = -20, Maximum = 20, DecimalPlaces = 1, Increment = 0.5m, Location = new Point(200, y_), Width = 80 };
-            page_.Controls.Add(numeric);
+            parent_.Controls.Add(numeric);
             return numeric;
         }
     }

@@ -1,11 +1,11 @@
-using System.Drawing;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
 
 namespace Hand.Fendevio.Hojin27
 {
     /// <summary>
-    /// OCR印刷の印字設定：帳票の印字位置のずれ（上下・左右、mm）。申告データの INJI_帳票ID_Y / _X に保存します。
+    /// OCR印刷の印字設定：帳票の印字位置のずれ（上下・左右、mm）。申告データの INJI_帳票ID_Y / _X に保存し、
+    /// OCR印刷（テスト印刷も）でその帳票の頁をずらします（DrawClass）。
     /// </summary>
     public class InjiSetteiOCR : UserControl
     {
@@ -15,8 +15,8 @@ namespace Hand.Fendevio.Hojin27
 
         public InjiSetteiOCR()
         {
-            numericY = NewNumeric("上下（mm、＋は下へ）", 16);
-            numericX = NewNumeric("左右（mm、＋は右へ）", 56);
+            numericY = InjiSettei.NewNumeric(this, "上下（mm、＋は下へ）", 16);
+            numericX = InjiSettei.NewNumeric(this, "左右（mm、＋は右へ）", 56);
         }
 
         /// <summary>
@@ -27,8 +27,8 @@ namespace Hand.Fendevio.Hojin27
         public void LoadSettings(DataManager dm_, string formId_)
         {
             formId = formId_;
-            numericY.Value = Clamp(numericY, dm_["INJI_" + formId + "_Y"].C);
-            numericX.Value = Clamp(numericX, dm_["INJI_" + formId + "_X"].C);
+            numericY.Value = InjiSettei.Clamp(numericY, dm_["INJI_" + formId + "_Y"].C);
+            numericX.Value = InjiSettei.Clamp(numericX, dm_["INJI_" + formId + "_X"].C);
         }
 
         /// <summary>
@@ -41,19 +41,6 @@ namespace Hand.Fendevio.Hojin27
                 dm_["INJI_" + formId + "_Y"].C = numericY.Value;
                 dm_["INJI_" + formId + "_X"].C = numericX.Value;
             }
-        }
-
-        private static decimal Clamp(NumericUpDown numeric_, decimal value_)
-        {
-            return System.Math.Max(numeric_.Minimum, System.Math.Min(numeric_.Maximum, value_));
-        }
-
-        private NumericUpDown NewNumeric(string caption_, int y_)
-        {
-            Controls.Add(new Label { Text = caption_, Location = new Point(12, y_ + 3), AutoSize = true });
-            NumericUpDown numeric = new NumericUpDown { Minimum = -20, Maximum = 20, DecimalPlaces = 1, Increment = 0.5m, Location = new Point(200, y_), Width = 80 };
-            Controls.Add(numeric);
-            return numeric;
         }
     }
 }

@@ -254,7 +254,7 @@ namespace Hand.Fendevio.MahoujinLog
         {
             // Each backup gets its own timestamped folder beside any earlier ones, so earlier
             // backups are never overwritten.
-            string sFolderPath = MakeBackUpFolder(BackUpFolder_, System.DateTime.Now.ToString("yyyyMMddhhmm"));
+            string sFolderPath = MakeBackUpFolder(BackUpFolder_, System.DateTime.Now.ToString("yyyyMMddHHmm"));
             DirectoryInfo oDirectoryInfo = new DirectoryInfo(sFolderPath);
             try
             {
@@ -483,7 +483,7 @@ namespace Hand.Fendevio.MahoujinLog
             // The temp file goes in the target folder so that the later File.Move stays on one
             // volume. The stamp is 12 digits at minute precision, so two merges into one folder
             // within the same minute share the name.
-            string FileName = RestoreFolderPath_ + "\\" + string.Format("Mahoujin_MLog{0}.tmplog", System.DateTime.Now.ToString("yyyyMMddhhmm"));
+            string FileName = RestoreFolderPath_ + "\\" + string.Format("Mahoujin_MLog{0}.tmplog", System.DateTime.Now.ToString("yyyyMMddHHmm"));
 
             try
             {

@@ -72,6 +72,7 @@ namespace Hand.Fendevio.Lambda.Print
         private bool isMaxPageNoSet;
         private int curPageNo = 1;
         private float dotsPerMm;
+        private PointF offset;
         private string documentName;
         private List<List<Item>> pages;
         private Dictionary<string, int> placedRows;
@@ -189,23 +190,27 @@ namespace Hand.Fendevio.Lambda.Print
         }
 
         /// <summary>
-        /// 頁を描きます（g_ の単位はピクセル、dotsPerMm_ は 1mm のピクセル数）。withCaptions_ が false なら値だけを描きます。
+        /// 頁を描きます（g_ の単位はピクセル、dotsPerMm_ は 1mm のピクセル数）。白紙（PrintMode.Print）には項目名も、
+        /// OCR用紙（ToukiSakusei）には値だけを描きます。頁は Margin と印字設定のずれ（InjiOffset）だけずらします。
         /// </summary>
-        internal void DrawPage(Graphics g_, float dotsPerMm_, int pageNo_, bool withCaptions_)
+        internal void DrawPage(Graphics g_, float dotsPerMm_, int pageNo_, PrintMode mode_)
         {
             List<Item> items = PageItems(pageNo_);
             curPageNo = pageNo_;
             dotsPerMm = dotsPerMm_;
+            bool withCaptions = mode_ == PrintMode.Print;
+            PointF inji = InjiOffset(mode_);
+            offset = new PointF(Margin.X + inji.X, Margin.Y + inji.Y);
 
             OutRecClass title = new OutRecClass(new FieldNameClass("PRINT_Title", DataKind.PRINTINFO));
             title.Range = new RectangleF(LEFT, 7f, 150f, 7f);
             title.Font = TitleFont;
             title.Text[0] = DocumentName == ID ? ID : DocumentName + "　" + ID;
             bool isHeader = DrawHeader(ref title);
-            if (isHeader && withCaptions_)
+            if (isHeader && withCaptions)
             {
                 Draw(g_, title);
-                g_.DrawLine(Pens.Gray, (LEFT + Margin.X) * dotsPerMm, (21.5f + Margin.Y) * dotsPerMm, (200f + Margin.X) * dotsPerMm, (21.5f + Margin.Y) * dotsPerMm);
+                g_.DrawLine(Pens.Gray, (LEFT + offset.X) * dotsPerMm, (21.5f + offset.Y) * dotsPerMm, (200f + offset.X) * dotsPerMm, (21.5f + offset.Y) * dotsPerMm);
             }
 
             foreach (Item item in items)
@@ -215,7 +220,7 @@ namespace Hand.Fendevio.Lambda.Print
                     continue;
                 }
                 OutRecClass outrec = item.Name == null ? null : Evaluate(item);
-                if (withCaptions_ && item.Caption != null)
+                if (withCaptions && item.Caption != null)
                 {
                     OutRecClass caption = new OutRecClass(new FieldNameClass(""));
                     caption.Range = item.CaptionRect;
@@ -236,6 +241,20 @@ namespace Hand.Fendevio.Lambda.Print
             {
                 Draw(g_, footer);
             }
+        }
+
+        /// <summary>
+        /// 印字設定の印刷位置のずれ（mm、X は右へ・Y は下へ）：OCR用紙は帳票ごと（INJI_帳票ID_X / _Y）、
+        /// 白紙は帳票メニューの区分ごと（法人税 INJI_HOJIN_X / _Y、地方税 INJI_TIHOU_X / _Y）の値です。
+        /// </summary>
+        private PointF InjiOffset(PrintMode mode_)
+        {
+            string group = mode_ == PrintMode.ToukiSakusei ? ID.Split('_')[0] : PrintUtility.MenuGroup(DataManager, ID, FormId());
+            if (DataManager == null || group == "")
+            {
+                return PointF.Empty;
+            }
+            return new PointF((float)DataManager["INJI_" + group + "_X"].C, (float)DataManager["INJI_" + group + "_Y"].C);
         }
 
         /// <summary>
@@ -260,7 +279,7 @@ namespace Hand.Fendevio.Lambda.Print
                 text = "△" + text;
             }
             RectangleF range = outrec_.Range;
-            range.Offset(Margin);
+            range.Offset(offset);
             range = new RectangleF(range.X * dotsPerMm, range.Y * dotsPerMm, range.Width * dotsPerMm, range.Height * dotsPerMm);
             using (StringFormat format = new StringFormat())
             {
@@ -314,11 +333,11 @@ namespace Hand.Fendevio.Lambda.Print
             DataRow row = FindRow(name, recno_);
             if (row != null)
             {
-                SetValue(outrec_, row[name.Column], ColumnKind(row.Table.Columns[name.Column]), false);
+                SetValue(outrec_, row[name.Column], ColumnKind(row.Table.Columns[name.Column]));
             }
             else if (DataManager != null)
             {
-                SetValue(outrec_, DataManager[name].S, FieldKind(name.ToString()), true);
+                SetValue(outrec_, DataManager[name].S, FieldKind(name.ToString()));
             }
         }
 
@@ -339,10 +358,10 @@ namespace Hand.Fendevio.Lambda.Print
         }
 
         /// <summary>
-        /// 値を文字にします。金額は三桁区切り・右揃え・負は IsMinus で、帳票の項目で千円単位の値
-        /// （0 でない 1,000 の倍数）は千円単位（切捨単位 1000）にします。数値・コードは入力のまま。
+        /// 値を文字にします。金額は三桁区切り・右揃え・負は IsMinus で、データ定義で千円単位の金額（種類 k）は
+        /// 千円単位（切捨単位 1000、千円未満は切り捨て）、ほかの金額は円単位にします。数値・コードは入力のまま。
         /// </summary>
-        private static void SetValue(OutRecClass outrec_, object value_, char kind_, bool isField_)
+        private static void SetValue(OutRecClass outrec_, object value_, char kind_)
         {
             string text = Convert.ToString(value_, CultureInfo.InvariantCulture) ?? "";
             outrec_.Code = kind_ == 's' ? DrawCode.文字列 : DrawCode.権代入;
@@ -363,12 +382,13 @@ namespace Hand.Fendevio.Lambda.Print
                 decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out value);
             }
             outrec_.IsZero = value == 0m;
-            if (kind_ == 'm')
+            if (kind_ == 'm' || kind_ == 'k')
             {
                 outrec_.OutFormat.FormatString = "{0:#,##0.##########}";
-                outrec_.OutFormat.切捨単位 = isField_ && value != 0m && value % 1000m == 0m ? 1000 : 1;
+                outrec_.OutFormat.切捨単位 = kind_ == 'k' ? 1000 : 1;
                 outrec_.IsMinus = value < 0m;
-                outrec_.Text[0] = string.Format(outrec_.OutFormat.FormatString, Math.Abs(value) / outrec_.OutFormat.切捨単位);
+                decimal shown = kind_ == 'k' ? decimal.Truncate(Math.Abs(value) / 1000m) : Math.Abs(value);
+                outrec_.Text[0] = string.Format(outrec_.OutFormat.FormatString, shown);
             }
             else
             {
@@ -405,7 +425,7 @@ namespace Hand.Fendevio.Lambda.Print
         }
 
         /// <summary>
-        /// 項目の種類（データ定義の m 金額、i 数値・コード、s 文字）
+        /// 項目の種類（データ定義の m 金額、k 千円単位の金額、i 数値・コード、s 文字）
         /// </summary>
         private char FieldKind(string key_)
         {

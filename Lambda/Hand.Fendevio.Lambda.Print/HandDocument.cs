@@ -83,7 +83,7 @@ namespace Hand.Fendevio.Lambda.Print
                     g.Clear(Color.White);
                     g.PageUnit = GraphicsUnit.Pixel;
                     g.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
-                    page.Key.DrawPage(g, DPI / 25.4f, page.Value, PrintMode == PrintMode.Print);
+                    page.Key.DrawPage(g, DPI / 25.4f, page.Value, PrintMode);
                 }
                 // 用紙の左上を原点に（単位 1/100 インチ）
                 e.Graphics.PageUnit = GraphicsUnit.Display;

@@ -104,21 +104,36 @@ namespace Hand.Fendevio.Lambda.Print
         /// </summary>
         internal static string Title(DataManager dm_, string id_)
         {
+            DataRow row = MenuRow(dm_, "MEI", id_, id_.Split('_')[0]);
+            return row == null ? id_ : Convert.ToString(row["MEI"]);
+        }
+
+        /// <summary>
+        /// 帳票の帳票メニューの区分（HOJIN、TIHOU など。無ければ ""）。ids_ の順に帳票メニューで探します。
+        /// </summary>
+        internal static string MenuGroup(DataManager dm_, params string[] ids_)
+        {
+            DataRow row = MenuRow(dm_, "KUBUN", ids_);
+            return row == null ? "" : Convert.ToString(row["KUBUN"]);
+        }
+
+        private static DataRow MenuRow(DataManager dm_, string column_, params string[] ids_)
+        {
             DataTable menu = dm_ == null ? null : dm_.T.Tables["MainMenu"];
-            if (menu != null && menu.Columns.Contains("MEI"))
+            if (menu != null && menu.Columns.Contains(column_))
             {
-                foreach (string id in new string[] { id_, id_.Split('_')[0] })
+                foreach (string id in ids_)
                 {
                     foreach (DataRow row in menu.Rows)
                     {
                         if (Convert.ToString(row["ID"]) == id)
                         {
-                            return Convert.ToString(row["MEI"]);
+                            return row;
                         }
                     }
                 }
             }
-            return id_;
+            return null;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Hand.Fendevio.Lambda
     /// </summary>
     /// <remarks>
     /// 書式：「TABLE 名前 設計行数 列:型 …」（型 d:decimal i:int s:string b:byte f:bool）、
-    /// 「FIELDS 帳票ID キー:種類 …」（種類 m:金額 i:数値・コード s:文字）。空白で始まる行は前の行の続き、
+    /// 「FIELDS 帳票ID キー:種類 …」（種類 m:金額 k:千円単位の金額（千円未満切捨、千円単位で印刷） i:数値・コード s:文字）。空白で始まる行は前の行の続き、
     /// # で始まる行は注釈です。
     /// </remarks>
     internal class DataDefinition

@@ -195,7 +195,7 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
-        /// 帳票ごとの項目（キーと種類 m:金額 i:数値・コード s:文字）
+        /// 帳票ごとの項目（キーと種類 m:金額 k:千円単位の金額 i:数値・コード s:文字）
         /// </summary>
         public IList<KeyValuePair<string, char>> GetFormFields(string formId_)
         {

@@ -661,7 +661,7 @@ namespace Hand.Fendevio.Lambda
         private string FormatField(string fNo_)
         {
             string text = this.D[fNo_].S;
-            if (this.KindOf(fNo_) == 'm' && text != "")
+            if ((this.KindOf(fNo_) == 'm' || this.KindOf(fNo_) == 'k') && text != "")
             {
                 return FormatAmount(this.D[fNo_].C);
             }

@@ -785,6 +785,8 @@ namespace Hand.Fendevio.Lambda
                     this.MenuEnableSetSub(key, false);
                 }
             }
+            // 白紙印刷は派生クラスが切り替えないので、申告データがあれば使えるようにします。
+            this.MenuEnableSetSub("白紙印刷", alive);
             this.MenuEnableSetSub("RowDataMonitor", mdi != null);
             this.MenuEnableSetSub("行挿入", writable && mdi != null && this.rowEditState.IsInsert);
             this.MenuEnableSetSub("行削除", writable && mdi != null && this.rowEditState.IsDelete);

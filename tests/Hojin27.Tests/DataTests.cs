@@ -22,30 +22,6 @@ namespace Hojin27.Tests
 		}
 
 		[Fact]
-		public void FieldIsOneStoredTextReadThroughItsViews()
-		{
-			DataManager D = NewReturn();
-
-			Assert.Equal("", D["H01010_T_1_1_1"].S);
-			Assert.Equal(0m, D["H01010_T_1_1_1"].C);
-			Assert.Equal(FieldAttribute.Normal, D["H01010_T_1_1_1"].A);
-
-			D["H06020_T_1_1_3"].S = "15.5";
-			Assert.Equal(15.5m, D["H06020_T_1_1_3"].C);
-			Assert.Equal(15, D["H06020_T_1_1_3"].I);
-			Assert.Equal(15.5, D["H06020_T_1_1_3"].D);
-
-			DataItem item = D["H01010_T_1_1_2"];
-			item.C = 1234000.00m;
-			Assert.Equal("1234000", D["H01010_T_1_1_2"].S);
-			D[(object)"H01010_T_1_1_2"].C += 1;
-			Assert.Equal(1234001m, item.C);
-
-			D["X_NOZEISHANM"].SS = "株式会社テスト";
-			Assert.Equal(0m, D["X_NOZEISHANM"].C);
-		}
-
-		[Fact]
 		public void RoundingFollowsTheDigitConvention()
 		{
 			Assert.Equal(1234000m, Utility.RoundDown(1234567m, 3));

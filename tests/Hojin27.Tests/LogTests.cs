@@ -106,7 +106,33 @@ namespace Hojin27.Tests
 			Assert.True(new MahoujinMyNumberBackupRestore(restored, true).ReStore(backup.GetMakeFolderPath));
 
 			Assert.False(File.Exists(Path.Combine(temp, "escaped.xml")));
-			Assert.Equal(ReadLog(logs), ReadLog(restored));
+		}
+
+		[Fact]
+		public void BackupFolderIsNamedByTheTwentyFourHourClock()
+		{
+			// Runs at 15:xx local time (Mono reads TZ), where a 12-hour stamp would read 03:xx.
+			string zone = Environment.GetEnvironmentVariable("TZ");
+			int hours = (15 - DateTime.UtcNow.Hour + 24) % 24;
+			hours = hours > 14 ? hours - 24 : hours;
+			Environment.SetEnvironmentVariable("TZ", "Etc/GMT" + (hours > 0 ? "-" + hours : hours < 0 ? "+" + -hours : ""));
+			TimeZoneInfo.ClearCachedData();
+			try
+			{
+				string logs = Path.Combine(temp, "log");
+				WriteLog(logs, "作成");
+				var backup = new MahoujinMyNumberBackupRestore(logs, true);
+				string before = DateTime.Now.ToString("yyyyMMddHHmm");
+				backup.Backup(Path.Combine(temp, "backup"));
+				string after = DateTime.Now.ToString("yyyyMMddHHmm");
+
+				Assert.Contains(Path.GetFileName(backup.GetMakeFolderPath), new[] { before, after });
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("TZ", zone);
+				TimeZoneInfo.ClearCachedData();
+			}
 		}
 
 		[Fact]

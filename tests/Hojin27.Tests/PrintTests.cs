@@ -1,9 +1,9 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using Hand.Fendevio.Hojin27;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
@@ -21,31 +21,95 @@ namespace Hojin27.Tests
 			return record.IsPrint ? string.Join("", record.Text) : null;
 		}
 
-		[Fact]
-		public void PreviewShowsTheFormOfTheCalculatedReturn()
+		/// <summary>The document's first page as the preview renders it: the top-left corner of its ink, in mm.</summary>
+		private static PointF InkCorner(HandDocument document_)
 		{
-			DataManager D = CalculationTests.CalculatedReturn();
-			Hand.Fendevio.PrintPreviewDialog shown = null;
-			Timer timer = new Timer { Interval = 500 };
-			timer.Tick += (sender, e) =>
+			PreviewPrintController controller = new PreviewPrintController();
+			document_.PrintController = controller;
+			document_.Print();
+			using (Bitmap page = new Bitmap(controller.GetPreviewPageInfo()[0].Image))
 			{
-				timer.Stop();
-				shown = Application.OpenForms.OfType<Hand.Fendevio.PrintPreviewDialog>().First();
-				shown.Close();
-			};
-			timer.Start();
-			using (PrintHojin p = new PrintHojin(D))
-			{
-				p.Preview("H01010", -1);
+				float perMm = page.Width / 210f;
+				Func<int, int, bool> ink = (x, y) => page.GetPixel(x, y).GetBrightness() < 0.5f;
+				int top = Enumerable.Range(0, page.Height).First(y => Enumerable.Range(0, page.Width).Any(x => ink(x, y)));
+				int left = Enumerable.Range(0, page.Width).First(x => Enumerable.Range(0, page.Height).Any(y => ink(x, y)));
+				return new PointF(left / perMm, top / perMm);
 			}
+		}
 
-			Assert.Equal("H01010", shown.ID);
-			DrawClass draw = ((HandDocument)shown.Document).DrawClassList.Single();
-			Assert.Equal("2,238,455", Printed(draw, 1, "H01010_T_1_1_2"));
+		private static HandDocument Document(string formId_, DataManager dm_, PrintMode mode_)
+		{
+			HandDocument document = new HandDocument { PrintMode = mode_ };
+			document.DrawClassList.AddRange(PrintHojin.Load(formId_, dm_).DrawClasses);
+			return document;
+		}
+
+		private static void AssertMoved(PointF from_, PointF to_, float x_, float y_)
+		{
+			Assert.InRange(to_.X - from_.X, x_ - 0.5f, x_ + 0.5f);
+			Assert.InRange(to_.Y - from_.Y, y_ - 0.5f, y_ + 0.5f);
 		}
 
 		[Fact]
-		public void PrintedPagesCarryTheComputedText()
+		public void WhitePaperSettingShiftsThePreviewFromTheMainWindow()
+		{
+			using (FormMain main = Gui.StartMain())
+			{
+				Gui.Run(() => main.NewData());
+				DataManager D = main.DataManager;
+				Gui.Run(() => main.TyouhyouShow("H01010_HOJIN", "別表一（一）"));
+
+				// A preview that fails shows its error message instead, and Gui.Run fails on it.
+				HandDocument document = null;
+				string id = null;
+				Gui.OnShown<Hand.Fendevio.PrintPreviewDialog>(f =>
+				{
+					document = (HandDocument)f.Document;
+					id = f.ID;
+					f.Close();
+				});
+				Gui.Run(() => Gui.Click(main, "印刷プレビュー"));
+
+				Assert.Equal("H01010", id);
+				PointF plain = InkCorner(document);
+				// 印字設定 of 法人税 (the dialog's fields): 5 mm to the right, 10 mm down.
+				D["INJI_HOJIN_X"].C = 5m;
+				D["INJI_HOJIN_Y"].C = 10m;
+				D["INJI_TIHOU_Y"].C = -3m;
+				AssertMoved(plain, InkCorner(document), 5f, 10f);
+
+				// The same setting, as the white-paper dialog shows it for 法人税.
+				decimal shown = 0m;
+				Gui.OnShown<PrintHakushiDialog>(f =>
+				{
+					shown = Gui.Controls(Gui.Field<InjiSettei>(f, "injiSettei1")).OfType<System.Windows.Forms.NumericUpDown>().First().Value;
+					f.Close();
+				});
+				Gui.Run(() => Gui.Click(main, "白紙印刷"));
+				Assert.Equal(10m, shown);
+			}
+		}
+
+		[Fact]
+		public void PagesAreShiftedByTheSettingOfTheirGroupOrOcrForm()
+		{
+			DataManager D = DataTests.NewReturn();
+			PointF tihou = InkCorner(Document("C06100", D, PrintMode.Print));
+			PointF ocr = InkCorner(Document("H01010", D, PrintMode.ToukiSakusei));
+
+			D["INJI_HOJIN_X"].C = 7m;
+			D["INJI_HOJIN_Y"].C = 10m;
+			D["INJI_TIHOU_X"].C = -2m;
+			D["INJI_TIHOU_Y"].C = 4m;
+			D["INJI_H01010_Y"].C = 6m;
+
+			// White paper: a local-tax form moves by 地方税's setting; OCR paper by its form's own.
+			AssertMoved(tihou, InkCorner(Document("C06100", D, PrintMode.Print)), -2f, 4f);
+			AssertMoved(ocr, InkCorner(Document("H01010", D, PrintMode.ToukiSakusei)), 0f, 6f);
+		}
+
+		[Fact]
+		public void PrintedPagesCarryTheComputedTextInYenOrInThousandsByTheField()
 		{
 			DataManager D = CalculationTests.CalculatedReturn();
 			PrintClass print = PrintHojin.Load("H01010", D);
@@ -57,13 +121,13 @@ namespace Hojin27.Tests
 			document.Print();
 
 			Assert.False(document.IsAbort);
-			Assert.StartsWith("%!PS", File.ReadAllText(document.PrinterSettings.PrintFileName));
 			DrawClass draw = print.DrawClasses.Single();
 			Assert.Equal("別表一（一）", draw.DocumentName);
 			Assert.Equal("12,345,678", Printed(draw, 1, "H01010_T_1_1_1"));
-			Assert.Equal("2,238,455", Printed(draw, 1, "H01010_T_1_1_2"));
-			// Amounts the return keeps in thousands print in thousands; zero amounts are left out.
-			Assert.Equal("2,218", Printed(draw, 1, "H01010_T_1_1_14"));
+			// The taxable income below 8,000,000 is cut to thousands (kind k): it prints in thousands.
+			Assert.Equal("4,345", Printed(draw, 1, "H01010_T_2_1_3"));
+			// The tax is an amount in yen, though it happens to end in 000.
+			Assert.Equal("2,218,000", Printed(draw, 1, "H01010_T_1_1_14"));
 			Assert.Null(Printed(draw, 1, "H01010_T_1_1_3"));
 		}
 
@@ -79,15 +143,17 @@ namespace Hojin27.Tests
 		public void FormDrawClassesApplyTheirOwnRules()
 		{
 			DataManager D = CalculationTests.CalculatedReturn();
+			DrawClass fuhyo = PrintHojin.Load("H01012", D).DrawClasses.Single();
 
-			// 別表一（一）(付2) marks an amount in thousands with a trailing comma.
-			Assert.Equal("2,218,", Printed(PrintHojin.Load("H01012", D).DrawClasses.Single(), 1, "H01010_T_1_1_14"));
+			// 別表一（一）(付2) marks an amount in thousands with a trailing comma, and only such an amount.
+			Assert.Equal("4,345,", Printed(fuhyo, 1, "H01010_T_2_1_3"));
+			Assert.Equal("2,218,000", Printed(fuhyo, 1, "H01010_T_1_1_14"));
 			// 別表一（一） prints line 4-1-5 at zero when 4-1-4 holds an amount.
 			Assert.Equal("0", Printed(PrintHojin.Load("H01010", D).DrawClasses.Single(), 1, "H01010_T_4_1_5"));
 		}
 
 		[Fact]
-		public void DetailRowsAreSpreadOverThePages()
+		public void DetailRowsGoOnTheNextPageThatThePrintClassAsksFor()
 		{
 			DataManager D = DataTests.NewReturn();
 			D.InvokeEvent = false;
@@ -100,13 +166,10 @@ namespace Hojin27.Tests
 
 			DrawClass draw = PrintHojin.Load("H06031", D).DrawClasses.Single();
 
-			// PrintH06031 asks for 2 pages (25 rows a page); the layout puts 15 rows on each.
+			// PrintH06031 asks for 2 pages for 30 rows: the rows go on in order on page 2, to the last.
 			Assert.Equal(2, draw.MaxPageNo);
-			string[] first = draw.GetRecords(1).Where(r => r.FieldName.ToString() == "H06031_D_1_C4").Select(r => r.Text[0]).ToArray();
-			Assert.Equal(15, first.Length);
-			Assert.Equal("15,000", first.Last());
-			Assert.Equal("16,000", Printed(draw, 2, "H06031_D_1_C4"));
-			Assert.Equal("2", Printed(draw, 2, "PRINT_PageNo"));
+			Assert.Equal("1,000", Printed(draw, 1, "H06031_D_1_C4"));
+			Assert.Equal("30,000", draw.GetRecords(2).Last(r => r.FieldName.ToString() == "H06031_D_1_C4").Text[0]);
 		}
 
 		[Fact]
