@@ -159,6 +159,7 @@ namespace Hand.Fendevio.Hojin27
             HojinUtility.LoadDataDefinition(_dataManager);
             HojinUtility.LoadMenu(mainMenuDataSet);
             ConvertOnOpen = ConvertMain.Open;
+            ListPrint.Loader = PrintHojin.Load;
         }
 
         #endregion

@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using System.Linq;
-using System.Reflection;
 using Hand.Fendevio.Lambda.Print;
 
 namespace Hand.Fendevio.Lambda
@@ -10,44 +8,15 @@ namespace Hand.Fendevio.Lambda
     /// 一覧の印刷（データの一覧 DATLST、バックアップのログ LOGLST）。
     /// </summary>
     /// <remarks>
-    /// レイアウトは製品の印刷クラスが持ちます：プログラムのアセンブリにある静的メソッド
-    /// Load(string id, DataSet ds)（戻り値 PrintClass）で作り、印刷プレビューに表示します。
+    /// レイアウトは製品の印刷クラスが持ちます：プログラムが渡す Loader（製品の Load(string id, DataSet ds)）で作り、
+    /// 印刷プレビューに表示します。
     /// </remarks>
     public static class ListPrint
     {
-        private static MethodInfo _load;
-
         /// <summary>
-        /// 製品の一覧の印刷を読み込むメソッド（無ければ null）
+        /// 製品の一覧の印刷を読み込むメソッド（プログラムが渡します。無ければ null）
         /// </summary>
-        private static MethodInfo Loader
-        {
-            get
-            {
-                if (_load == null)
-                {
-                    foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic && a.GetReferencedAssemblies().Any(r => r.Name == "Lambda")))
-                    {
-                        Type[] types;
-                        try
-                        {
-                            types = assembly.GetTypes();
-                        }
-                        catch (ReflectionTypeLoadException ex)
-                        {
-                            types = ex.Types.Where(t => t != null).ToArray();
-                        }
-                        _load = types.Select(t => t.GetMethod("Load", BindingFlags.Static | BindingFlags.Public, null, new Type[] { typeof(string), typeof(DataSet) }, null))
-                            .FirstOrDefault(m => m != null && m.ReturnType == typeof(PrintClass));
-                        if (_load != null)
-                        {
-                            break;
-                        }
-                    }
-                }
-                return _load;
-            }
-        }
+        public static Func<string, DataSet, PrintClass> Loader { get; set; }
 
         /// <summary>
         /// 一覧を印刷できるか（製品に一覧の印刷があるか）
@@ -64,7 +33,7 @@ namespace Hand.Fendevio.Lambda
         {
             try
             {
-                PrintClass print = (PrintClass)Loader.Invoke(null, new object[] { id_, ds_ });
+                PrintClass print = Loader(id_, ds_);
                 HandDocument document = new HandDocument { PrintMode = PrintMode.Print, DocumentName = id_ };
                 document.DrawClassList.AddRange(print.DrawClasses);
                 using (PrintPreviewDialog dialog = new PrintPreviewDialog())
@@ -82,7 +51,7 @@ namespace Hand.Fendevio.Lambda
                 {
                     throw;
                 }
-                messageMan_.MessageShow("M64", new LambdaException("", ex is TargetInvocationException ? ex.InnerException : ex).GetExceptionDetailString());
+                messageMan_.MessageShow("M64", new LambdaException("", ex).GetExceptionDetailString());
             }
         }
     }
