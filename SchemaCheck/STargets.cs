@@ -1,15 +1,13 @@
 namespace Hand.Fendevio.SchemaCheck
 {
     /// <summary>
-    /// チェックの対象（必須・対象外など）
+    /// チェックの対象か（帳票・規則・明細の行ごとに、チェックの前に呼び出し元が変えられます）
     /// </summary>
     public enum STargets
     {
-        /// <summary>入力が必須</summary>
-        Required,
-        /// <summary>入力されていればチェック</summary>
+        /// <summary>対象：規則のとおりにチェックします</summary>
         Ready,
-        /// <summary>チェックしない</summary>
+        /// <summary>対象外：チェックせず、エラーも出しません</summary>
         Invisible,
     }
 }

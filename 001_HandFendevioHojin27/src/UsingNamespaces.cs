@@ -25,16 +25,17 @@ namespace Hand.Fendevio.GenkaData
 namespace Hand.Fendevio.Athena.DenshiMaster2
 {
     /// <summary>
-    /// 電子申告のマスター（Master.xml）
+    /// 電子申告のマスター（Master.xml）。マスターはこのリポジトリに無く、その財務諸表の様式は
+    /// XBRLHinagata.txt（XBRLManager が読みます）が代わりをします。
     /// </summary>
     public static class MasterFileLibrary
     {
         /// <summary>
-        /// マスターの版（マスターが無ければ空）
+        /// マスターの版（代わりの財務諸表の様式の版）
         /// </summary>
         public static string GetMasterFileVersion()
         {
-            return "";
+            return Hand.Fendevio.Hojin27.XBRLManager.HinagataVersion;
         }
     }
 }
