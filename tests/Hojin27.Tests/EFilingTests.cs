@@ -84,6 +84,23 @@ namespace Hojin27.Tests
 		}
 
 		[Fact]
+		public void SchemaMapIsReadWithItsRulesAndAFaultyOneIsRefusedWithItsLine()
+		{
+			SchemaCheckClass schema = SchemaCheckClass.Load(new StringReader(
+				"VERSION 9.1 # 版\nTAB T 地方税 K01000_T_1_1_40\nFORM CJIGYO TIHOU T\nCJIGYO_D_1_C1;CJIGYO_D_1_C6 R 40 事業所の 名称\n"));
+			Detail rule = schema.Forms.Single().Details.Single();
+			Assert.Equal("9.1", schema.Version);
+			Assert.Equal(new[] { "K01000_T_1_1_40" }, schema.ErrorTabPages.Single().Conditions);
+			Assert.Equal(new[] { "CJIGYO_D_1_C1", "CJIGYO_D_1_C6" }, rule.Fields);
+			Assert.True(rule.IsMust && rule.IsMeisai);
+			Assert.Equal(new object[] { 40, "事業所の 名称" }, new object[] { rule.MaxLength, rule.Label });
+
+			FormatException fault = Assert.Throws<FormatException>(() => SchemaCheckClass.Load(new StringReader("VERSION 1\nTAB T 国税\nFORM H01010 HOJIN T\nH01010_T_5_1_2 X 15\n")));
+			Assert.Contains("4 行", fault.Message);
+			Assert.Throws<FormatException>(() => SchemaCheckClass.Load(new StringReader("VERSION 1\nFORM H01010 HOJIN T\n")));
+		}
+
+		[Fact]
 		public void LocalTaxCheckNeedsItsConditionsAndWantsOnlyTheHeadOfficeAddress()
 		{
 			using (FormMain main = OpenCalculatedReturn())
