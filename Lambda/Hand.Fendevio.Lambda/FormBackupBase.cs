@@ -179,14 +179,7 @@ namespace Hand.Fendevio.Lambda
                 List<FendevioData> datas = _dataList.CheckedDatas;
                 if (datas.Count == 0)
                 {
-                    if (this.IsBackup)
-                    {
-                        this.MessageMan.MessageShow("M201", "バックアップ");
-                    }
-                    else
-                    {
-                        this.MessageMan.MessageShow("M131");
-                    }
+                    this.MessageMan.MessageShow("M201", this.IsBackup ? "バックアップ" : "リストア");
                     return;
                 }
                 this.ShowStep(3);
@@ -256,7 +249,7 @@ namespace Hand.Fendevio.Lambda
             {
                 this.MessageMan.MessageShow("M207", new string[] { this.Text, string.Join("\r\n", errors) });
             }
-            this.MessageMan.MessageShow(this.IsBackup ? "M126" : "M129");
+            this.MessageMan.MessageShow("M206", new string[] { this.IsBackup ? "バックアップ" : "リストア", result.LOGLST.Rows.Count.ToString() });
             this.ShowStep(4);
             _gridResult.DataSource = result.LOGLST;
             this.LogHeaderSet(_gridResult);

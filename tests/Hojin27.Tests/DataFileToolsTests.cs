@@ -75,7 +75,7 @@ namespace Hojin27.Tests
 					Press(f, "buttonExecute");
 					f.Close();
 				});
-				Gui.Answer("M126OK");
+				Gui.Answer("M206OK");
 				Gui.Run(() => Gui.Click(main, "バックアップ"));
 				Assert.True(File.Exists(Path.Combine(backup, Path.GetFileName(a))));
 				Assert.True(File.Exists(Path.Combine(backup, Path.GetFileName(b))));
@@ -110,7 +110,7 @@ namespace Hojin27.Tests
 					f.Close();
 				});
 				Gui.Answer("M203No");
-				Gui.Answer("M129OK");
+				Gui.Answer("M206OK");
 				Gui.OnShown<FormBackupLog>(f =>
 				{
 					Press(f, "buttonPrint");
@@ -151,7 +151,7 @@ namespace Hojin27.Tests
 					executable = Gui.Find<Button>(f, "buttonExecute").Enabled;
 					f.Close();
 				});
-				Gui.Answer("M131OK");
+				Gui.Answer("M201OK");
 				Gui.Run(() => Gui.Click(main, "リストア"));
 
 				Assert.False(executable);
