@@ -3,15 +3,17 @@ using Hand.Fendevio.Lambda;
 
 namespace Hand.Fendevio.Hojin27
 {
-	/// <summary>
-	/// 「別表三（一）」のダイアログ
-	/// </summary>
-	public class Dialog_H03010 : FormDialogBaseHojin
-	{
-		public Dialog_H03010(DataManager dataManager_, String formName_)
-			: base(dataManager_, formName_)
-		{
-			this.Title = "別表三（一）";
-		}
-	}
+    /// <summary>
+    /// 別表三（一） の処理選択：この帳票の項目のうち、演算や印刷が切り替えに読み、演算が書かない項目はありません。
+    /// 選ぶ処理が無いことを示し、OK は押せません（キャンセルで閉じます）。
+    /// </summary>
+    public class Dialog_H03010 : DialogOptionBase
+    {
+        public Dialog_H03010(DataManager dataManager_, String formName_)
+            : base(dataManager_, formName_, "処理選択")
+        {
+            this.AddNote("この帳票に選択する処理はありません。");
+            this.buttonOK.Enabled = false;
+        }
+    }
 }

@@ -10,7 +10,7 @@ namespace Hand.Fendevio.Hojin27
 	{
 		public Table_C20000(DataManager dataManager_)
 		{
-			this.dataGridView1 = this.CreateRowPageList("C200001", "KenMei", "C4");
+			this.dataGridView1 = this.CreateRowPageList("C200001", "KenMei", "C402");
 			this.D = dataManager_;
 		}
 
