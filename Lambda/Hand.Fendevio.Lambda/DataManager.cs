@@ -195,6 +195,15 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
+        /// 別の DataManager と同じデータ定義と既定の表を使います（別の申告データを並べて扱うとき）。
+        /// </summary>
+        public void LoadDefinition(DataManager source_)
+        {
+            _definition = source_._definition;
+            _defaultTables = source_._defaultTables;
+        }
+
+        /// <summary>
         /// 帳票ごとの項目（キーと種類 m:金額 i:数値・コード s:文字）
         /// </summary>
         public IList<KeyValuePair<string, char>> GetFormFields(string formId_)

@@ -778,7 +778,12 @@ namespace Hand.Fendevio.Lambda
             this.MenuEnableSetSub("名前を付けて保存", alive);
             this.MenuEnableSetSub("閉じる", alive);
             this.MenuEnableSetSub("再計算", writable);
-            foreach (string key in new string[] { "白紙印刷", "OCR印刷", "あて名印刷", "納付書伝送ファイル作成", "減価償却データインポート", "ＤＢデータ作成", "デバッグ画面" })
+            // 製品が規則を決めないツールはデータがあれば使えます。決めるツールはデータが無ければ使えません。
+            foreach (string key in new string[] { "白紙印刷", "減価償却データインポート", "ＤＢデータ作成", "デバッグ画面" })
+            {
+                this.MenuEnableSetSub(key, alive);
+            }
+            foreach (string key in new string[] { "OCR印刷", "あて名印刷", "帳票メニューの設定", "納付書伝送ファイル作成" })
             {
                 if (!alive)
                 {
@@ -797,6 +802,7 @@ namespace Hand.Fendevio.Lambda
                 this.Toolbars.Tools[key].SharedProps.Visible = this.configManager.Setting.IsDebugMode;
             }
             this.TreeTyohyo.Enabled = alive;
+            this.ultraButtonMenuSet.Enabled = this.Toolbars.Tools["帳票メニューの設定"].SharedProps.Enabled;
             this.UCDataListRecentOpen.Visible = !alive;
         }
 
