@@ -32,11 +32,22 @@ namespace Hand.Fendevio.Hojin27
 
         private void PrintPage(object sender, PrintPageEventArgs e)
         {
-            e.Graphics.PageUnit = GraphicsUnit.Millimeter;
-            using (Font font = new Font("IPAGothic", 6f, GraphicsUnit.Millimeter))
+            // 頁は A4 の画像（200dpi）に画素の単位で描いてから用紙に描きます（HandDocument と同じ）。
+            // Mono の GDI+ は単位を mm にした Graphics では文字を正しい位置に描かないためです。
+            const float mm = 200f / 25.4f;
+            using (Bitmap image = new Bitmap(1654, 2339))
             {
-                e.Graphics.DrawString(DataManager["X_NOZEISHAADR"].S, font, Brushes.Black, new RectangleF(30f, 40f, 150f, 30f));
-                e.Graphics.DrawString(DataManager["X_NOZEISHANM"].S + "　御中", font, Brushes.Black, new RectangleF(40f, 80f, 150f, 30f));
+                image.SetResolution(200f, 200f);
+                using (Graphics g = Graphics.FromImage(image))
+                using (Font font = new Font("IPAGothic", 6f, GraphicsUnit.Millimeter))
+                {
+                    g.Clear(Color.White);
+                    g.PageUnit = GraphicsUnit.Pixel;
+                    g.DrawString(DataManager["X_NOZEISHAADR"].S, font, Brushes.Black, new RectangleF(30f * mm, 40f * mm, 150f * mm, 30f * mm));
+                    g.DrawString(DataManager["X_NOZEISHANM"].S + "　御中", font, Brushes.Black, new RectangleF(40f * mm, 80f * mm, 150f * mm, 30f * mm));
+                }
+                e.Graphics.PageUnit = GraphicsUnit.Display;
+                e.Graphics.DrawImage(image, new RectangleF(-e.PageSettings.HardMarginX, -e.PageSettings.HardMarginY, 827f, 1169f));
             }
         }
     }

@@ -22,11 +22,11 @@ namespace Hand.Fendevio.Hojin27
 		}
 
 		/// <summary>
-		/// 表示している頁（明細の行、0 から）
+		/// 表示している頁（明細の行の VIEWIDX、1 から。印刷プレビューはこの行を印刷します）
 		/// </summary>
 		public int ViewIdx
 		{
-			get { return System.Math.Max(0, this.GetAllActiveRowIndex()); }
+			get { return System.Math.Max(0, this.GetAllActiveRowIndex()) + 1; }
 		}
 	}
 }
