@@ -778,7 +778,7 @@ namespace Hand.Fendevio.Lambda
             this.MenuEnableSetSub("名前を付けて保存", alive);
             this.MenuEnableSetSub("閉じる", alive);
             this.MenuEnableSetSub("再計算", writable);
-            foreach (string key in new string[] { "OCR印刷", "あて名印刷", "納付書伝送ファイル作成" })
+            foreach (string key in new string[] { "OCR印刷", "あて名印刷", "帳票メニューの設定", "納付書伝送ファイル作成" })
             {
                 if (!alive)
                 {
@@ -801,6 +801,7 @@ namespace Hand.Fendevio.Lambda
                 this.Toolbars.Tools[key].SharedProps.Visible = this.configManager.Setting.IsDebugMode;
             }
             this.TreeTyohyo.Enabled = alive;
+            this.ultraButtonMenuSet.Enabled = this.Toolbars.Tools["帳票メニューの設定"].SharedProps.Enabled;
             this.UCDataListRecentOpen.Visible = !alive;
         }
 
