@@ -41,6 +41,7 @@ namespace Hojin27.Tests
 			Timer timer = new Timer { Interval = 100 };
 			timer.Tick += (sender, e) => Answer();
 			timer.Start();
+			int left;
 			try
 			{
 				action_();
@@ -50,9 +51,9 @@ namespace Hojin27.Tests
 			{
 				timer.Stop();
 				timer.Dispose();
+				left = handlers.Count;
+				handlers.Clear();
 			}
-			int left = handlers.Count;
-			handlers.Clear();
 			if (failure != null)
 			{
 				throw new InvalidOperationException("A window's handler failed", failure);
