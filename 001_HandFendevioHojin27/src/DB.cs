@@ -54,6 +54,7 @@ namespace Hand.Fendevio.Hojin27
                 this.Columns.Add("UserValue", typeof(string));
                 this.Columns.Add("PrevValue", typeof(string));
                 this.Columns.Add("UserPrevValue", typeof(string));
+                this.Columns.Add("Extended", typeof(string));
                 foreach (DataColumn column in this.Columns)
                 {
                     column.DefaultValue = column.DataType == typeof(int) ? (object)0 : "";

@@ -164,6 +164,10 @@ namespace Hojin27.Tests
 				Assert.Equal("特記事項はありません", T.Tables["XBRLNT"].Select("ElementName = 'jppfs_cor:NotesOther'").Single()["Value"]);
 				Assert.Equal("DZAIMU_DENSHI", main.ActiveMdiChild.Name);
 				Assert.Equal("", main.DataManager["DZAIMU_T_999_999_999"].S);
+				// The statements show on their page of the screen.
+				TabPage balanceSheet = Gui.Controls(main.ActiveMdiChild).OfType<TabPage>().Single(p => p.Text == "貸借対照表");
+				Assert.Contains(Gui.Controls(balanceSheet).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>(),
+					r => r.Cells[1].Value as string == "1234567");
 			}
 		}
 
