@@ -10,9 +10,16 @@ namespace Hand.Fendevio.Lambda.FormMainPart
     public class FormOpen : FormBase
     {
         private readonly UserControlDataList _list = new UserControlDataList { Dock = DockStyle.Fill };
-        private readonly Button _buttonOpen = new Button { Text = "開く", DialogResult = DialogResult.OK, Width = 90 };
+        /// <summary>
+        /// 選んだデータで進むボタン（開く）
+        /// </summary>
+        protected readonly Button _buttonOpen = new Button { Text = "開く", DialogResult = DialogResult.OK, Width = 90 };
         private readonly Button _buttonSearch = new Button { Text = "検索", Width = 90 };
-        private readonly Button _buttonProperty = new Button { Text = "プロパティ", Width = 90 };
+
+        /// <summary>
+        /// 選んだデータのプロパティのボタン
+        /// </summary>
+        protected readonly Button _buttonProperty = new Button { Text = "プロパティ", Width = 90 };
         private readonly Button _buttonCancel = new Button { Text = "キャンセル", DialogResult = DialogResult.Cancel, Width = 90 };
 
         public FormOpen()
