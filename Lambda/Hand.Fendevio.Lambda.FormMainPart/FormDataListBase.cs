@@ -41,8 +41,8 @@ namespace Hand.Fendevio.Lambda.FormMainPart
             this.Controls.Add(this.panelOption);
             this.Controls.Add(buttons);
             this.CancelButton = _buttonClose;
-            _buttonSearch.Click += (sender, e) => this.Search();
-            _buttonProperty.Click += (sender, e) => this.ShowProperty();
+            _buttonSearch.Click += (sender, e) => _list.Search(this, this.SearchForm);
+            _buttonProperty.Click += (sender, e) => _list.ShowProperty(this, this.PropertyDialog, this.DataFolder);
             _buttonPrint.Click += (sender, e) => this.PrintList();
             this.buttonExecute.Click += (sender, e) => this.ExecuteChecked();
         }
@@ -168,32 +168,6 @@ namespace Hand.Fendevio.Lambda.FormMainPart
             if (this.Execute(datas))
             {
                 this.DialogResult = DialogResult.OK;
-            }
-        }
-
-        private void Search()
-        {
-            FormSearch search = this.SearchForm ?? new FormSearch();
-            if (search.ShowDialog(this) == DialogResult.OK)
-            {
-                _list.Filter = search.Condition;
-            }
-            if (this.SearchForm == null)
-            {
-                search.Dispose();
-            }
-        }
-
-        private void ShowProperty()
-        {
-            if (_list.SelectedData == null || this.PropertyDialog == null)
-            {
-                return;
-            }
-            this.PropertyDialog.Data = _list.SelectedData;
-            if (this.PropertyDialog.ShowDialog(this) == DialogResult.OK)
-            {
-                _list.LoadFolder(this.DataFolder);
             }
         }
 

@@ -40,8 +40,8 @@ namespace Hand.Fendevio.Lambda.FormMainPart
                 this.DialogResult = DialogResult.OK;
                 this.Close();
             };
-            _buttonSearch.Click += (sender, e) => this.Search();
-            _buttonProperty.Click += (sender, e) => this.ShowProperty();
+            _buttonSearch.Click += (sender, e) => _list.Search(this, this.SearchForm);
+            _buttonProperty.Click += (sender, e) => _list.ShowProperty(this, this.PropertyDialog, this.DataFolder);
         }
 
         /// <summary>
@@ -82,32 +82,6 @@ namespace Hand.Fendevio.Lambda.FormMainPart
             if (_list.Datas.Count > 0)
             {
                 _list.SelectedData = _list.Datas[0];
-            }
-        }
-
-        private void Search()
-        {
-            FormSearch search = this.SearchForm ?? new FormSearch();
-            if (search.ShowDialog(this) == DialogResult.OK)
-            {
-                _list.Filter = search.Condition;
-            }
-            if (this.SearchForm == null)
-            {
-                search.Dispose();
-            }
-        }
-
-        private void ShowProperty()
-        {
-            if (_list.SelectedData == null || this.PropertyDialog == null)
-            {
-                return;
-            }
-            this.PropertyDialog.Data = _list.SelectedData;
-            if (this.PropertyDialog.ShowDialog(this) == DialogResult.OK)
-            {
-                _list.LoadFolder(this.DataFolder);
             }
         }
     }

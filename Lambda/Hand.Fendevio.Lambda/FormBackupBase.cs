@@ -46,7 +46,7 @@ namespace Hand.Fendevio.Lambda
 
             Panel list = new Panel { Dock = DockStyle.Fill };
             Button search = new Button { Name = "buttonSearch", Text = "検索", Width = 90 };
-            search.Click += (sender, e) => this.Search();
+            search.Click += (sender, e) => _dataList.Search(this, this.SearchForm);
             FlowLayoutPanel listButtons = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
             listButtons.Controls.Add(search);
             list.Controls.Add(_dataList);
@@ -264,19 +264,6 @@ namespace Hand.Fendevio.Lambda
                 {
                     _textFolder.Text = dialog.SelectedPath;
                 }
-            }
-        }
-
-        private void Search()
-        {
-            FormSearch search = this.SearchForm ?? new FormSearch();
-            if (search.ShowDialog(this) == DialogResult.OK)
-            {
-                _dataList.Filter = search.Condition;
-            }
-            if (this.SearchForm == null)
-            {
-                search.Dispose();
             }
         }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Hand.Fendevio.Lambda.FormMainPart;
 
 namespace Hand.Fendevio.Lambda
 {
@@ -138,6 +139,38 @@ namespace Hand.Fendevio.Lambda
                 }
             }
             this.Draw();
+        }
+
+        /// <summary>
+        /// 検索の画面（search_ が null なら新しいもの）で条件を聞き、一覧を絞り込みます。
+        /// </summary>
+        public void Search(IWin32Window owner_, FormSearch search_)
+        {
+            FormSearch search = search_ ?? new FormSearch();
+            if (search.ShowDialog(owner_) == DialogResult.OK)
+            {
+                this.Filter = search.Condition;
+            }
+            if (search_ == null)
+            {
+                search.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// 選んでいるデータのプロパティを表示し、変えられたらフォルダの一覧を読み直します。
+        /// </summary>
+        public void ShowProperty(IWin32Window owner_, DialogPropertyEdit property_, string folder_)
+        {
+            if (this.SelectedData == null || property_ == null)
+            {
+                return;
+            }
+            property_.Data = this.SelectedData;
+            if (property_.ShowDialog(owner_) == DialogResult.OK)
+            {
+                this.LoadFolder(folder_);
+            }
         }
 
         /// <summary>
