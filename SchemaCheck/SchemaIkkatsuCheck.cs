@@ -47,13 +47,6 @@ namespace Hand.Fendevio.SchemaCheck
         /// <summary>チェックの後</summary>
         public event AfterExecuteEventHandler AfterExecute;
 
-        /// <summary>
-        /// スキーマ
-        /// </summary>
-        public SchemaCheckClass Schema
-        {
-            get { return _schema; }
-        }
 
         /// <summary>
         /// 最後にチェックした種類（タブのキー）

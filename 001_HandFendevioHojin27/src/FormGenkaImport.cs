@@ -108,11 +108,8 @@ namespace Hand.Fendevio.Hojin27
 			DataTable setting = userControlGenkaImport1.ColumnSetting;
 			List<string> targets = this.TargetTables();
 			Dictionary<string, List<Dictionary<string, string>>> assets = new Dictionary<string, List<Dictionary<string, string>>>();
-			using (TextFieldParser parser = new TextFieldParser(new StringReader(ReadText(path_))))
+			using (TextFieldParser parser = HojinUtility.OpenCsv(path_))
 			{
-				parser.SetDelimiters(",");
-				parser.HasFieldsEnclosedInQuotes = true;
-				parser.TrimWhiteSpace = true;
 				string[] headers = parser.ReadFields() ?? new string[0];
 				int formIndex = Array.IndexOf(headers, FORM_HEADER);
 				if (formIndex < 0)
@@ -198,22 +195,6 @@ namespace Hand.Fendevio.Hojin27
 					rows[i][column] = column.DataType == typeof(string) ? (object)value.Value
 						: Convert.ChangeType(decimal.Parse(value.Value, NumberStyles.Number, CultureInfo.InvariantCulture), column.DataType);
 				}
-			}
-		}
-
-		/// <summary>
-		/// ファイルの文字（UTF-8 として読めなければ Shift_JIS）
-		/// </summary>
-		private static string ReadText(string path_)
-		{
-			byte[] bytes = File.ReadAllBytes(path_);
-			try
-			{
-				return new UTF8Encoding(false, true).GetString(bytes).TrimStart('\uFEFF');
-			}
-			catch (DecoderFallbackException)
-			{
-				return Encoding.GetEncoding(932).GetString(bytes);
 			}
 		}
 	}

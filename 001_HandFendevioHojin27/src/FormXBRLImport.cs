@@ -165,7 +165,7 @@ namespace Hand.Fendevio.Hojin27
 			}
 			catch (Exception ex)
 			{
-				if (ex is IOException || ex is UnauthorizedAccessException)
+				if (ex is IOException || ex is UnauthorizedAccessException || ex is Microsoft.VisualBasic.FileIO.MalformedLineException)
 				{
 					this.messageManagerKobetu.MessageShow("HOJIN036");
 					return;

@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 using Hand.Fendevio.Lambda;
+using Microsoft.VisualBasic.FileIO;
 
 namespace Hand.Fendevio.Hojin27
 {
@@ -79,6 +80,28 @@ namespace Hand.Fendevio.Hojin27
                 && D_.T.Tables["C060001"].Select("C401 = ''").Length == 0
                 && D_.T.Tables["C200001"].Select("C402 = ''").Length == 0;
             return ok ? "1" : "0";
+        }
+
+        /// <summary>
+        /// CSV ファイル（UTF-8 として読めなければ Shift_JIS）を読む TextFieldParser（"…" で囲んだ列、前後の空白は除く）
+        /// </summary>
+        public static TextFieldParser OpenCsv(string path_)
+        {
+            byte[] bytes = File.ReadAllBytes(path_);
+            string text;
+            try
+            {
+                text = new UTF8Encoding(false, true).GetString(bytes).TrimStart('\uFEFF');
+            }
+            catch (DecoderFallbackException)
+            {
+                text = Encoding.GetEncoding("Shift_JIS").GetString(bytes);
+            }
+            TextFieldParser parser = new TextFieldParser(new StringReader(text));
+            parser.SetDelimiters(",");
+            parser.HasFieldsEnclosedInQuotes = true;
+            parser.TrimWhiteSpace = true;
+            return parser;
         }
 
         /// <summary>

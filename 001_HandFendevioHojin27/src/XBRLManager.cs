@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using Hand.Fendevio.Lambda;
+using Microsoft.VisualBasic.FileIO;
 
 namespace Hand.Fendevio.Hojin27
 {
@@ -235,37 +236,40 @@ namespace Hand.Fendevio.Hojin27
         public int Import()
         {
             this.Logs.Clear();
-            List<string> lines = ReadLines(this.FilePath);
             SetHinagataXBRLDataSet(this.DataManager, new DataSet());
             int count = 0;
             int max = new int[] { this.ColumnCyohyo, this.ColumnKamoku, this.ColumnValue, this.ColumnPrevValue }.Max();
-            for (int i = this.IsSkipHeader ? 1 : 0; i < lines.Count; i++)
+            using (TextFieldParser parser = HojinUtility.OpenCsv(this.FilePath))
             {
-                if (lines[i].Trim() == "")
+                while (!parser.EndOfData)
                 {
-                    continue;
-                }
-                List<string> fields = SplitCsv(lines[i]);
-                XBRLImportLog log = new XBRLImportLog { LineNo = i + 1 };
-                if (fields.Count < max)
-                {
-                    log.Reason = "列が足りません";
-                    log.Cyohyo = log.Kamoku = log.Value = "";
-                    this.Logs.Add(log);
-                    continue;
-                }
-                log.Cyohyo = fields[this.ColumnCyohyo - 1].Trim();
-                log.Kamoku = fields[this.ColumnKamoku - 1].Trim();
-                log.Value = fields[this.ColumnValue - 1].Trim();
-                string prev = this.ColumnPrevValue > 0 ? fields[this.ColumnPrevValue - 1].Trim() : "";
-                log.Reason = this.ImportLine(log.Cyohyo, log.Kamoku, log.Value, prev);
-                if (log.Reason == null)
-                {
-                    count++;
-                }
-                else
-                {
-                    this.Logs.Add(log);
+                    int lineNo = (int)parser.LineNumber;
+                    List<string> fields = parser.ReadFields().ToList();
+                    if ((this.IsSkipHeader && lineNo == 1) || fields.All(f => f.Trim() == ""))
+                    {
+                        continue;
+                    }
+                    XBRLImportLog log = new XBRLImportLog { LineNo = lineNo };
+                    if (fields.Count < max)
+                    {
+                        log.Reason = "列が足りません";
+                        log.Cyohyo = log.Kamoku = log.Value = "";
+                        this.Logs.Add(log);
+                        continue;
+                    }
+                    log.Cyohyo = fields[this.ColumnCyohyo - 1].Trim();
+                    log.Kamoku = fields[this.ColumnKamoku - 1].Trim();
+                    log.Value = fields[this.ColumnValue - 1].Trim();
+                    string prev = this.ColumnPrevValue > 0 ? fields[this.ColumnPrevValue - 1].Trim() : "";
+                    log.Reason = this.ImportLine(log.Cyohyo, log.Kamoku, log.Value, prev);
+                    if (log.Reason == null)
+                    {
+                        count++;
+                    }
+                    else
+                    {
+                        this.Logs.Add(log);
+                    }
                 }
             }
             if (count > 0)
@@ -351,69 +355,6 @@ namespace Hand.Fendevio.Hojin27
                 return null;
             }
             return decimal.Truncate(amount).ToString(CultureInfo.InvariantCulture);
-        }
-
-        /// <summary>
-        /// ファイルの行（UTF-8 として正しくなければ Shift_JIS で読みます）
-        /// </summary>
-        private static List<string> ReadLines(string path_)
-        {
-            byte[] bytes = File.ReadAllBytes(path_);
-            string text;
-            try
-            {
-                text = new UTF8Encoding(false, true).GetString(bytes);
-            }
-            catch (DecoderFallbackException)
-            {
-                text = Encoding.GetEncoding("Shift_JIS").GetString(bytes);
-            }
-            return text.TrimStart('\uFEFF').Replace("\r\n", "\n").Split('\n').ToList();
-        }
-
-        /// <summary>
-        /// CSV の一行の列（"…" で囲んだ列は , と "" を含められます）
-        /// </summary>
-        private static List<string> SplitCsv(string line_)
-        {
-            List<string> fields = new List<string>();
-            StringBuilder field = new StringBuilder();
-            bool quoted = false;
-            for (int i = 0; i < line_.Length; i++)
-            {
-                char c = line_[i];
-                if (quoted)
-                {
-                    if (c == '"' && i + 1 < line_.Length && line_[i + 1] == '"')
-                    {
-                        field.Append('"');
-                        i++;
-                    }
-                    else if (c == '"')
-                    {
-                        quoted = false;
-                    }
-                    else
-                    {
-                        field.Append(c);
-                    }
-                }
-                else if (c == '"')
-                {
-                    quoted = true;
-                }
-                else if (c == ',')
-                {
-                    fields.Add(field.ToString());
-                    field.Clear();
-                }
-                else
-                {
-                    field.Append(c);
-                }
-            }
-            fields.Add(field.ToString());
-            return fields;
         }
 
         /// <summary>

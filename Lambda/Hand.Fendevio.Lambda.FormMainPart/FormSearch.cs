@@ -50,15 +50,6 @@ namespace Hand.Fendevio.Lambda.FormMainPart
         }
 
         /// <summary>
-        /// 法人名（一部）
-        /// </summary>
-        public string NameText
-        {
-            get { return _name.Text; }
-            set { _name.Text = value; }
-        }
-
-        /// <summary>
         /// 検索の条件（何も入れなければ全部）
         /// </summary>
         public Predicate<FendevioData> Condition

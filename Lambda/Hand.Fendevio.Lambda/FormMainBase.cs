@@ -156,7 +156,7 @@ namespace Hand.Fendevio.Lambda
             this.windowDockingArea1.Controls.Add(this.dockableWindow1);
             this.splitterBottom = new Splitter { Dock = DockStyle.Bottom };
             this.windowDockingArea1.VisibleChanged += (sender, e) => this.splitterBottom.Visible = this.windowDockingArea1.Visible;
-            this.ultraDockManager1.ControlPanes[SCHEMA_PANE_KEY] = new DockableControlPane(SCHEMA_PANE_KEY, this.dockableWindow1, this.windowDockingArea1);
+            this.ultraDockManager1.ControlPanes[SCHEMA_PANE_KEY] = new DockableControlPane(this.dockableWindow1, this.windowDockingArea1);
 
             this._FormMainBaseAutoHideControl = new AutoHideControl { Size = Size.Empty };
             this._FormMainBaseUnpinnedTabAreaTop = new UnpinnedTabArea { Size = Size.Empty };

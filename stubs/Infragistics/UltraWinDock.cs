@@ -68,19 +68,13 @@ namespace Infragistics.Win.UltraWinDock
 	{
 		private readonly WindowDockingArea area;
 
-		public DockableControlPane(string key_, Control control_, WindowDockingArea area_) : base(control_)
+		public DockableControlPane(Control control_, WindowDockingArea area_) : base(control_)
 		{
-			Key = key_;
-			Control = control_;
 			area = area_;
 			DockAreaPane = new DockAreaPane(area_);
 		}
 
-		public string Key { get; private set; }
-		public Control Control { get; private set; }
 		public DockAreaPane DockAreaPane { get; private set; }
-
-		public bool Closed { get { return !area.Visible; } }
 
 		public void Close()
 		{
