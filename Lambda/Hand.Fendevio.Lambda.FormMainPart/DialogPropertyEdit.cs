@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -88,12 +89,7 @@ namespace Hand.Fendevio.Lambda.FormMainPart
             string status = Convert.ToString(_status.SelectedItem);
             if (status != _data["X_STATUS"])
             {
-                DataManager data = new DataManager();
-                data.Open(_data.FilePath);
-                data.Edition = data.FileEdition == "" ? 0 : int.Parse(data.FileEdition);
-                data.Version = data.FileVersion;
-                data["X_STATUS"].SS = status;
-                data.Save(_data.FilePath);
+                DataManager.UpdateFile(_data.FilePath, new Dictionary<string, string> { { "X_STATUS", status } });
             }
             if (path != _data.FilePath)
             {

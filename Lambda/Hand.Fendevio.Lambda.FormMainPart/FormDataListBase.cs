@@ -107,15 +107,7 @@ namespace Hand.Fendevio.Lambda.FormMainPart
         /// </summary>
         protected void WriteFields(FendevioData data_, IDictionary<string, string> fields_)
         {
-            DataManager data = new DataManager();
-            data.Open(data_.FilePath);
-            data.Edition = data.FileEdition == "" ? 0 : int.Parse(data.FileEdition);
-            data.Version = data.FileVersion;
-            foreach (KeyValuePair<string, string> field in fields_)
-            {
-                data[field.Key].SS = field.Value;
-            }
-            data.Save(data_.FilePath);
+            DataManager.UpdateFile(data_.FilePath, fields_);
             if (this.IsOpenData(data_))
             {
                 bool modified = this.DataManager.Modified;

@@ -327,6 +327,22 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
+        /// 保存された申告データのファイルの項目を書き換えて保存します（ファイルの版とバージョンはそのままです）。
+        /// </summary>
+        public static void UpdateFile(string filePath_, IDictionary<string, string> fields_)
+        {
+            DataManager data = new DataManager();
+            data.Open(filePath_);
+            data.Edition = data.FileEdition == "" ? 0 : int.Parse(data.FileEdition);
+            data.Version = data.FileVersion;
+            foreach (KeyValuePair<string, string> field in fields_)
+            {
+                data[field.Key].SS = field.Value;
+            }
+            data.Save(filePath_);
+        }
+
+        /// <summary>
         /// 申告データを閉じます（データの無い状態にします）。
         /// </summary>
         public void CloseData()
