@@ -8,52 +8,10 @@ namespace Hojin27.Tests
 {
 	public class CalculationTests
 	{
-		/// <summary>
-		/// A return for 平成27年4月1日 to 平成28年3月31日 whose basic information is entered and
-		/// calculated first, as the basic-information screen does before the other forms are opened.
-		/// </summary>
-		internal static DataManager EnteredReturn(string kind_)
-		{
-			DataManager D = DataTests.NewReturn();
-			D.InvokeEvent = false;
-			D["X_JIGYONENDOFROMyy"].SC = "27";
-			D["X_JIGYONENDOFROMmm"].SC = "4";
-			D["X_JIGYONENDOFROMdd"].SC = "1";
-			D["X_JIGYONENDOTOyy"].SC = "28";
-			D["X_JIGYONENDOTOmm"].SC = "3";
-			D["X_JIGYONENDOTOdd"].SC = "31";
-			D["K01000_T_1_1_2"].SC = kind_;
-			CalculateMain.AllExecute(D, new EventArgs());
-			return D;
-		}
-
-		/// <summary>Income, capital, a dividend with tax withheld and one office in Tokyo.</summary>
-		internal static DataManager CalculatedReturn()
-		{
-			DataManager D = EnteredReturn("0");
-			D["H05010_T_3_5_1"].SC = "10000000";
-			D["H04000_T_13_1_1"].SC = "12345678";
-			D["CKYOTU_T_1_1_7"].SC = "2218000";
-			D["CKYOTU_T_8_1_6"].SC = "10000000";
-			DataRow dividend = D.T.Tables["H060101"].Select("", "VIEWIDX")[0];
-			dividend["C1"] = "配";
-			dividend["C3"] = 100000m;
-			dividend["C4"] = 20420m;
-			dividend["C5"] = 12;
-			dividend["C6"] = 12;
-			DataRow office = D.T.Tables["CJIGYO1"].Select("", "VIEWIDX")[0];
-			office["C1"] = "本社";
-			office["C3"] = "13";
-			office["C4"] = "東京都";
-			office["C7"] = 10m;
-			CalculateMain.AllExecute(D, new EventArgs());
-			return D;
-		}
-
 		[Fact]
 		public void ReturnIsCalculatedAcrossItsForms()
 		{
-			DataManager D = CalculatedReturn();
+			DataManager D = Returns.Calculated();
 
 			Assert.Equal(1, D["X_SHINKOKUKBNkubunCD"].I);
 			Assert.Equal(12m, D["K01000_T_3_1_1"].C);
@@ -79,11 +37,11 @@ namespace Hojin27.Tests
 		[Fact]
 		public void ReturnKindSetsTheCodeAndThePeriod()
 		{
-			DataManager interim = EnteredReturn("1");
+			DataManager interim = Returns.Entered("1");
 			Assert.Equal(2, interim["X_SHINKOKUKBNkubunCD"].I);
 			Assert.Equal(6m, interim["K01000_T_3_1_1"].C);
 
-			DataManager amended = EnteredReturn("2");
+			DataManager amended = Returns.Entered("2");
 			Assert.Equal(3, amended["X_SHINKOKUKBNkubunCD"].I);
 			Assert.Equal(ShinkokuKubunCD.修正申告, HojinUtility.GetShinkokuKubun(amended));
 			Assert.Equal(12m, amended["K01000_T_3_1_1"].C);
@@ -92,7 +50,7 @@ namespace Hojin27.Tests
 		[Fact]
 		public void AmountsAreRoundedToThousandsAndClampedAtZero()
 		{
-			DataManager D = EnteredReturn("0");
+			DataManager D = Returns.Entered("0");
 			D["H05010_T_3_5_1"].SC = "10000000";
 			D["H04000_T_13_1_1"].SC = "5432100";
 			CalculateMain.AllExecute(D, new EventArgs());
@@ -108,7 +66,7 @@ namespace Hojin27.Tests
 		[Fact]
 		public void BothCalculatorsOfAFormRunUntilTheyAgree()
 		{
-			DataManager D = EnteredReturn("0");
+			DataManager D = Returns.Entered("0");
 			DataRow office = D.T.Tables["CJIGYO1"].Select("", "VIEWIDX")[0];
 			office["C3"] = "48";
 			office["C6"] = "千代田区";
@@ -127,7 +85,7 @@ namespace Hojin27.Tests
 		[Fact]
 		public void CalculatorIsFoundByItsFormNameNotItsClassName()
 		{
-			DataManager D = EnteredReturn("0");
+			DataManager D = Returns.Entered("0");
 			D["H01010_T_1_1_2"].C = 1000000m;
 			D.AllCalculate = false;
 
@@ -142,7 +100,7 @@ namespace Hojin27.Tests
 		[Fact]
 		public void EditFromAScreenRecalculatesAndKeepsTheUsersValue()
 		{
-			DataManager D = CalculatedReturn();
+			DataManager D = Returns.Calculated();
 			D.InvokeEvent = true;
 
 			D["H04000_T_13_1_1"].SC = "20000000";

@@ -14,7 +14,7 @@ namespace Hojin27.Tests
 		/// <summary>The calculated return, in the running program's edition.</summary>
 		private static DataManager Return()
 		{
-			DataManager D = CalculationTests.CalculatedReturn();
+			DataManager D = Returns.Calculated();
 			D.Edition = 2015;
 			D.Ban = "1";
 			D.Version = "2.0";
@@ -205,7 +205,7 @@ namespace Hojin27.Tests
 		[Fact]
 		public void FileOfTheOlderEditionIsUpgradedWhenOpened()
 		{
-			DataManager old = DataTests.NewReturn();
+			DataManager old = Returns.New();
 			old.Edition = 2014;
 			old.Version = "1.0";
 			old["K01000_T_2_1_16"].SS = "1";

@@ -12,15 +12,6 @@ namespace Hojin27.Tests
 {
 	public class DataTests
 	{
-		/// <summary>A DataManager made as the program makes it, holding a new return.</summary>
-		internal static DataManager NewReturn()
-		{
-			DataManager D = new DataManager();
-			HojinUtility.LoadDataDefinition(D);
-			D.NewData();
-			return D;
-		}
-
 		[Fact]
 		public void RoundingFollowsTheDigitConvention()
 		{
@@ -54,7 +45,7 @@ namespace Hojin27.Tests
 		[Fact]
 		public void DetailTablesAreMadeWithTheirTypesAndViewIndex()
 		{
-			DataManager D = NewReturn();
+			DataManager D = Returns.New();
 			DataTable table = D.T.Tables["H060101"];
 
 			Assert.Equal(35, table.Rows.Count);
@@ -82,7 +73,7 @@ namespace Hojin27.Tests
 		[Fact]
 		public void DeleteValueKeepsTheFieldAndDeleteFieldRemovesIt()
 		{
-			DataManager D = NewReturn();
+			DataManager D = Returns.New();
 			D["H06020_T_1_1_3"].C = 5m;
 			D["H06020_T_1_1_3"].A = FieldAttribute.Protect;
 			D["H06020_T_1_1_4"].C = 6m;
@@ -108,7 +99,7 @@ namespace Hojin27.Tests
 		[Fact]
 		public void ReturnSavedAndOpenedHoldsTheSameValues()
 		{
-			DataManager D = NewReturn();
+			DataManager D = Returns.New();
 			D.Edition = 2015;
 			D.Version = "2.0";
 			D["X_NOZEISHANM"].SS = "株式会社テスト";

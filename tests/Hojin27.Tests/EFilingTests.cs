@@ -20,12 +20,7 @@ namespace Hojin27.Tests
 			D["X_NOZEISHANM"].SC = "株式会社見本";
 			D["X_NOZEISHAADR"].SC = "東京都千代田区見本町1-1";
 			D["X_DAIHYONM"].SC = "見本太郎";
-			D["X_JIGYONENDOFROMyy"].SC = "27";
-			D["X_JIGYONENDOFROMmm"].SC = "4";
-			D["X_JIGYONENDOFROMdd"].SC = "1";
-			D["X_JIGYONENDOTOyy"].SC = "28";
-			D["X_JIGYONENDOTOmm"].SC = "3";
-			D["X_JIGYONENDOTOdd"].SC = "31";
+			Returns.EnterPeriod(D, "0");
 		}
 
 		private static DataGridView ErrorGrid(FormMain main, string tabKey)
@@ -71,7 +66,7 @@ namespace Hojin27.Tests
 		private static FormMain OpenCalculatedReturn()
 		{
 			FormMain main = Gui.StartMain();
-			DataManager D = CalculationTests.CalculatedReturn();
+			DataManager D = Returns.Calculated();
 			D.Edition = 2015;
 			D.Ban = "1";
 			D.Version = "2.0";
@@ -174,7 +169,7 @@ namespace Hojin27.Tests
 		[Fact]
 		public void StatementsImportFollowsTheMatchingListAndLogsTheLinesItCannotPlace()
 		{
-			DataManager D = DataTests.NewReturn();
+			DataManager D = Returns.New();
 			XBRLManager.SetXBRLTables(D.T);
 			DataRow match = D.T.Tables["XBRLMATCHING"].NewRow();
 			match["Cyohyo"] = "損益計算書";
@@ -204,7 +199,7 @@ namespace Hojin27.Tests
 		[Fact]
 		public void OlderFileKeepsItsStatementsInTheTemplateOfItsDisplaySettings()
 		{
-			DataManager old = DataTests.NewReturn();
+			DataManager old = Returns.New();
 			old.Edition = 2014;
 			old.Version = "1.0";
 			XBRLManager.SetHinagataXBRLDataSet(old, new DataSet());

@@ -26,13 +26,7 @@ namespace Hojin27.Tests
 			// entered as the screens enter it, calculated once at the end (faster than after each entry)
 			D.InvokeEvent = false;
 			D[LambdaMainProperty.NameField].SC = "株式会社見本";
-			D["X_JIGYONENDOFROMyy"].SC = "27";
-			D["X_JIGYONENDOFROMmm"].SC = "4";
-			D["X_JIGYONENDOFROMdd"].SC = "1";
-			D["X_JIGYONENDOTOyy"].SC = "28";
-			D["X_JIGYONENDOTOmm"].SC = "3";
-			D["X_JIGYONENDOTOdd"].SC = "31";
-			D["K01000_T_1_1_2"].SC = "0";
+			Returns.EnterPeriod(D, "0");
 			D["H04000_T_13_1_1"].SC = "12345678";
 			CalculateMain.AllExecute(D, EventArgs.Empty);
 			D.InvokeEvent = true;

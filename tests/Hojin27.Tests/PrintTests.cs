@@ -93,7 +93,7 @@ namespace Hojin27.Tests
 		[Fact]
 		public void PagesAreShiftedByTheSettingOfTheirGroupOrOcrForm()
 		{
-			DataManager D = DataTests.NewReturn();
+			DataManager D = Returns.New();
 			PointF tihou = InkCorner(Document("C06100", D, PrintMode.Print));
 			PointF ocr = InkCorner(Document("H01010", D, PrintMode.ToukiSakusei));
 
@@ -111,7 +111,7 @@ namespace Hojin27.Tests
 		[Fact]
 		public void PrintedPagesCarryTheComputedTextInYenOrInThousandsByTheField()
 		{
-			DataManager D = CalculationTests.CalculatedReturn();
+			DataManager D = Returns.Calculated();
 			PrintClass print = PrintHojin.Load("H01010", D);
 			HandDocument document = new HandDocument { DocumentName = print.DocumentName };
 			document.DrawClassList.AddRange(print.DrawClasses);
@@ -134,7 +134,7 @@ namespace Hojin27.Tests
 		[Fact]
 		public void HojinDrawClassPrintsTheReturnKind()
 		{
-			DrawClass draw = PrintHojin.Load("H01010", CalculationTests.CalculatedReturn()).DrawClasses.Single();
+			DrawClass draw = PrintHojin.Load("H01010", Returns.Calculated()).DrawClasses.Single();
 
 			Assert.Equal("確定", Printed(draw, 1, "K01000_T_1_1_2"));
 		}
@@ -142,7 +142,7 @@ namespace Hojin27.Tests
 		[Fact]
 		public void FormDrawClassesApplyTheirOwnRules()
 		{
-			DataManager D = CalculationTests.CalculatedReturn();
+			DataManager D = Returns.Calculated();
 			DrawClass fuhyo = PrintHojin.Load("H01012", D).DrawClasses.Single();
 
 			// 別表一（一）(付2) marks an amount in thousands with a trailing comma, and only such an amount.
@@ -155,7 +155,7 @@ namespace Hojin27.Tests
 		[Fact]
 		public void DetailRowsGoOnTheNextPageThatThePrintClassAsksFor()
 		{
-			DataManager D = DataTests.NewReturn();
+			DataManager D = Returns.New();
 			D.InvokeEvent = false;
 			D.CreateInitDBRows("H060311", 30);
 			DataRow[] rows = D.T.Tables["H060311"].Select("", "VIEWIDX");
@@ -175,7 +175,7 @@ namespace Hojin27.Tests
 		[Fact]
 		public void UnknownFormIsRefused()
 		{
-			Assert.Throws<FormatException>(() => PrintHojin.Load("ZZZ999", DataTests.NewReturn()));
+			Assert.Throws<FormatException>(() => PrintHojin.Load("ZZZ999", Returns.New()));
 		}
 	}
 }
