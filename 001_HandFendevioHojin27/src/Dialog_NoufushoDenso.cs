@@ -78,11 +78,6 @@ namespace Hand.Fendevio.Hojin27
 		}
 
 		/// <summary>
-		/// 作った伝送ファイル（作る前は空）
-		/// </summary>
-		public string OutputPath { get; private set; }
-
-		/// <summary>
 		/// 申告データの納付書（都道府県、続いて市町村、それぞれ VIEWIDX の順）の伝送ファイルの行
 		/// </summary>
 		public static List<string[]> Records(DataManager D_)
@@ -144,7 +139,6 @@ namespace Hand.Fendevio.Hojin27
 				this.DialogResult = DialogResult.None;
 				return;
 			}
-			this.OutputPath = path;
 			MessageManager.SimpleMessageShow(this.Title, "納付書伝送ファイルを作成しました。", path, "OK", MessageIconType.Info);
 		}
 

@@ -180,16 +180,6 @@ namespace Hand.Fendevio.Lambda.Print
         #region 頁のレコードと印刷
 
         /// <summary>
-        /// 頁のレコード（値・0印字条件・各ハンドラを通したもの）
-        /// </summary>
-        public OutRecClass[] GetRecords(int pageNo_)
-        {
-            List<Item> items = PageItems(pageNo_);
-            curPageNo = pageNo_;
-            return items.Where(i => i.Name != null).Select(i => Evaluate(i)).ToArray();
-        }
-
-        /// <summary>
         /// 頁を描きます（g_ の単位はピクセル、dotsPerMm_ は 1mm のピクセル数）。白紙（PrintMode.Print）には項目名も、
         /// OCR用紙（ToukiSakusei）には値だけを描きます。頁は Margin と印字設定のずれ（InjiOffset）だけずらします。
         /// </summary>

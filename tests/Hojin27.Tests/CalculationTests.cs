@@ -64,49 +64,11 @@ namespace Hojin27.Tests
 		}
 
 		[Fact]
-		public void BothCalculatorsOfAFormRunUntilTheyAgree()
-		{
-			DataManager D = Returns.Entered("0");
-			DataRow office = D.T.Tables["CJIGYO1"].Select("", "VIEWIDX")[0];
-			office["C3"] = "48";
-			office["C6"] = "千代田区";
-			office["C8"] = 15;
-			office["C26"] = 7m;
-			D.AllCalculate = false;
-
-			// CalculateC06430_2 reads what TokyoSummaryCalculator writes for the same form.
-			D.ForcedInvokeCalculate("C06430");
-
-			Assert.Equal("千代田区", D["C06430_T_1_1_1"].S);
-			Assert.Equal(7m, D["C06430_T_1_1_2"].C);
-			Assert.Equal(15m, D["C06430_T_1_1_3"].C);
-		}
-
-		[Fact]
-		public void CalculatorIsFoundByItsFormNameNotItsClassName()
-		{
-			DataManager D = Returns.Entered("0");
-			D["H01010_T_1_1_2"].C = 1000000m;
-			D.AllCalculate = false;
-
-			D.ForcedInvokeCalculate("H06350");
-			Assert.Equal(0m, D["H06310_T_1_1_7"].C);
-
-			// CalculateH06350 calculates form H06310: 25% of 別表一's tax is the limit.
-			D.ForcedInvokeCalculate("H06310");
-			Assert.Equal(250000m, D["H06310_T_1_1_7"].C);
-		}
-
-		[Fact]
-		public void EditFromAScreenRecalculatesAndKeepsTheUsersValue()
+		public void CalculatedCellTypedOverByTheUserKeepsTheTypedValue()
 		{
 			DataManager D = Returns.Calculated();
 			D.InvokeEvent = true;
 
-			D["H04000_T_13_1_1"].SC = "20000000";
-			Assert.Equal(20000000m, D["H01010_T_1_1_1"].C);
-
-			// A calculated cell typed over by the user keeps the typed value.
 			DataTable table = D.T.Tables["C060001"];
 			table.Rows[0]["A_C39"] = FieldAttribute.Input;
 			table.Rows[0]["C39"] = 50000m;

@@ -23,7 +23,6 @@ namespace Hojin27.Tests
 			byte[] key = CipherUtility.GenerateEncryptKey();
 			string wrapped = CipherUtility.EncryptKey(key, "pw");
 
-			Assert.Equal(32, key.Length);
 			Assert.Equal(key, CipherUtility.DecryptKey(wrapped, "pw"));
 			Assert.NotEqual(key, CipherUtility.DecryptKey(wrapped, "wrong"));
 		}

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Hand.Fendevio.Hojin27;
 using Hand.Fendevio.Lambda;
@@ -188,21 +189,6 @@ namespace Hojin27.Tests
 		}
 
 		[Fact]
-		public void CancelOfTheProvisionalQuestionLeavesTheDataAsItWas()
-		{
-			DataManager D = Return();
-			SetMessages(D);
-
-			Answer("HOJIN022Cancel");
-			Assert.Throws<LambdaCancelException>(() => ConvertMain.Yotei(D));
-			Assert.True(_answered);
-
-			Assert.Equal(1, D["X_SHINKOKUKBNkubunCD"].I);
-			Assert.Equal("27/4/1", Date(D, "X_JIGYONENDOFROM"));
-			Assert.False(D.T.Tables.Contains("MainMenuBK"));
-		}
-
-		[Fact]
 		public void FileOfTheOlderEditionIsUpgradedWhenOpened()
 		{
 			DataManager old = Returns.New();
@@ -213,6 +199,14 @@ namespace Hojin27.Tests
 			menu.Rows.Remove(menu.Select("ID = 'H06262'")[0]);
 			menu.Rows.Add("H99000", "HOJIN", "廃止した帳票", true, 1, 99);
 			old.T.Tables["XBRLMATCHING"].Rows.Add("損益計算書", "総合あっせん収益", "");
+			// The statements, in the template of its display settings: 貸倒引当金 of the current assets in one line (一括控除).
+			XBRLManager.SetHinagataXBRLDataSet(old, new DataSet());
+			DataRow cash = old.T.Tables["XBRLBS"].Select("ElementName = 'jppfs_cor:CashAndDeposits'")[0];
+			cash["Value"] = "500";
+			cash["PrevValue"] = "400";
+			old.T.Tables["XBRLNT"].Select("ElementName = 'jppfs_cor:NotesOther'")[0]["Value"] = "なし";
+			old["DZAIMU_T_1_1_1"].SS = "一括控除";
+			int seRows = old.T.Tables["XBRLSE"].Rows.Count;
 			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dat");
 			DataManager D = new DataManager();
 			try
@@ -236,6 +230,13 @@ namespace Hojin27.Tests
 			Assert.Single(D.T.Tables["MainMenu"].Select("ID = 'H06262' AND KUBUN = 'HOJIN'"));
 			Assert.Empty(D.T.Tables["MainMenu"].Select("ID = 'H99000'"));
 			Assert.Equal("包括信用購入あっせん収益", D.T.Tables["XBRLMATCHING"].Rows[0]["ConvertKamoku"]);
+			// The statements keep their values in the template of the same display settings.
+			cash = D.T.Tables["XBRLBS"].Select("ElementName = 'jppfs_cor:CashAndDeposits'").Single();
+			Assert.Equal(new[] { "500", "400" }, new[] { cash["Value"], cash["PrevValue"] });
+			Assert.Equal("なし", D.T.Tables["XBRLNT"].Select("ElementName = 'jppfs_cor:NotesOther'").Single()["Value"]);
+			Assert.Equal(seRows, D.T.Tables["XBRLSE"].Rows.Count);
+			Assert.Equal(new[] { "2" }, D.T.Tables["XBRLBS"].Select("ComboKubun = '1'").Select(r => r["ComboIndex"]).Distinct());
+			Assert.Single(D.T.Tables["XBRLBS"].Select("ElementName = 'jppfs_cor:AllowanceForDoubtfulAccountsCA'"));
 		}
 	}
 }

@@ -58,10 +58,8 @@ namespace Hojin27.Tests
 		}
 
 		[Fact]
-		public void BackedUpReturnIsDeletedAndRestoredWithItsValues()
+		public void BackupCopiesOnlyTheTickedReturnsIntoTheFolder()
 		{
-			if (File.Exists(BackupDB.FilePath))
-				File.Delete(BackupDB.FilePath);
 			using (FormMain main = Gui.StartMain())
 			{
 				string a = SaveReturn(main, "株式会社甲", "111000");
@@ -71,14 +69,26 @@ namespace Hojin27.Tests
 
 				Gui.OnShown<FormBackup>(f =>
 				{
-					ChooseReturns(f, backup, "株式会社甲", "株式会社乙");
+					ChooseReturns(f, backup, "株式会社甲");
 					Press(f, "buttonExecute");
 					f.Close();
 				});
 				Gui.Answer("M206OK");
 				Gui.Run(() => Gui.Click(main, "バックアップ"));
-				Assert.True(File.Exists(Path.Combine(backup, Path.GetFileName(a))));
-				Assert.True(File.Exists(Path.Combine(backup, Path.GetFileName(b))));
+
+				Assert.Equal(File.ReadAllBytes(a), File.ReadAllBytes(Path.Combine(backup, Path.GetFileName(a))));
+				Assert.False(File.Exists(Path.Combine(backup, Path.GetFileName(b))));
+			}
+		}
+
+		[Fact]
+		public void DeleteRemovesOnlyTheTickedReturn()
+		{
+			using (FormMain main = Gui.StartMain())
+			{
+				string a = SaveReturn(main, "株式会社甲", "111000");
+				string b = SaveReturn(main, "株式会社乙", "222000");
+				Gui.Run(() => main.CloseData());
 
 				Gui.OnShown<FormDelete>(f =>
 				{
@@ -88,12 +98,26 @@ namespace Hojin27.Tests
 				Gui.Answer("M205Yes");
 				Gui.Answer("M206OK");
 				Gui.Run(() => Gui.Click(main, "削除"));
+
 				Assert.False(File.Exists(a));
 				Assert.True(File.Exists(b));
+			}
+		}
 
-				// Both are restored: the one still in the data folder is asked about and kept.
+		[Fact]
+		public void RestoreAsksBeforeReplacingAReturnAndBringsBackTheOther()
+		{
+			using (FormMain main = Gui.StartMain())
+			{
+				string a = SaveReturn(main, "株式会社甲", "111000");
+				string b = SaveReturn(main, "株式会社乙", "222000");
+				Gui.Run(() => main.CloseData());
+				string backup = NewFolder();
+				File.Move(a, Path.Combine(backup, Path.GetFileName(a)));
+				File.Copy(b, Path.Combine(backup, Path.GetFileName(b)));
 				File.SetLastWriteTime(b, new DateTime(2030, 1, 1));
-				List<OutRecClass> printed = null;
+
+				// The one still in the data folder is asked about and kept.
 				Gui.OnShown<FormBackup>(f =>
 				{
 					ChooseReturns(f, backup, "株式会社甲", "株式会社乙");
@@ -104,13 +128,39 @@ namespace Hojin27.Tests
 					Assert.Equal("リストア", result.Rows.Single().Cells["KUBUN"].Value);
 					Assert.Equal("普通", result.Rows.Single().Cells["EXT1"].Value);
 					Assert.Equal("法人区分", result.Columns["EXT1"].HeaderText);
-					Assert.True(result.Columns["EXT1"].Visible);
 					Assert.Equal(result.Columns["KUBUN"].DisplayIndex + 1, result.Columns["EXT1"].DisplayIndex);
-					Press(f, "buttonLog");
 					f.Close();
 				});
 				Gui.Answer("M203No");
 				Gui.Answer("M206OK");
+				Gui.Run(() => Gui.Click(main, "リストア"));
+
+				Assert.Equal(new DateTime(2030, 1, 1), File.GetLastWriteTime(b));
+				Gui.Run(() => main.OpenData(a));
+				Assert.Equal(111000m, main.DataManager["H04000_T_13_1_1"].C);
+			}
+		}
+
+		[Fact]
+		public void BackupLogPrintNumbersItsEntries()
+		{
+			BackupDB log = new BackupDB();
+			foreach (string name in new[] { "株式会社甲", "株式会社乙" })
+			{
+				BackupDB.LOGLSTRow row = log.LOGLST.NewLOGLSTRow();
+				row["KUBUN"] = "バックアップ";
+				row["NAME"] = name;
+				log.LOGLST.Rows.Add(row);
+			}
+			log.Save();
+			using (FormMain main = Gui.StartMain())
+			{
+				List<List<OutRecClass>> printed = null;
+				Gui.OnShown<FormBackup>(f =>
+				{
+					Press(f, "buttonLog");
+					f.Close();
+				});
 				Gui.OnShown<FormBackupLog>(f =>
 				{
 					Press(f, "buttonPrint");
@@ -118,22 +168,16 @@ namespace Hojin27.Tests
 				});
 				Gui.OnShown<Hand.Fendevio.PrintPreviewDialog>(p =>
 				{
-					printed = ((HandDocument)p.Document).DrawClassList.Single().GetRecords(1).ToList();
+					printed = PrintTests.Records(p.Document);
 					p.Close();
 				});
-				Gui.Run(() => Gui.Click(main, "リストア"));
+				Gui.Run(() => Gui.Click(main, "バックアップ"));
 
-				Assert.Equal(new DateTime(2030, 1, 1), File.GetLastWriteTime(b));
-				// The log print (LOGLST) numbers the two backups and the restore.
-				Assert.Equal(new[] { "1", "2", "3" }, printed.Where(r => r.FieldName.ToString() == "LOGLST_INDEX").Select(r => r.Text[0]));
-				Assert.Equal("株式会社甲", printed.Last(r => r.FieldName.ToString() == "LOGLST_NAME").Text[0]);
-
-				Gui.Run(() => main.OpenData(a));
-				Assert.Equal("株式会社甲", main.DataManager[LambdaMainProperty.NameField].S);
-				Assert.Equal(111000m, main.DataManager["H04000_T_13_1_1"].C);
+				List<OutRecClass> page = Assert.Single(printed);
+				Assert.Equal(new[] { "1", "2" }, page.Where(r => r.FieldName.ToString() == "LOGLST_INDEX").Select(r => r.Text[0]));
+				Assert.Equal("株式会社乙", page.Last(r => r.FieldName.ToString() == "LOGLST_NAME").Text[0]);
 			}
 		}
-
 		[Fact]
 		public void RestoreWithNothingChosenIsRefused()
 		{
@@ -165,7 +209,7 @@ namespace Hojin27.Tests
 			using (FormMain main = Gui.StartMain())
 			{
 				string path = SaveReturn(main, "株式会社丁", "1000");
-				List<OutRecClass> printed = null;
+				List<List<OutRecClass>> printed = null;
 				Gui.OnShown<FormStatusEdit>(f =>
 				{
 					Press(f, "buttonPrint");
@@ -175,13 +219,13 @@ namespace Hojin27.Tests
 				});
 				Gui.OnShown<Hand.Fendevio.PrintPreviewDialog>(p =>
 				{
-					printed = ((HandDocument)p.Document).DrawClassList.Single().GetRecords(1).ToList();
+					printed = PrintTests.Records(p.Document);
 					p.Close();
 				});
 				Gui.Answer("M206OK");
 				Gui.Run(() => Gui.Click(main, "ステータス変更"));
 
-				Assert.Equal("株式会社丁", printed.Single(r => r.FieldName.ToString() == "DATLST_法人名").Text[0]);
+				Assert.Equal("株式会社丁", printed.Single().Single(r => r.FieldName.ToString() == "DATLST_法人名").Text[0]);
 				Assert.Equal("置換え", FendevioData.Read(path)["X_STATUS"]);
 				Assert.Equal("置換え", Gui.Field<UserControlDataList>(main, "UCDataListRecentOpen").Datas.Single()["X_STATUS"]);
 				Assert.Equal("置換え", main.DataManager["X_STATUS"].S);

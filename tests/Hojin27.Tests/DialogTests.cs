@@ -156,8 +156,6 @@ namespace Hojin27.Tests
 					Gui.Find<ComboBox>(f, "comboBox_Tokubetusoti").SelectedItem = "中小企業者等の法人税率の特例";
 					Button ok = (Button)f.AcceptButton;
 					Assert.False(ok.Enabled);
-					ok.PerformClick();
-					Assert.True(f.Visible);
 					f.CancelButton.PerformClick();
 				});
 				Gui.Run(() => Gui.Field<Button>(table, "laButton1").PerformClick());

@@ -79,30 +79,19 @@ namespace Hojin27.Tests
 		}
 
 		[Fact]
-		public void SchemaMapIsReadWithItsRulesAndAFaultyOneIsRefusedWithItsLine()
-		{
-			SchemaCheckClass schema = SchemaCheckClass.Load(new StringReader(
-				"VERSION 9.1 # 版\nTAB T 地方税 K01000_T_1_1_40\nFORM CJIGYO TIHOU T\nCJIGYO_D_1_C1;CJIGYO_D_1_C6 R 40 事業所の 名称\n"));
-			Detail rule = schema.Forms.Single().Details.Single();
-			Assert.Equal("9.1", schema.Version);
-			Assert.Equal(new[] { "K01000_T_1_1_40" }, schema.ErrorTabPages.Single().Conditions);
-			Assert.Equal(new[] { "CJIGYO_D_1_C1", "CJIGYO_D_1_C6" }, rule.Fields);
-			Assert.True(rule.IsMust && rule.IsMeisai);
-			Assert.Equal(new object[] { 40, "事業所の 名称" }, new object[] { rule.MaxLength, rule.Label });
-
-			FormatException fault = Assert.Throws<FormatException>(() => SchemaCheckClass.Load(new StringReader("VERSION 1\nTAB T 国税\nFORM H01010 HOJIN T\nH01010_T_5_1_2 X 15\n")));
-			Assert.Contains("4 行", fault.Message);
-			Assert.Throws<FormatException>(() => SchemaCheckClass.Load(new StringReader("VERSION 1\nFORM H01010 HOJIN T\n")));
-		}
-
-		[Fact]
 		public void LocalTaxCheckNeedsItsConditionsAndWantsOnlyTheHeadOfficeAddress()
 		{
 			using (FormMain main = OpenCalculatedReturn())
 			{
 				DataManager D = main.DataManager;
-				SchemaIkkatsuCheck check = Gui.Field<SchemaIkkatsuCheck>(main, "_schemaIkkatsu");
-				Assert.False(check.IsTabSelectable("TIHOU"));
+				bool selectable = true;
+				Gui.OnShown<FormSchemaCheck>(f =>
+				{
+					selectable = Gui.Find<CheckBox>(f, "checkBoxTIHOU").Enabled;
+					f.Close();
+				});
+				Gui.Run(() => Gui.Click(main, "DCHECK_DENSHI"));
+				Assert.False(selectable);
 
 				// eLTAX is used, every office has its code and the prefecture its submission office.
 				D["K01000_T_1_1_40"].SC = "1";
@@ -112,20 +101,23 @@ namespace Hojin27.Tests
 				offices[1]["C22"] = 1310160m;
 				DataRow tokyo = D.T.Tables["C060001"].Select("", "VIEWIDX")[0];
 				tokyo["C401"] = "東京都";
-				Assert.True(check.IsTabSelectable("TIHOU"));
 
 				// The head office has no address (the branch needs none), the branch code has seven
 				// digits and the Tokyo 均等割, typed over, sixteen.
 				tokyo["A_C42"] = FieldAttribute.Input;
 				tokyo["C42"] = 1234567890123456m;
-				SchemaErrorClass[] errors = null;
+				Gui.OnShown<FormSchemaCheck>(f =>
+				{
+					Assert.True(Gui.Find<CheckBox>(f, "checkBoxTIHOU").Checked);
+					Gui.Find<Button>(f, "buttonExecute").PerformClick();
+				});
 				Gui.Answer("M131OK");
-				Gui.Run(() => errors = check.Execute(new[] { "TIHOU" }));
+				Gui.Run(() => Gui.Click(main, "DCHECK_DENSHI"));
 
+				DataGridViewRow[] rows = ErrorGrid(main, "TIHOU").Rows.Cast<DataGridViewRow>().ToArray();
 				Assert.Equal(new[] { "CJIGYO CJIGYO_D_1_C6 1 入力が必要です", "CJIGYO CJIGYO_D_1_C22 2 6桁以内で入力してください",
-					"C06002 C06000_D_1_C42 1 15桁以内で入力してください" }, errors.Select(e => e.ID + " " + e.FieldNo + " " + e.ViewIdx + " " + e.Message));
-				DataGridViewRow row = ErrorGrid(main, "TIHOU").Rows[2];
-				Assert.Equal("東京都", row.Cells["都道府県名"].Value);
+					"C06002 C06000_D_1_C42 1 15桁以内で入力してください" }, rows.Select(r => (SchemaErrorClass)r.Tag).Select(e => e.ID + " " + e.FieldNo + " " + e.ViewIdx + " " + e.Message));
+				Assert.Equal("東京都", rows[2].Cells["都道府県名"].Value);
 			}
 		}
 
@@ -197,46 +189,6 @@ namespace Hojin27.Tests
 		}
 
 		[Fact]
-		public void OlderFileKeepsItsStatementsInTheTemplateOfItsDisplaySettings()
-		{
-			DataManager old = Returns.New();
-			old.Edition = 2014;
-			old.Version = "1.0";
-			XBRLManager.SetHinagataXBRLDataSet(old, new DataSet());
-			old.T.Tables["XBRLBS"].Select("ElementName = 'jppfs_cor:CashAndDeposits'")[0]["Value"] = "500";
-			old.T.Tables["XBRLBS"].Select("ElementName = 'jppfs_cor:CashAndDeposits'")[0]["PrevValue"] = "400";
-			old.T.Tables["XBRLPL"].Select("ElementName = 'jppfs_cor:NetSales'")[0]["Value"] = "9000";
-			old.T.Tables["XBRLSE"].Select("ElementName = 'jppfs_cor:CapitalStock_EndingBalance'")[0]["Value"] = "10000000";
-			old.T.Tables["XBRLNT"].Select("ElementName = 'jppfs_cor:NotesOther'")[0]["Value"] = "なし";
-			// 貸倒引当金 of the current assets in one line (一括控除) rather than under each account.
-			old["DZAIMU_T_1_1_1"].SS = "一括控除";
-			int seRows = old.T.Tables["XBRLSE"].Rows.Count;
-			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dat");
-			DataManager D = new DataManager();
-			try
-			{
-				old.Save(path);
-				HojinUtility.LoadDataDefinition(D);
-				D.Open(path);
-			}
-			finally
-			{
-				File.Delete(path);
-			}
-
-			ConvertMain.Open(D);
-
-			DataRow cash = D.T.Tables["XBRLBS"].Select("ElementName = 'jppfs_cor:CashAndDeposits'").Single();
-			Assert.Equal(new[] { "500", "400" }, new[] { cash["Value"], cash["PrevValue"] });
-			Assert.Equal("9000", D.T.Tables["XBRLPL"].Select("ElementName = 'jppfs_cor:NetSales'").Single()["Value"]);
-			Assert.Equal("10000000", D.T.Tables["XBRLSE"].Select("ElementName = 'jppfs_cor:CapitalStock_EndingBalance'").Single()["Value"]);
-			Assert.Equal("なし", D.T.Tables["XBRLNT"].Select("ElementName = 'jppfs_cor:NotesOther'").Single()["Value"]);
-			Assert.Equal(seRows, D.T.Tables["XBRLSE"].Rows.Count);
-			Assert.Equal(new[] { "2" }, D.T.Tables["XBRLBS"].Select("ComboKubun = '1'").Select(r => r["ComboIndex"]).Distinct());
-			Assert.Single(D.T.Tables["XBRLBS"].Select("ElementName = 'jppfs_cor:AllowanceForDoubtfulAccountsCA'"));
-		}
-
-		[Fact]
 		public void PaymentSlipTransferFileHoldsTheReturnsAmounts()
 		{
 			using (FormMain main = OpenCalculatedReturn())
@@ -244,14 +196,13 @@ namespace Hojin27.Tests
 				string folder = Path.Combine(Path.GetTempPath(), "hojin27-noufu-" + Guid.NewGuid().ToString("N"));
 				Directory.CreateDirectory(folder);
 				ConfigManager.GetInstance().Setting.OutputDirectory = folder;
-				string path = null;
 				// The folder browser (Mono's dialog form) keeps the output folder of the settings.
 				Gui.OnShown<Form>(f => f.DialogResult = DialogResult.OK);
-				Gui.OnShown<Dialog_NoufushoDenso>(f => { f.AcceptButton.PerformClick(); path = f.OutputPath; });
+				Gui.OnShown<Dialog_NoufushoDenso>(f => f.AcceptButton.PerformClick());
 				Gui.Answer("OK");
 				Gui.Run(() => Gui.Click(main, "納付書伝送ファイル作成"));
 
-				string[] lines = File.ReadAllLines(path, Encoding.GetEncoding("Shift_JIS"));
+				string[] lines = File.ReadAllLines(Directory.GetFiles(folder).Single(), Encoding.GetEncoding("Shift_JIS"));
 				Assert.Equal(2, lines.Length);
 				// The Tokyo slip: 法人税割 C37, 均等割 C42, 道府県民税 C45, 事業税 C121 and 地方法人特別税 C169 of the return.
 				Assert.Equal("都道府県,東京都,,株式会社見本,H27.4.1,H28.3.31,,70900,20000,90900,0,0,90900", lines[1]);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -169,18 +170,17 @@ namespace Hojin27.Tests
 				((FormMDIBase)main.ActiveMdiChild).MoveFieldNo("C06000_D_1_C2", 1);
 
 				string id = null;
-				PreviewPageInfo[] pages = null;
+				List<List<OutRecClass>> pages = null;
 				Gui.OnShown<Hand.Fendevio.PrintPreviewDialog>(f =>
 				{
 					id = f.ID;
-					pages = Pages(f.Document);
-					Assert.Contains(((HandDocument)f.Document).DrawClassList.Single().GetRecords(1), r => string.Join("", r.Text) == "大阪府");
+					pages = PrintTests.Records(f.Document);
 					f.Close();
 				});
 				Gui.Run(() => Gui.Click(main, "印刷プレビュー"));
 
 				Assert.Equal("C06002", id);
-				Assert.Single(pages);
+				Assert.Contains(Assert.Single(pages), r => string.Join("", r.Text) == "大阪府");
 			}
 		}
 

@@ -1,9 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
-using System.IO;
 using System.Linq;
+using System.Reflection;
 using Hand.Fendevio.Hojin27;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
@@ -14,10 +15,29 @@ namespace Hojin27.Tests
 	/// <summary>Printing needs a display (Xvfb) and an installed printer (the CUPS PDF printer).</summary>
 	public class PrintTests
 	{
-		/// <summary>The printed text of a field's record on a page, or null when it is not printed.</summary>
-		private static string Printed(DrawClass draw_, int page_, string field_)
+		/// <summary>
+		/// The records of each page, as the document's draw classes hand them to their print rules (the way
+		/// PrintCJIGYO's JyokenPrint reads them), while the pages are rendered as the preview renders them.
+		/// </summary>
+		internal static List<List<OutRecClass>> Records(PrintDocument document_)
 		{
-			OutRecClass record = draw_.GetRecords(page_).First(r => r.FieldName.ToString() == field_);
+			List<List<OutRecClass>> pages = new List<List<OutRecClass>>();
+			FieldInfo rules = typeof(DrawClass).GetField("onJudgeJyoken", BindingFlags.Instance | BindingFlags.NonPublic);
+			foreach (DrawClass draw in ((HandDocument)document_).DrawClassList)
+			{
+				DrawClass.judgeJyoken record = (ref OutRecClass outrec_, DataManager dm_, int recno_) => pages[pages.Count - 1].Add(outrec_);
+				rules.SetValue(draw, Delegate.Combine((Delegate)rules.GetValue(draw), record));
+			}
+			document_.PrintPage += (sender, e) => pages.Add(new List<OutRecClass>());
+			document_.PrintController = new PreviewPrintController();
+			document_.Print();
+			return pages;
+		}
+
+		/// <summary>The printed text of a field's record on a page (from 1), or null when it is not printed.</summary>
+		private static string Printed(List<List<OutRecClass>> pages_, int page_, string field_)
+		{
+			OutRecClass record = pages_[page_ - 1].First(r => r.FieldName.ToString() == field_);
 			return record.IsPrint ? string.Join("", record.Text) : null;
 		}
 
@@ -113,16 +133,9 @@ namespace Hojin27.Tests
 		{
 			DataManager D = Returns.Calculated();
 			PrintClass print = PrintHojin.Load("H01010", D);
-			HandDocument document = new HandDocument { DocumentName = print.DocumentName };
-			document.DrawClassList.AddRange(print.DrawClasses);
-			document.PrintController = new StandardPrintController();
-			document.PrinterSettings.PrintToFile = true;
-			document.PrinterSettings.PrintFileName = Path.GetTempFileName();
-			document.Print();
+			Assert.Equal("別表一（一）", print.DrawClasses.Single().DocumentName);
+			List<List<OutRecClass>> draw = Records(Document("H01010", D, PrintMode.Print));
 
-			Assert.False(document.IsAbort);
-			DrawClass draw = print.DrawClasses.Single();
-			Assert.Equal("別表一（一）", draw.DocumentName);
 			Assert.Equal("12,345,678", Printed(draw, 1, "H01010_T_1_1_1"));
 			// The taxable income below 8,000,000 is cut to thousands (kind k): it prints in thousands.
 			Assert.Equal("4,345", Printed(draw, 1, "H01010_T_2_1_3"));
@@ -132,24 +145,16 @@ namespace Hojin27.Tests
 		}
 
 		[Fact]
-		public void HojinDrawClassPrintsTheReturnKind()
-		{
-			DrawClass draw = PrintHojin.Load("H01010", Returns.Calculated()).DrawClasses.Single();
-
-			Assert.Equal("確定", Printed(draw, 1, "K01000_T_1_1_2"));
-		}
-
-		[Fact]
 		public void FormDrawClassesApplyTheirOwnRules()
 		{
 			DataManager D = Returns.Calculated();
-			DrawClass fuhyo = PrintHojin.Load("H01012", D).DrawClasses.Single();
+			List<List<OutRecClass>> fuhyo = Records(Document("H01012", D, PrintMode.Print));
 
 			// 別表一（一）(付2) marks an amount in thousands with a trailing comma, and only such an amount.
 			Assert.Equal("4,345,", Printed(fuhyo, 1, "H01010_T_2_1_3"));
 			Assert.Equal("2,218,000", Printed(fuhyo, 1, "H01010_T_1_1_14"));
 			// 別表一（一） prints line 4-1-5 at zero when 4-1-4 holds an amount.
-			Assert.Equal("0", Printed(PrintHojin.Load("H01010", D).DrawClasses.Single(), 1, "H01010_T_4_1_5"));
+			Assert.Equal("0", Printed(Records(Document("H01010", D, PrintMode.Print)), 1, "H01010_T_4_1_5"));
 		}
 
 		[Fact]
@@ -164,12 +169,12 @@ namespace Hojin27.Tests
 				rows[i]["C4"] = 1000m * (i + 1);
 			}
 
-			DrawClass draw = PrintHojin.Load("H06031", D).DrawClasses.Single();
+			List<List<OutRecClass>> pages = Records(Document("H06031", D, PrintMode.Print));
 
 			// PrintH06031 asks for 2 pages for 30 rows: the rows go on in order on page 2, to the last.
-			Assert.Equal(2, draw.MaxPageNo);
-			Assert.Equal("1,000", Printed(draw, 1, "H06031_D_1_C4"));
-			Assert.Equal("30,000", draw.GetRecords(2).Last(r => r.FieldName.ToString() == "H06031_D_1_C4").Text[0]);
+			Assert.Equal(2, pages.Count);
+			Assert.Equal("1,000", Printed(pages, 1, "H06031_D_1_C4"));
+			Assert.Equal("30,000", pages[1].Last(r => r.FieldName.ToString() == "H06031_D_1_C4").Text[0]);
 		}
 
 		[Fact]

@@ -2,6 +2,10 @@ using System;
 using System.Data;
 using Hand.Fendevio.Hojin27;
 using Hand.Fendevio.Lambda;
+using Xunit;
+
+// The log library's WaitPool gives its thread-pool writes a fixed time; tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Hojin27.Tests
 {

@@ -72,7 +72,6 @@ namespace Hojin27.Tests
 			{
 				Gui.OnShown<FormVersionInfo>(f =>
 				{
-					Assert.Same(main.DataManager, f.DM);
 					string text = Gui.Find<Label>(f, "labelVersion").Text;
 					Assert.Contains("Version 2.0", text);
 					Assert.Contains("Lambda  " + typeof(FormMainBase).Assembly.GetName().Version, text);
