@@ -77,6 +77,26 @@ namespace Hojin27.Tests
 		}
 
 		[Fact]
+		public void AmendedReturnIsMadeBesideTheSavedOneAndOpened()
+		{
+			using (FormMain main = Gui.StartMain())
+			{
+				string source = SavedReturn(main);
+
+				Choose<FormSyusei>(source);
+				Gui.OnShown<DialogPropertyEdit>(PressOK);
+				Gui.Run(() => Gui.Click(main, "修正申告データ作成"));
+
+				DataManager D = main.DataManager;
+				Assert.NotEqual(source, D.FilePath);
+				Assert.Equal(Path.GetDirectoryName(source), Path.GetDirectoryName(D.FilePath));
+				Assert.Equal(ShinkokuKubunCD.修正申告, HojinUtility.GetShinkokuKubun(D));
+				Assert.Equal(12345678m, D["H04000_T_13_1_1"].C);
+				Assert.Equal("1", FendevioData.Read(source)["X_SHINKOKUKBNkubunCD"]);
+			}
+		}
+
+		[Fact]
 		public void RefusedProvisionalDataLeavesEverythingAsItWas()
 		{
 			using (FormMain main = Gui.StartMain())
@@ -232,10 +252,6 @@ namespace Hojin27.Tests
 			{
 				Gui.Run(() => main.NewData());
 				main.DataManager["H04000_T_13_1_1"].SC = "12345678";
-				// the printer stand-in writes each printed document as a new PDF into ~/PDF (cups-pdf)
-				string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
-				string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0];
-
 				Gui.OnShown<PrintHakushiDialog>(f =>
 				{
 					DataGridView grid = Gui.Controls(f).OfType<DataGridView>().First(g => g.Rows.Cast<DataGridViewRow>().Any(r => "H01010".Equals(r.Cells[8].Value)));
@@ -245,17 +261,49 @@ namespace Hojin27.Tests
 					}
 					Gui.Field<Button>(f, "buttonPrintOut").PerformClick();
 				});
-				Gui.Run(() => Gui.Click(main, "白紙印刷"));
 
-				string pdf = null;
-				for (int i = 0; i < 600 && pdf == null; i++)
-				{
-					System.Threading.Thread.Sleep(100);
-					pdf = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").Except(before).FirstOrDefault() : null;
-				}
-				Assert.NotNull(pdf);
-				Assert.StartsWith("%PDF", File.ReadAllText(pdf));
+				Assert.Single(PrintedPdfs(1, () => Gui.Run(() => Gui.Click(main, "白紙印刷"))));
 			}
+		}
+
+		[Fact]
+		public void OcrPrintPrintsItsTestPageAndThenTheForm()
+		{
+			using (FormMain main = Gui.StartMain())
+			{
+				Gui.Run(() => main.NewData());
+				main.DataManager["H04000_T_13_1_1"].SC = "12345678";
+
+				bool open = false;
+				Gui.OnShown<PrintOCRDialog>(f =>
+				{
+					Gui.Controls(f).OfType<Button>().First(b => b.Text == "テスト印刷").PerformClick();
+					open = f.Visible;
+					Gui.Field<Button>(f, "buttonPrintOut").PerformClick();
+				});
+
+				Assert.Equal(2, PrintedPdfs(2, () => Gui.Run(() => Gui.Click(main, "OCR印刷"))).Length);
+				Assert.True(open);
+			}
+		}
+
+		/// <summary>
+		/// The PDFs that the printer stand-in (cups-pdf) writes into ~/PDF, one a printed document, for what the
+		/// action prints: waits until that many have landed (at most a minute).
+		/// </summary>
+		private static string[] PrintedPdfs(int count_, Action print_)
+		{
+			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+			string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0];
+			print_();
+			string[] pdfs = new string[0];
+			for (int i = 0; i < 600 && pdfs.Length < count_; i++)
+			{
+				System.Threading.Thread.Sleep(100);
+				pdfs = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").Except(before).ToArray() : new string[0];
+			}
+			Assert.All(pdfs, pdf => Assert.StartsWith("%PDF", File.ReadAllText(pdf)));
+			return pdfs;
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using System.Data;
+using System.Linq;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -126,6 +127,41 @@ namespace Hojin27.Tests
 					ConfigManager.GetInstance().Setting.IsDebugMode = false;
 					ConfigManager.GetInstance().Save();
 				}
+			}
+		}
+
+		[Fact]
+		public void DebugScreenShowsTheInterimPaymentsAndRowDataMonitorTheActiveRow()
+		{
+			ConfigManager.GetInstance().Setting.IsDebugMode = true;
+			try
+			{
+				using (FormMain main = Gui.StartMain())
+				{
+					Gui.Run(() => main.NewData());
+					main.DataManager["H06030_T_2_10_1"].SC = "1234567";
+					main.DataManager.T.Tables["CJIGYO1"].Select("", "VIEWIDX")[0]["C4"] = "東京都";
+
+					Gui.Run(() => Gui.Click(main, "デバッグ画面"));
+					using (FormDebug debug = Application.OpenForms.OfType<FormDebug>().Single())
+					{
+						Assert.Equal("1,234,567", Gui.Find<Label>(debug, "Lable_H06030_T_2_10_1").Text);
+					}
+
+					Gui.Run(() => Gui.Click(main, "CJIGYO_TIHOU"));
+					Gui.Run(() => ((FormMDIBase)main.ActiveMdiChild).MoveFieldNo("CJIGYO_D_1_C4", 0));
+					Gui.OnShown<RowDebugForm>(f =>
+					{
+						Assert.StartsWith("CJIGYO1  1 行目", Gui.Find<Label>(f, "labelPosition").Text);
+						Assert.Contains(Gui.Find<DataGridView>(f, "gridRow").Rows.Cast<DataGridViewRow>(), r => "C4".Equals(r.Cells[0].Value) && "東京都".Equals(r.Cells[1].Value));
+						f.Close();
+					});
+					Gui.Run(() => Gui.Click(main, "RowDataMonitor"));
+				}
+			}
+			finally
+			{
+				ConfigManager.GetInstance().Setting.IsDebugMode = false;
 			}
 		}
 
