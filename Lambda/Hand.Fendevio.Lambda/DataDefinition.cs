@@ -8,7 +8,7 @@ namespace Hand.Fendevio.Lambda
     /// 製品のデータ定義：明細テーブル（列と型、設計行数）と帳票ごとの項目（キーと種類）
     /// </summary>
     /// <remarks>
-    /// 書式：「TABLE 名前 設計行数 列:型 …」（型 d:decimal i:int s:string b:byte f:bool）、
+    /// 書式：「TABLE 名前 設計行数 列:型[:見出し] …」（型 d:decimal i:int s:string b:byte f:bool、見出しは画面の列の見出し）、
     /// 「FIELDS 帳票ID キー:種類 …」（種類 m:金額 k:千円単位の金額（千円未満切捨、千円単位で印刷） i:数値・コード s:文字）。空白で始まる行は前の行の続き、
     /// # で始まる行は注釈です。
     /// </remarks>
@@ -19,6 +19,7 @@ namespace Hand.Fendevio.Lambda
             public string Name;
             public int DesignRows;
             public List<KeyValuePair<string, Type>> Columns = new List<KeyValuePair<string, Type>>();
+            public Dictionary<string, string> Captions = new Dictionary<string, string>();
         }
 
         public Dictionary<string, TableDef> Tables = new Dictionary<string, TableDef>();
@@ -59,6 +60,10 @@ namespace Hand.Fendevio.Lambda
                 {
                     string[] column = record_[i].Split(':');
                     table.Columns.Add(new KeyValuePair<string, Type>(column[0], ColumnType(column[1])));
+                    if (column.Length > 2)
+                    {
+                        table.Captions[column[0]] = column[2];
+                    }
                 }
                 this.Tables[table.Name] = table;
             }

@@ -599,6 +599,10 @@ namespace Hand.Fendevio.Lambda
                         DataColumn dc = table.Columns.Add(column.Key, column.Value);
                         dc.DefaultValue = column.Value == typeof(string) ? (object)"" : Convert.ChangeType(0, column.Value);
                         dc.AllowDBNull = false;
+                        if (def.Captions.ContainsKey(column.Key))
+                        {
+                            dc.Caption = def.Captions[column.Key];
+                        }
                         DataColumn ac = table.Columns.Add("A_" + column.Key, typeof(int));
                         ac.DefaultValue = 0;
                         ac.AllowDBNull = false;

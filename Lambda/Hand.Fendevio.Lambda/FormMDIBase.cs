@@ -260,7 +260,7 @@ namespace Hand.Fendevio.Lambda
                 {
                     if (IsValueColumn(column.ColumnName))
                     {
-                        list.MeisaiCells.Add(new Cell(this.FormId + "_D_" + number + "_" + column.ColumnName, column.ColumnName));
+                        list.MeisaiCells.Add(new Cell(this.FormId + "_D_" + number + "_" + column.ColumnName, column.Caption));
                     }
                 }
                 list.HeaderFixedCells.Add(new FixedCell { Text = table });
