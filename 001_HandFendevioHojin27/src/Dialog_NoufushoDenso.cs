@@ -17,8 +17,8 @@ namespace Hand.Fendevio.Hojin27
 	/// </summary>
 	/// <remarks>
 	/// 都道府県の納付書は明細 C060001 の行（道府県民税 C45 とその法人税割 C37・均等割 C42、事業税 C121、
-	/// 地方法人特別税 C169）、市町村の納付書は明細 C200001 の行（市町村民税 C43－C44 とその法人税割 C37・均等割 C42）
-	/// です。一覧で選んだ納付書を、一通一行で書きます。
+	/// 地方法人特別税 C169）、市町村の納付書は明細 C200001 の行（市町村名 C1・都道府県名 C4、市町村民税 C43－C44 と
+	/// その法人税割 C37・均等割 C42）です。一覧で選んだ納付書を、一通一行で書きます。
 	/// </remarks>
 	public class Dialog_NoufushoDenso : FormDialogBaseHojin
 	{
@@ -100,7 +100,7 @@ namespace Hand.Fendevio.Hojin27
 			foreach (DataRow row in Rows(D_, "C200001"))
 			{
 				decimal jumin = Amount(row, "C43") - Amount(row, "C44");
-				records.Add(new string[] { "市町村", row["C4"].ToString(), row["C2"].ToString() }.Concat(common)
+				records.Add(new string[] { "市町村", row["C4"].ToString(), row["C1"].ToString() }.Concat(common)
 					.Concat(Texts(Amount(row, "C37"), Amount(row, "C42"), jumin, 0, 0, jumin)).ToArray());
 			}
 			return records;

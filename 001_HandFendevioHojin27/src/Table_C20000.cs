@@ -10,12 +10,12 @@ namespace Hand.Fendevio.Hojin27
 	{
 		public Table_C20000(DataManager dataManager_)
 		{
-			this.dataGridView1 = this.CreateRowPageList("C200001", "KenMei", "C4");
+			this.dataGridView1 = this.CreateRowPageList("C200001", "KenMei", "C1");
 			this.D = dataManager_;
 		}
 
 		/// <summary>
-		/// 事業所の一覧（列 KenMei は都道府県名）。選んだ事業所の行に移ります。
+		/// 市町村の一覧（列 KenMei は市町村名）。選んだ市町村の行に移ります。
 		/// </summary>
 		public DataGridView dataGridView1;
 

@@ -111,9 +111,9 @@ namespace Hojin27.Tests
 			DataManager D = Return();
 			D["X_JIGYONENDOFROMyy"].SC = "26";
 			D["X_JIGYONENDOTOyy"].SC = "27";
-			DataRow city = D.T.Tables["C200001"].Rows.Add();
-			city["C28"] = 14.7m;
+			D.T.Tables["CJIGYO1"].Select("", "VIEWIDX")[0]["C5"] = "八王子市";   // the office's city gives the row of 第二十号様式
 			CalculateMain.AllExecute(D, EventArgs.Empty);
+			D.T.Tables["C200001"].Rows[0]["C28"] = 14.7m;
 			SetMessages(D);
 
 			Answer("HOJINOK");

@@ -87,14 +87,15 @@ namespace Hojin27.Tests
 			{
 				d["X_JIGYONENDOFROMyy"].SC = "27";   // a period under 地方法人税 (K01000_T_2_1_12 = 1)
 				d["X_JIGYONENDOFROMmm"].SC = "4";
-				DataTable table = d.T.Tables["C200001"];
-				foreach (decimal[] rates in new[] { new[] { 14.7m, 12.3m }, new[] { 12.1m, 9.7m } })
+				DataRow[] offices = d.T.Tables["CJIGYO1"].Select("", "VIEWIDX");
+				offices[0]["C5"] = "八王子市";   // the offices' cities give the rows
+				offices[1]["C5"] = "堺市";
+				DataRow[] cityRows = d.T.Tables["C200001"].Select("", "VIEWIDX");
+				decimal[][] rates = { new[] { 14.7m, 12.3m }, new[] { 12.1m, 9.7m } };
+				for (int i = 0; i < cityRows.Length; i++)
 				{
-					DataRow row = table.NewRow();
-					row["VIEWIDX"] = table.Rows.Count + 1;
-					row["C28"] = rates[0];
-					row["C29"] = rates[1];
-					table.Rows.Add(row);
+					cityRows[i]["C28"] = rates[i][0];
+					cityRows[i]["C29"] = rates[i][1];
 				}
 			};
 			using (FormMain main = OpenForm("C20000_TIHOU", cities))

@@ -241,20 +241,27 @@ namespace Hojin27.Tests
 		{
 			using (FormMain main = OpenCalculatedReturn())
 			{
+				// The Tokyo office is in 八王子市, whose row gets the city's amounts as typed.
+				main.DataManager.T.Tables["CJIGYO1"].Select("", "VIEWIDX")[0]["C5"] = "八王子市";
+				DataRow city = main.DataManager.T.Tables["C200001"].Select("", "VIEWIDX").Single();
+				city["C37"] = 30000m;
+				city["C42"] = 50000m;
+				city["C43"] = 80000m;
 				string folder = Path.Combine(Path.GetTempPath(), "hojin27-noufu-" + Guid.NewGuid().ToString("N"));
 				Directory.CreateDirectory(folder);
 				ConfigManager.GetInstance().Setting.OutputDirectory = folder;
-				string path = null;
 				// The folder browser (Mono's dialog form) keeps the output folder of the settings.
 				Gui.OnShown<Form>(f => f.DialogResult = DialogResult.OK);
-				Gui.OnShown<Dialog_NoufushoDenso>(f => { f.AcceptButton.PerformClick(); path = f.OutputPath; });
+				Gui.OnShown<Dialog_NoufushoDenso>(f => f.AcceptButton.PerformClick());
 				Gui.Answer("OK");
 				Gui.Run(() => Gui.Click(main, "納付書伝送ファイル作成"));
 
-				string[] lines = File.ReadAllLines(path, Encoding.GetEncoding("Shift_JIS"));
-				Assert.Equal(2, lines.Length);
+				string[] lines = File.ReadAllLines(Directory.GetFiles(folder).Single(), Encoding.GetEncoding("Shift_JIS"));
+				Assert.Equal(3, lines.Length);
 				// The Tokyo slip: 法人税割 C37, 均等割 C42, 道府県民税 C45, 事業税 C121 and 地方法人特別税 C169 of the return.
 				Assert.Equal("都道府県,東京都,,株式会社見本,H27.4.1,H28.3.31,,70900,20000,90900,0,0,90900", lines[1]);
+				// Then the city's slip: 法人税割 C37, 均等割 C42 and 市町村民税 C43 of its row.
+				Assert.Equal("市町村,東京都,八王子市,株式会社見本,H27.4.1,H28.3.31,,30000,50000,80000,0,0,80000", lines[2]);
 			}
 		}
 	}
