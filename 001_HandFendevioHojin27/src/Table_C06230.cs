@@ -24,6 +24,21 @@ namespace Hand.Fendevio.Hojin27
 		}
 
 		/// <summary>
+		/// 明細の行（0～9）の項目にいれば、行を上下に動かせます（動かすのはメイン画面の RowEdit です）。
+		/// </summary>
+		protected override RowEditState ChangeRowEditStateEx()
+		{
+			RowEditState state = base.ChangeRowEditStateEx();
+			int index = GetRowIndexC06230(this.GetActiveFldNo());
+			if (index >= 0 && !this.D.IsReadOnly)
+			{
+				state.IsTop = index > 0;
+				state.IsBottom = index < 9;
+			}
+			return state;
+		}
+
+		/// <summary>
 		/// 明細の行（0～9）の番号。行の項目でなければ -1。
 		/// </summary>
 		/// <remarks>行 i は、一行目の四つの欄 C06230_T_1_1_(4i+1～4i+4)・C06230_T_1_9_(4i+1～4i+4) と、

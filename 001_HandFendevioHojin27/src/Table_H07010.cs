@@ -14,6 +14,21 @@ namespace Hand.Fendevio.Hojin27
 		}
 
 		/// <summary>
+		/// 明細の行（0～8）の項目にいれば、行を上下に動かせます（動かすのはメイン画面の RowEdit です）。
+		/// </summary>
+		protected override RowEditState ChangeRowEditStateEx()
+		{
+			RowEditState state = base.ChangeRowEditStateEx();
+			int index = GetRowIndexH07010(this.GetActiveFldNo());
+			if (index >= 0 && !this.D.IsReadOnly)
+			{
+				state.IsTop = index > 0;
+				state.IsBottom = index < 8;
+			}
+			return state;
+		}
+
+		/// <summary>
 		/// 欠損金の明細の行（0～8）の番号。行の項目でなければ -1。
 		/// </summary>
 		/// <remarks>行 i は、事業年度 H07010_T_1_1_(8i+1～8i+8) と、金額 H07010_T_1_2～5_(2i+1, 2i+2) です。</remarks>

@@ -97,5 +97,40 @@ namespace Hojin27.Tests
 				Assert.Equal(Enumerable.Range(1, after.Length), after.Select(r => (int)r["VIEWIDX"]));
 			}
 		}
+
+		[Fact]
+		public void LossTypedOnFormSevenIsUsedByFormOneAndMovesWithItsRow()
+		{
+			using (FormMain main = Gui.StartMain())
+			{
+				Gui.Run(() => main.NewData());
+				DataManager D = main.DataManager;
+				D.InvokeEvent = false;
+				Returns.EnterPeriod(D, "0");
+				D["H04000_T_9_1_1"].SC = "20500999";
+				D.InvokeEvent = true;
+				Gui.Run(() => Gui.Click(main, "H07010_HOJIN"));
+				FormMDIBase h07010 = (FormMDIBase)main.ActiveMdiChild;
+				// Nine loss rows: the year (from and to, each era, year, month, day), its loss and the deduction.
+				string[] shown = Gui.Controls(h07010).OfType<DataGridView>().SelectMany(g => g.Rows.Cast<DataGridViewRow>())
+					.Select(r => r.Cells[0].Value as string).ToArray();
+				Assert.Empty(Enumerable.Range(0, 9).SelectMany(i => new[] { "H07010_T_1_1_" + (8 * i + 1), "H07010_T_1_1_" + (8 * i + 8),
+					"H07010_T_1_2_" + (2 * i + 1), "H07010_T_1_3_" + (2 * i + 1) }).Except(shown));
+
+				Gui.Run(() => Type(h07010, "H07010_T_1_1_2", "26"));
+				Gui.Run(() => Type(h07010, "H07010_T_1_2_1", "3,000,000"));
+				// 別表一 deducts it from the income
+				Assert.Equal(3000000m, D["H01010_T_1_2_15"].C);
+
+				Gui.Run(() => h07010.MoveFieldNo("H07010_T_1_2_1"));
+				Gui.Run(() => Gui.Click(main, "行下移動"));
+
+				Assert.Equal(0m, D["H07010_T_1_2_1"].C);
+				Assert.Equal(3000000m, D["H07010_T_1_2_3"].C);
+				Assert.Equal(26m, D["H07010_T_1_1_10"].C);
+				Assert.Equal(3000000m, D["H01010_T_1_2_15"].C);
+				Assert.Equal("H07010_T_1_2_3", h07010.GetActiveFldNo());
+			}
+		}
 	}
 }
