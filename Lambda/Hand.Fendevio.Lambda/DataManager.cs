@@ -362,6 +362,9 @@ namespace Hand.Fendevio.Lambda
         private void SetT(DataSet ds_)
         {
             _t = ds_;
+            // 演算が書いた項目は、申告データごとに覚え直します。
+            _calculatedKeys.Clear();
+            _overridableKeys.Clear();
             _hash = _t.Tables[HASH_TABLE];
             if (_hash == null)
             {
@@ -642,11 +645,12 @@ namespace Hand.Fendevio.Lambda
 
         /// <summary>
         /// 演算で値が入り、利用者が上書きできない項目か（キー、明細は「テーブル名.列名」）。
-        /// 演算が値（空・0 以外）を書いた項目のうち、演算が利用者の入力を残す（DataFieldInputCheck）もの以外です。
+        /// 演算が値（空・0 以外）を書いた項目のうち、演算が利用者の入力を残す（DataFieldInputCheck）ものと、
+        /// 利用者が入力した（属性 Input の）項目以外です。
         /// </summary>
         public bool IsCalculated(string key_)
         {
-            return _calculatedKeys.Contains(key_) && !_overridableKeys.Contains(key_);
+            return _calculatedKeys.Contains(key_) && !_overridableKeys.Contains(key_) && this[key_].A != FieldAttribute.Input;
         }
 
         /// <summary>

@@ -132,5 +132,25 @@ namespace Hojin27.Tests
 				Assert.Equal("H07010_T_1_2_3", h07010.GetActiveFldNo());
 			}
 		}
+
+		[Fact]
+		public void TypedPeriodStaysTypableAndASecondNewReturnTakesItsOwn()
+		{
+			using (FormMain main = Gui.StartMain())
+			{
+				Gui.Run(() => Gui.Click(main, "新規作成"));
+				// The basic-information screen captions its fields; the calculation writes the period back.
+				Gui.Run(() => Type(main.SearchChildForm("K01000_KIHON"), "事業年度（自）年", "27"));
+				Gui.Run(() => Type(main.SearchChildForm("K01000_KIHON"), "事業年度（自）年", "26"));
+				Assert.Equal(26m, main.DataManager["X_JIGYONENDOFROMyy"].C);
+
+				Gui.Answer("M1No");
+				Gui.Answer("HOJIN001No");
+				Gui.Run(() => Gui.Click(main, "新規作成"));
+
+				Gui.Run(() => Type(main.SearchChildForm("K01000_KIHON"), "事業年度（自）年", "27"));
+				Assert.Equal(27m, main.DataManager["X_JIGYONENDOFROMyy"].C);
+			}
+		}
 	}
 }
