@@ -1117,6 +1117,21 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
+        /// 編集中のセルの入力を確定します（行編集の前に。確定しないと、行を動かした後に別の行へ書き込まれます）。
+        /// </summary>
+        internal void EndCellEdit()
+        {
+            IEnumerable<Row> rows = _rows.Concat(_rowLists.SelectMany(l => new Row[] { l.Header, l.Footer }));
+            foreach (DataGridView grid in rows.Select(r => (DataGridView)r.Grid).Concat(_rowLists.Select(l => (DataGridView)l.meisai.Grid)))
+            {
+                if (grid.IsCurrentCellInEditMode)
+                {
+                    grid.EndEdit();
+                }
+            }
+        }
+
+        /// <summary>
         /// 今いる明細の行を編集します（挿入・削除・複写・貼付け・上下の移動）。
         /// </summary>
         public void EditRow(DBEditType type_)

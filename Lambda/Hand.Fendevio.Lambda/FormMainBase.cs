@@ -417,6 +417,7 @@ namespace Hand.Fendevio.Lambda
                     FormMDIBase mdi = this.ActiveMdiChild as FormMDIBase;
                     if (mdi != null)
                     {
+                        mdi.EndCellEdit();
                         this.RowEdit(mdi, RowEditType(key));
                     }
                     break;

@@ -152,5 +152,28 @@ namespace Hojin27.Tests
 				Assert.Equal(27m, main.DataManager["X_JIGYONENDOFROMyy"].C);
 			}
 		}
+
+		[Fact]
+		public void RowToolUsedWhileACellIsInEditKeepsBothRows()
+		{
+			using (FormMain main = Gui.StartMain())
+			{
+				Gui.Run(() => main.NewData());
+				DataTable table = main.DataManager.T.Tables["H040001"];
+				DataRow[] rows = table.Select("", "VIEWIDX");
+				rows[0]["C1"] = "AAA";
+				rows[1]["C1"] = "BBB";
+				Gui.Run(() => Gui.Click(main, "H04000_HOJIN"));
+				FormMDIBase screen = (FormMDIBase)main.ActiveMdiChild;
+				Gui.Run(() => screen.MoveFieldNo("H04000_D_1_C1", 1));
+				DataGridView grid = Gui.Controls(screen).OfType<DataGridView>().First(g => g.Columns.Count > 2 && (string)g[0, 0].Value == "AAA");
+				Assert.True(grid.BeginEdit(true));
+				grid.EditingControl.Text = "CCC";
+
+				Gui.Run(() => Gui.Click(main, "行上移動"));
+
+				Assert.Equal(new[] { "CCC", "AAA" }, table.Select("", "VIEWIDX").Take(2).Select(r => (string)r["C1"]));
+			}
+		}
 	}
 }
