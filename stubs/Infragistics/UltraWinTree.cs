@@ -21,7 +21,14 @@ namespace Infragistics.Win.UltraWinTree
 			nodes = new TreeNodesCollection(null, view.Nodes);
 			view.Dock = DockStyle.Fill;
 			view.HideSelection = false;
-			view.AfterSelect += (sender, e) => OnAfterActivate(e.Node);
+			view.AfterSelect += (sender, e) =>
+			{
+				// Mono's own reselection (e.g. when the selected node is removed) is no choice of the user.
+				if (e.Action != TreeViewAction.Unknown)
+				{
+					OnAfterActivate(e.Node);
+				}
+			};
 			view.NodeMouseClick += (sender, e) =>
 			{
 				if (e.Button == MouseButtons.Left && e.Node == view.SelectedNode)
