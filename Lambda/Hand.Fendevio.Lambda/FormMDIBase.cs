@@ -994,7 +994,7 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
-        /// 明細のその行（0 から）のその項目のセルに移ります。
+        /// 明細のその行（0 から）のその項目のセルに移ります。移る前に画面を表示し直します（明細の行が画面の外で書き換えられたときのため）。
         /// </summary>
         public void MoveFieldNo(string fno_, int rowIndex_)
         {
@@ -1004,6 +1004,7 @@ namespace Hand.Fendevio.Lambda
                 this.MoveFieldNo(fno_);
                 return;
             }
+            this.ReDraw();
             this.MoveCell(list, fno_, rowIndex_);
         }
 
