@@ -42,7 +42,7 @@ namespace Hand.Fendevio.Lambda.FormMainPart
             this.Controls.Add(buttons);
             this.CancelButton = _buttonClose;
             _buttonSearch.Click += (sender, e) => _list.Search(this, this.SearchForm);
-            _buttonProperty.Click += (sender, e) => _list.ShowProperty(this, this.PropertyDialog, this.DataFolder);
+            _buttonProperty.Click += (sender, e) => _list.ShowProperty(this, this.PropertyDialog, this.DataFolder, this.DataManager);
             _buttonPrint.Click += (sender, e) => this.PrintList();
             this.buttonExecute.Click += (sender, e) => this.ExecuteChecked();
         }

@@ -41,7 +41,7 @@ namespace Hand.Fendevio.Lambda.FormMainPart
                 this.Close();
             };
             _buttonSearch.Click += (sender, e) => _list.Search(this, this.SearchForm);
-            _buttonProperty.Click += (sender, e) => _list.ShowProperty(this, this.PropertyDialog, this.DataFolder);
+            _buttonProperty.Click += (sender, e) => _list.ShowProperty(this, this.PropertyDialog, this.DataFolder, this.DataManager);
         }
 
         /// <summary>
@@ -53,6 +53,11 @@ namespace Hand.Fendevio.Lambda.FormMainPart
         /// 選んだデータのプロパティの画面
         /// </summary>
         public DialogPropertyEdit PropertyDialog { get; set; }
+
+        /// <summary>
+        /// 開いている申告データ（そのファイルのプロパティは変えません）
+        /// </summary>
+        public DataManager DataManager { get; set; }
 
         /// <summary>
         /// 一覧の画面に付ける検索の画面（無ければ作ります）

@@ -681,6 +681,7 @@ namespace Hand.Fendevio.Lambda
             f_.Text = title_;
             f_.DataFolder = this.configManager.Setting.SelectDirectory;
             f_.PropertyDialog = property_;
+            f_.DataManager = _dataManager;
             if (f_.ShowDialog(this) != DialogResult.OK || f_.SelectedFile == null)
             {
                 return false;

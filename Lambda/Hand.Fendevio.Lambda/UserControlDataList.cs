@@ -159,11 +159,19 @@ namespace Hand.Fendevio.Lambda
 
         /// <summary>
         /// 選んでいるデータのプロパティを表示し、変えられたらフォルダの一覧を読み直します。
+        /// 開いているデータ（open_）のファイルは変えません（M204）。
         /// </summary>
-        public void ShowProperty(IWin32Window owner_, DialogPropertyEdit property_, string folder_)
+        public void ShowProperty(IWin32Window owner_, DialogPropertyEdit property_, string folder_, DataManager open_)
         {
             if (this.SelectedData == null || property_ == null)
             {
+                return;
+            }
+            string file = this.SelectedData.FilePath;
+            if (open_ != null && open_.IsDataAlive && open_.FilePath != ""
+                && string.Equals(Path.GetFullPath(open_.FilePath), Path.GetFullPath(file), StringComparison.OrdinalIgnoreCase))
+            {
+                open_.MessageMan.MessageShow("M204", Path.GetFileName(file));
                 return;
             }
             property_.Data = this.SelectedData;

@@ -1,8 +1,10 @@
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Hand.Fendevio.Hojin27;
 using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Lambda.FormMainPart;
 using Infragistics.Win.UltraWinTree;
 using Xunit;
 
@@ -70,6 +72,30 @@ namespace Hojin27.Tests
 				Assert.False(saved);
 				Assert.False(File.Exists(path));
 				Assert.Equal("CJIGYO_TIHOU", main.ActiveMdiChild.Name);
+			}
+		}
+
+		[Fact]
+		public void PropertyOfTheOpenReturnIsRefused()
+		{
+			using (FormMain main = Gui.StartMain())
+			{
+				Gui.Run(() => main.NewData());
+				string path = Path.Combine(ConfigManager.GetInstance().Setting.SelectDirectory, "見本" + UserControlDataList.EXTENSION);
+				Assert.True(main.SaveData(path));
+
+				// 開く › プロパティ on the return that is open: M204, and no property dialog
+				Gui.OnShown<FormOpen>(f =>
+				{
+					f.DataList.SelectedData = f.DataList.Datas.Single(d => d.FilePath == path);
+					Gui.Controls(f).OfType<Button>().First(b => b.Text == "プロパティ").PerformClick();
+					f.Close();
+				});
+				Gui.Answer("M204OK");
+				Gui.Run(() => Gui.Click(main, "開く"));
+
+				Assert.True(File.Exists(path));
+				Assert.Equal(path, main.DataManager.FilePath);
 			}
 		}
 	}
