@@ -994,7 +994,7 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
-        /// 明細のその行（0 から）のその項目のセルに移ります。
+        /// 明細のその行（0 から）のその項目のセルに移ります。移る前に画面を表示し直します（明細の行が画面の外で書き換えられたときのため）。
         /// </summary>
         public void MoveFieldNo(string fno_, int rowIndex_)
         {
@@ -1004,6 +1004,7 @@ namespace Hand.Fendevio.Lambda
                 this.MoveFieldNo(fno_);
                 return;
             }
+            this.ReDraw();
             this.MoveCell(list, fno_, rowIndex_);
         }
 
@@ -1114,6 +1115,21 @@ namespace Hand.Fendevio.Lambda
                 state.IsBottom = _activeRowIndex < _activeList.meisai.AllRowsCount - 1;
             }
             return state;
+        }
+
+        /// <summary>
+        /// 編集中のセルの入力を確定します（行編集の前に。確定しないと、行を動かした後に別の行へ書き込まれます）。
+        /// </summary>
+        internal void EndCellEdit()
+        {
+            IEnumerable<Row> rows = _rows.Concat(_rowLists.SelectMany(l => new Row[] { l.Header, l.Footer }));
+            foreach (DataGridView grid in rows.Select(r => (DataGridView)r.Grid).Concat(_rowLists.Select(l => (DataGridView)l.meisai.Grid)))
+            {
+                if (grid.IsCurrentCellInEditMode)
+                {
+                    grid.EndEdit();
+                }
+            }
         }
 
         /// <summary>

@@ -97,5 +97,83 @@ namespace Hojin27.Tests
 				Assert.Equal(Enumerable.Range(1, after.Length), after.Select(r => (int)r["VIEWIDX"]));
 			}
 		}
+
+		[Fact]
+		public void LossTypedOnFormSevenIsUsedByFormOneAndMovesWithItsRow()
+		{
+			using (FormMain main = Gui.StartMain())
+			{
+				Gui.Run(() => main.NewData());
+				DataManager D = main.DataManager;
+				D.InvokeEvent = false;
+				Returns.EnterPeriod(D, "0");
+				D["H04000_T_9_1_1"].SC = "20500999";
+				D.InvokeEvent = true;
+				Gui.Run(() => Gui.Click(main, "H07010_HOJIN"));
+				FormMDIBase h07010 = (FormMDIBase)main.ActiveMdiChild;
+				// Nine loss rows: the year (from and to, each era, year, month, day), its loss and the deduction.
+				string[] shown = Gui.Controls(h07010).OfType<DataGridView>().SelectMany(g => g.Rows.Cast<DataGridViewRow>())
+					.Select(r => r.Cells[0].Value as string).ToArray();
+				Assert.Empty(Enumerable.Range(0, 9).SelectMany(i => new[] { "H07010_T_1_1_" + (8 * i + 1), "H07010_T_1_1_" + (8 * i + 8),
+					"H07010_T_1_2_" + (2 * i + 1), "H07010_T_1_3_" + (2 * i + 1) }).Except(shown));
+
+				Gui.Run(() => Type(h07010, "H07010_T_1_1_2", "26"));
+				Gui.Run(() => Type(h07010, "H07010_T_1_2_1", "3,000,000"));
+				// 別表一 deducts it from the income
+				Assert.Equal(3000000m, D["H01010_T_1_2_15"].C);
+
+				Gui.Run(() => h07010.MoveFieldNo("H07010_T_1_2_1"));
+				Gui.Run(() => Gui.Click(main, "行下移動"));
+
+				Assert.Equal(0m, D["H07010_T_1_2_1"].C);
+				Assert.Equal(3000000m, D["H07010_T_1_2_3"].C);
+				Assert.Equal(26m, D["H07010_T_1_1_10"].C);
+				Assert.Equal(3000000m, D["H01010_T_1_2_15"].C);
+				Assert.Equal("H07010_T_1_2_3", h07010.GetActiveFldNo());
+			}
+		}
+
+		[Fact]
+		public void TypedPeriodStaysTypableAndASecondNewReturnTakesItsOwn()
+		{
+			using (FormMain main = Gui.StartMain())
+			{
+				Gui.Run(() => Gui.Click(main, "新規作成"));
+				// The basic-information screen captions its fields; the calculation writes the period back.
+				Gui.Run(() => Type(main.SearchChildForm("K01000_KIHON"), "事業年度（自）年", "27"));
+				Gui.Run(() => Type(main.SearchChildForm("K01000_KIHON"), "事業年度（自）年", "26"));
+				Assert.Equal(26m, main.DataManager["X_JIGYONENDOFROMyy"].C);
+
+				Gui.Answer("M1No");
+				Gui.Answer("HOJIN001No");
+				Gui.Run(() => Gui.Click(main, "新規作成"));
+
+				Gui.Run(() => Type(main.SearchChildForm("K01000_KIHON"), "事業年度（自）年", "27"));
+				Assert.Equal(27m, main.DataManager["X_JIGYONENDOFROMyy"].C);
+			}
+		}
+
+		[Fact]
+		public void RowToolUsedWhileACellIsInEditKeepsBothRows()
+		{
+			using (FormMain main = Gui.StartMain())
+			{
+				Gui.Run(() => main.NewData());
+				DataTable table = main.DataManager.T.Tables["H040001"];
+				DataRow[] rows = table.Select("", "VIEWIDX");
+				rows[0]["C1"] = "AAA";
+				rows[1]["C1"] = "BBB";
+				Gui.Run(() => Gui.Click(main, "H04000_HOJIN"));
+				FormMDIBase screen = (FormMDIBase)main.ActiveMdiChild;
+				Gui.Run(() => screen.MoveFieldNo("H04000_D_1_C1", 1));
+				DataGridView grid = Gui.Controls(screen).OfType<DataGridView>().First(g => g.Columns.Count > 2 && (string)g[0, 0].Value == "AAA");
+				Assert.True(grid.BeginEdit(true));
+				grid.EditingControl.Text = "CCC";
+
+				Gui.Run(() => Gui.Click(main, "行上移動"));
+
+				Assert.Equal(new[] { "CCC", "AAA" }, table.Select("", "VIEWIDX").Take(2).Select(r => (string)r["C1"]));
+			}
+		}
 	}
 }

@@ -219,5 +219,27 @@ namespace Hojin27.Tests
 				Assert.Equal(3000m, Income(path));
 			}
 		}
+
+		[Fact]
+		public void PropertyOfTheOpenReturnIsRefused()
+		{
+			using (FormMain main = Gui.StartMain())
+			{
+				string path = SaveReturn(main, "株式会社見本", "1000");
+
+				// 開く › プロパティ on the return that is open: M204, and no property dialog
+				Gui.OnShown<FormOpen>(f =>
+				{
+					f.DataList.SelectedData = f.DataList.Datas.Single(d => d.FilePath == path);
+					Press(f, "プロパティ");
+					f.Close();
+				});
+				Gui.Answer("M204OK");
+				Gui.Run(() => Gui.Click(main, "開く"));
+
+				Assert.True(File.Exists(path));
+				Assert.Equal(path, main.DataManager.FilePath);
+			}
+		}
 	}
 }
