@@ -44,6 +44,7 @@ namespace Hand.Fendevio.Lambda
         private int _calcDepth;
         private readonly HashSet<string> _calculatedKeys = new HashSet<string>();
         private readonly HashSet<string> _overridableKeys = new HashSet<string>();
+        private readonly HashSet<KeyValuePair<DataRow, string>> _calculatedCells = new HashSet<KeyValuePair<DataRow, string>>();
 
         /// <summary>
         /// テーブルを持つ DataManager（明細の行から DataManager を探すため）
@@ -365,6 +366,7 @@ namespace Hand.Fendevio.Lambda
             // 演算が書いた項目は、申告データごとに覚え直します。
             _calculatedKeys.Clear();
             _overridableKeys.Clear();
+            _calculatedCells.Clear();
             _hash = _t.Tables[HASH_TABLE];
             if (_hash == null)
             {
@@ -648,13 +650,21 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
-        /// 演算で値が入り、利用者が上書きできない項目か（キー、明細は「テーブル名.列名」）。
+        /// 演算で値が入り、利用者が上書きできない項目か。
         /// 演算が値（空・0 以外）を書いた項目のうち、演算が利用者の入力を残す（DataFieldInputCheck）ものと、
         /// 利用者が入力した（属性 Input の）項目以外です。
         /// </summary>
         public bool IsCalculated(string key_)
         {
             return _calculatedKeys.Contains(key_) && !_overridableKeys.Contains(key_) && this[key_].A != FieldAttribute.Input;
+        }
+
+        /// <summary>
+        /// 明細のその行のその列に演算が値を入れ、利用者が上書きできないか（演算が利用者の入力を残す列は除きます）。
+        /// </summary>
+        public bool IsCalculated(DataRow row_, string column_)
+        {
+            return _calculatedCells.Contains(new KeyValuePair<DataRow, string>(row_, column_)) && !_overridableKeys.Contains(row_.Table.TableName + "." + column_);
         }
 
         /// <summary>
@@ -679,7 +689,7 @@ namespace Hand.Fendevio.Lambda
             this.MarkChanged();
             if (_calcDepth > 0 && !IsEmptyValue(Convert.ToString(e.ProposedValue, System.Globalization.CultureInfo.InvariantCulture)))
             {
-                _calculatedKeys.Add(e.Column.Table.TableName + "." + e.Column.ColumnName);
+                _calculatedCells.Add(new KeyValuePair<DataRow, string>(e.Row, e.Column.ColumnName));
             }
             string table = e.Column.Table.TableName;
             if (this.InvokeEvent && _calcDepth == 0 && IsValueColumn(e.Column) && table.Length > 6)

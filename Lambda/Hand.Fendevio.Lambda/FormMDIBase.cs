@@ -664,7 +664,7 @@ namespace Hand.Fendevio.Lambda
                     cell.Value = value is decimal ? FormatAmount((decimal)value) : Convert.ToString(value, CultureInfo.InvariantCulture);
                     FieldAttribute attribute = rows[r].Table.Columns.Contains("A_" + column) && rows[r]["A_" + column] is int
                         ? (FieldAttribute)(int)rows[r]["A_" + column] : FieldAttribute.Normal;
-                    cell.ReadOnly = this.D.IsReadOnly || IsLocked(attribute) || this.D.IsCalculated(rows[r].Table.TableName + "." + column);
+                    cell.ReadOnly = this.D.IsReadOnly || IsLocked(attribute) || this.D.IsCalculated(rows[r], column);
                     cell.Style.BackColor = cell.ReadOnly ? READONLY_COLOR : Color.Empty;
                     cell.Style.ForeColor = this.AttributeColor(attribute);
                     cell.Style.Alignment = value is string ? DataGridViewContentAlignment.MiddleLeft : DataGridViewContentAlignment.MiddleRight;

@@ -175,5 +175,29 @@ namespace Hojin27.Tests
 				Assert.Equal(new[] { "CCC", "AAA" }, table.Select("", "VIEWIDX").Take(2).Select(r => (string)r["C1"]));
 			}
 		}
+
+		[Fact]
+		public void FreeRowOfTheStatementTakesWhatTheUserTypesBesideTheCalculatedRows()
+		{
+			using (FormMain main = Gui.StartMain())
+			{
+				Gui.Run(() => main.NewData());
+				Returns.EnterPeriod(main.DataManager, "0");
+				main.DataManager["H04000_T_13_1_1"].SC = "12345678";
+				Gui.Run(() => main.TyouhyouShow("HTEKIY_HOJIN", "適用額明細書"));
+				FormMDIBase screen = (FormMDIBase)main.ActiveMdiChild;
+				Gui.Run(() => screen.MoveFieldNo("HTEKIY_D_1_C1", 36));
+				DataGridView grid = Gui.Controls(screen).OfType<DataGridView>().First(g => g.Rows.Count > 36);
+
+				// The calculation fills the first row's article (中小企業者等の法人税率の特例): it is not typed over.
+				Assert.Equal("42", grid[0, 0].Value);
+				Assert.True(grid[0, 0].ReadOnly);
+				Assert.True(grid.BeginEdit(true), "the free row is read-only");
+				grid.EditingControl.Text = "68";
+				grid.EndEdit();
+
+				Assert.Equal("68", main.DataManager.T.Tables["HTEKIY1"].Select("VIEWIDX = 37")[0]["C1"]);
+			}
+		}
 	}
 }
