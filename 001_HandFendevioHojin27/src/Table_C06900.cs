@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Hand.Fendevio.Lambda;
 
 namespace Hand.Fendevio.Hojin27
@@ -30,17 +31,19 @@ namespace Hand.Fendevio.Hojin27
 		/// <summary>
 		/// 明細の行（0～9）の番号。行の項目でなければ -1。
 		/// </summary>
-		/// <remarks>行 i は C06900_T_1_(2～4)_(i+1) です。</remarks>
+		/// <remarks>行 i は、一行目の八つの欄 C06900_T_1_1_(8i+1～8i+8) と、欄 C06900_T_1_(3, 9)_(i+1) です
+		/// （事業税の欠損金の行：C06110 が C06900_T_1_1 と C06900_T_1_9 から写します）。</remarks>
 		public static int GetRowIndexC06900(string fno_)
 		{
 			string[] parts = fno_.Split('_');
 			int line, number;
 			if (parts.Length != 5 || parts[0] != "C06900" || parts[2] != "1"
-				|| !int.TryParse(parts[3], out line) || !int.TryParse(parts[4], out number) || line < 2 || line > 4 || number < 1 || number > 10)
+				|| !int.TryParse(parts[3], out line) || !int.TryParse(parts[4], out number) || number < 1)
 			{
 				return -1;
 			}
-			return number - 1;
+			int index = line == 1 ? (number - 1) / 8 : line == 3 || line == 9 ? number - 1 : -1;
+			return index <= 9 ? index : -1;
 		}
 
 		/// <summary>
@@ -48,7 +51,14 @@ namespace Hand.Fendevio.Hojin27
 		/// </summary>
 		public static string[] GetRowFieldNoC06900(int index_)
 		{
-			return new string[] { "C06900_T_1_2_" + (index_ + 1), "C06900_T_1_3_" + (index_ + 1), "C06900_T_1_4_" + (index_ + 1) };
+			List<string> fields = new List<string>();
+			for (int i = 1; i <= 8; i++)
+			{
+				fields.Add("C06900_T_1_1_" + (8 * index_ + i));
+			}
+			fields.Add("C06900_T_1_3_" + (index_ + 1));
+			fields.Add("C06900_T_1_9_" + (index_ + 1));
+			return fields.ToArray();
 		}
 
 		/// <summary>
@@ -57,7 +67,8 @@ namespace Hand.Fendevio.Hojin27
 		public static string GetMoveFieldNoC06900(string fno_, bool up_)
 		{
 			string[] parts = fno_.Split('_');
-			parts[4] = (int.Parse(parts[4]) + (up_ ? -1 : 1)).ToString();
+			int step = parts[3] == "1" ? 8 : 1;
+			parts[4] = (int.Parse(parts[4]) + (up_ ? -step : step)).ToString();
 			return string.Join("_", parts);
 		}
 	}

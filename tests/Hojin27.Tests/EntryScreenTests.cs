@@ -199,5 +199,25 @@ namespace Hojin27.Tests
 				Assert.Equal("68", main.DataManager.T.Tables["HTEKIY1"].Select("VIEWIDX = 37")[0]["C1"]);
 			}
 		}
+
+		[Fact]
+		public void LossRowOfTheBusinessTaxMovesWithItsYearAndAmounts()
+		{
+			using (FormMain main = Gui.StartMain())
+			{
+				Gui.Run(() => main.NewData());
+				DataManager D = main.DataManager;
+				D["C06900_T_1_1_2"].SS = "26";
+				D["C06900_T_1_9_1"].SS = "500000";
+				Gui.Run(() => main.TyouhyouShow("C06900_TIHOU", "申告税額"));
+				FormMDIBase screen = (FormMDIBase)main.ActiveMdiChild;
+				Gui.Run(() => screen.MoveFieldNo("C06900_T_1_9_1"));
+
+				Gui.Run(() => Gui.Click(main, "行下移動"));
+
+				Assert.Equal(new[] { "", "", "26", "500000" }, new[] { "C06900_T_1_1_2", "C06900_T_1_9_1", "C06900_T_1_1_10", "C06900_T_1_9_2" }.Select(k => D[k].S));
+				Assert.Equal("C06900_T_1_9_2", screen.GetActiveFldNo());
+			}
+		}
 	}
 }
