@@ -160,6 +160,7 @@ namespace Hand.Fendevio.Hojin27
             HojinUtility.LoadMenu(mainMenuDataSet);
             ConvertOnOpen = ConvertMain.Open;
             ListPrint.Loader = PrintHojin.Load;
+            PrintPreviewDialog.Loader = PrintHojin.Load;
         }
 
         #endregion

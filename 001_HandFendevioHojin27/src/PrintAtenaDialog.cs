@@ -15,7 +15,7 @@ namespace Hand.Fendevio.Hojin27
         public PrintAtenaDialog()
         {
             Text = "あて名印刷";
-            Size = new Size(600, 800);
+            Size = new Size(600, 700);
             StartPosition = FormStartPosition.CenterParent;
             Button buttonPrint = new Button { Text = "印刷", Width = 90 };
             Button buttonClose = new Button { Text = "閉じる(ESC)", Width = 90, DialogResult = DialogResult.Cancel };
@@ -24,7 +24,12 @@ namespace Hand.Fendevio.Hojin27
             Controls.Add(new PrintPreviewControl { Dock = DockStyle.Fill, Document = document, Zoom = 0.5 });
             Controls.Add(buttons);
             CancelButton = buttonClose;
-            buttonPrint.Click += (sender, e) => document.Print();
+            buttonPrint.Click += (sender, e) =>
+            {
+                // プレビューが文書に残したプレビューのコントローラでなく、プリンタに印刷します。
+                document.PrintController = new StandardPrintController();
+                document.Print();
+            };
             document.PrintPage += PrintPage;
         }
 

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Lambda.Print;
 
 namespace Hand.Fendevio
 {
@@ -57,13 +58,18 @@ namespace Hand.Fendevio
             {
                 if (Option2_Click != null && Option2_Click(this, ID))
                 {
-                    preview.InvalidatePreview();
+                    Reload();
                 }
             };
 
             Controls.Add(preview);
             Controls.Add(toolStrip);
         }
+
+        /// <summary>
+        /// 製品の帳票の印刷を読み込むメソッド（プログラムが渡します）。印字設定の後、文書をこれで作り直します。
+        /// </summary>
+        public static Func<string, DataManager, PrintClass> Loader { get; set; }
 
         /// <summary>
         /// 画面で選んでいた行（-1 は指定なし）
@@ -128,7 +134,23 @@ namespace Hand.Fendevio
         }
 
         /// <summary>
-        /// プリンタを選んで文書を印刷します。
+        /// 文書のレイアウトを今の申告データで作り直して（印字設定で様式が変わります）、表示し直します。
+        /// </summary>
+        private void Reload()
+        {
+            if (Loader != null)
+            {
+                PrintClass print = Loader(ID, DataManager);
+                print.SetSelectedItems(RowIndex);
+                HandDocument document = (HandDocument)Document;
+                document.DrawClassList.Clear();
+                document.DrawClassList.AddRange(print.DrawClasses);
+            }
+            preview.InvalidatePreview();
+        }
+
+        /// <summary>
+        /// プリンタを選んで文書を印刷します（プレビューが文書に残したプレビューのコントローラでなく、プリンタに）。
         /// </summary>
         private void PrintOut()
         {
@@ -140,6 +162,7 @@ namespace Hand.Fendevio
                     dialog.UseEXDialog = true;
                     if (dialog.ShowDialog(this) == DialogResult.OK)
                     {
+                        Document.PrintController = new StandardPrintController();
                         Document.Print();
                     }
                 }

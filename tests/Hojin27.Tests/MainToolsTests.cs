@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Hand.Fendevio.Hojin27;
 using Hand.Fendevio.Lambda;
@@ -223,6 +224,52 @@ namespace Hojin27.Tests
 			document_.Print();
 			document_.PrintController = before;
 			return controller.GetPreviewPageInfo();
+		}
+
+		/// <summary>The PDFs in the printer stand-in's folder (cups-pdf writes each printed document into ~/PDF).</summary>
+		private static string[] Pdfs()
+		{
+			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+			return Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0];
+		}
+
+		/// <summary>Waits for a PDF that was not there before and has that many pages (other sessions print into the same folder).</summary>
+		private static string LandedPdf(string[] before_, int pages_)
+		{
+			for (int i = 0; i < 600; i++)
+			{
+				string pdf = Pdfs().Except(before_).FirstOrDefault(p => Regex.Matches(File.ReadAllText(p), @"/Type\s*/Page(?!s)").Count == pages_);
+				if (pdf != null)
+				{
+					return pdf;
+				}
+				System.Threading.Thread.Sleep(100);
+			}
+			return null;
+		}
+
+		[Fact]
+		public void PrintInThePreviewLandsThePreviewedPagesAsAPdf()
+		{
+			using (FormMain main = Gui.StartMain())
+			{
+				Gui.Run(() => main.NewData());
+				Gui.Run(() => main.TyouhyouShow("H01010_HOJIN", "別表一（一）"));
+				string[] before = Pdfs();
+
+				int pages = 0;
+				Gui.OnShown<Hand.Fendevio.PrintPreviewDialog>(f =>
+				{
+					pages = Pages(f.Document).Length;
+					Gui.Controls(f).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Text == "印刷").PerformClick();
+					f.Close();
+				});
+				// the printer dialog
+				Gui.OnShown<Form>(PressOK);
+				Gui.Run(() => Gui.Click(main, "印刷プレビュー"));
+
+				Assert.NotNull(LandedPdf(before, pages));
+			}
 		}
 
 		[Fact]
