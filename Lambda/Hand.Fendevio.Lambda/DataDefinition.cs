@@ -9,7 +9,9 @@ namespace Hand.Fendevio.Lambda
     /// </summary>
     /// <remarks>
     /// 書式：「TABLE 名前 設計行数 列:型 …」（型 d:decimal i:int s:string b:byte f:bool）、
-    /// 「FIELDS 帳票ID キー:種類 …」（種類 m:金額 k:千円単位の金額（千円未満切捨、千円単位で印刷） i:数値・コード s:文字）。空白で始まる行は前の行の続き、
+    /// 「FIELDS 帳票ID キー:種類 …」（種類 m:金額 k:千円単位の金額（千円未満切捨、千円単位で印刷） i:数値・コード s:文字）、
+    /// 「PRINT レイアウトID キー …」（印刷のレイアウトが帳票の項目のほかに持つレコード）、
+    /// 「PRINTID 帳票ID 印刷ID」（白紙印刷の一覧で帳票を印刷する印刷クラスのID）。空白で始まる行は前の行の続き、
     /// # で始まる行は注釈です。
     /// </remarks>
     internal class DataDefinition
@@ -23,6 +25,8 @@ namespace Hand.Fendevio.Lambda
 
         public Dictionary<string, TableDef> Tables = new Dictionary<string, TableDef>();
         public Dictionary<string, List<KeyValuePair<string, char>>> Fields = new Dictionary<string, List<KeyValuePair<string, char>>>();
+        public Dictionary<string, List<string>> PrintRecords = new Dictionary<string, List<string>>();
+        public Dictionary<string, string> PrintIds = new Dictionary<string, string>();
 
         public static DataDefinition Read(TextReader reader_)
         {
@@ -71,6 +75,14 @@ namespace Hand.Fendevio.Lambda
                     fields.Add(new KeyValuePair<string, char>(field[0], field[1][0]));
                 }
                 this.Fields[record_[1]] = fields;
+            }
+            else if (record_[0] == "PRINT")
+            {
+                this.PrintRecords[record_[1]] = record_.GetRange(2, record_.Count - 2);
+            }
+            else if (record_[0] == "PRINTID")
+            {
+                this.PrintIds[record_[1]] = record_[2];
             }
         }
 

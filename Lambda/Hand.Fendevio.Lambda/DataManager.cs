@@ -225,6 +225,28 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
+        /// 印刷のレイアウト（レイアウトIDの初めの六文字）が帳票の項目のほかに持つレコードの項目のキー
+        /// </summary>
+        internal IList<string> GetPrintRecords(string layoutId_)
+        {
+            List<string> keys;
+            if (_definition != null && _definition.PrintRecords.TryGetValue(layoutId_, out keys))
+            {
+                return keys;
+            }
+            return new List<string>();
+        }
+
+        /// <summary>
+        /// 白紙印刷の一覧で帳票（帳票メニューのID）を印刷する印刷クラスのID（定義が無ければ帳票のID）
+        /// </summary>
+        internal string GetPrintId(string formId_)
+        {
+            string id;
+            return _definition != null && _definition.PrintIds.TryGetValue(formId_, out id) ? id : formId_;
+        }
+
+        /// <summary>
         /// 帳票の明細テーブルの名前（帳票ID＋番号、番号順）
         /// </summary>
         public IList<string> GetFormTables(string formId_)

@@ -14,7 +14,8 @@ namespace Hand.Fendevio.MahoujinShared27
     /// </summary>
     /// <remarks>
     /// 表の列：0 番号、1 帳票名、2 範囲（ボタン）、3 提出用、4 入力、5 控用、6 カラー、7 区分、8 帳票ID。
-    /// 帳票は帳票メニュー（MainMenu）の区分の帳票を並べ、IsID が false のものは選べなくします。
+    /// 帳票は帳票メニュー（MainMenu）の区分の帳票を、その帳票を印刷する印刷クラスのID（データ定義の PRINTID、無ければ
+    /// 帳票のID）で並べ、IsID が false のものは選べなくします。
     /// </remarks>
     public class HandPrintHakushiDialog : HandPrintDialogBase
     {
@@ -64,6 +65,7 @@ namespace Hand.Fendevio.MahoujinShared27
             panel3.Controls.Add(tabPrintList);
             panel3.Controls.Add(panel4);
             tabPrintList.BringToFront();
+            buttonAllSelect.Click += (sender, e) => SelectAll();
             Width = 780;
             Height = 580;
         }
@@ -109,7 +111,7 @@ namespace Hand.Fendevio.MahoujinShared27
             foreach (DataRow row in menu.Select(string.Empty, "SORT").Where(r => IsGroup(r, group_)))
             {
                 // 印刷できない帳票（IsID が false）も並べ、選べないようにします。
-                string id = Convert.ToString(row["ID"]);
+                string id = DataManager.GetPrintId(Convert.ToString(row["ID"]));
                 bool isPrintable = IsID(id, group_);
                 bool isRange = isPrintable && (RangeItems.ContainsKey(id) || IsRange(id));
                 int index = grid_.Rows.Add(grid_.Rows.Count + 1, Convert.ToString(row["MEI"]), isRange ? "範囲" : "", false,
@@ -209,6 +211,28 @@ namespace Hand.Fendevio.MahoujinShared27
             }
             document.Print();
             return document.IsAbort ? 2 : 0;
+        }
+
+        /// <summary>
+        /// 全選択：選んでいるタブの表の、印刷できる帳票の提出用・控用（表示している列）を全て選びます。もう一度押すと外します。
+        /// 選んだかは表の Tag（選んだら "True"、外したら null）に持ち、派生クラスはそれを提出用選択・控用選択の状態にします。
+        /// </summary>
+        private void SelectAll()
+        {
+            DataGridView grid = (DataGridView)tabPrintList.SelectedTab.TabPage.Controls[0];
+            bool isSelect = grid.Tag == null;
+            foreach (DataGridViewRow row in grid.Rows)
+            {
+                foreach (int column in new int[] { 3, 5 })
+                {
+                    DataGridViewDisableCheckBoxCell cell = row.Cells[column] as DataGridViewDisableCheckBoxCell;
+                    if (cell != null && cell.EnabledCell && cell.OwningColumn.Visible)
+                    {
+                        cell.Value = isSelect;
+                    }
+                }
+            }
+            grid.Tag = isSelect ? "True" : null;
         }
 
         private void OnGridCellContentClick(object sender, DataGridViewCellEventArgs e)

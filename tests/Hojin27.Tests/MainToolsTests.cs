@@ -146,25 +146,31 @@ namespace Hojin27.Tests
 			}
 		}
 
+		/// <summary>A new return made in the main window with offices in two prefectures (東京都, 大阪府), calculated.</summary>
+		private static void TwoPrefectures(FormMain main_)
+		{
+			Gui.Run(() => main_.NewData());
+			DataManager D = main_.DataManager;
+			D.InvokeEvent = false;
+			D["CKYOTU_T_1_1_7"].SC = "2218000";
+			foreach (string[] office in new[] { new[] { "本社", "13", "東京都" }, new[] { "支店", "27", "大阪府" } })
+			{
+				DataRow row = D.T.Tables["CJIGYO1"].Select("C1 = ''", "VIEWIDX")[0];
+				row["C1"] = office[0];
+				row["C3"] = office[1];
+				row["C4"] = office[2];
+				row["C7"] = 10m;
+			}
+			CalculateMain.AllExecute(D, EventArgs.Empty);
+			D.InvokeEvent = true;
+		}
+
 		[Fact]
 		public void PreviewOfARowFormOpensWithThePageOfTheShownRow()
 		{
 			using (FormMain main = Gui.StartMain())
 			{
-				Gui.Run(() => main.NewData());
-				DataManager D = main.DataManager;
-				D.InvokeEvent = false;
-				D["CKYOTU_T_1_1_7"].SC = "2218000";
-				foreach (string[] office in new[] { new[] { "本社", "13", "東京都" }, new[] { "支店", "27", "大阪府" } })
-				{
-					DataRow row = D.T.Tables["CJIGYO1"].Select("C1 = ''", "VIEWIDX")[0];
-					row["C1"] = office[0];
-					row["C3"] = office[1];
-					row["C4"] = office[2];
-					row["C7"] = 10m;
-				}
-				CalculateMain.AllExecute(D, EventArgs.Empty);
-				D.InvokeEvent = true;
+				TwoPrefectures(main);
 				// 様式第二号（その1）, one page per prefecture: the user turns to the second one
 				Gui.Run(() => Gui.Click(main, "C06002_TIHOU"));
 				((FormMDIBase)main.ActiveMdiChild).MoveFieldNo("C06000_D_1_C2", 1);
@@ -269,6 +275,27 @@ namespace Hojin27.Tests
 				Gui.Run(() => Gui.Click(main, "印刷プレビュー"));
 
 				Assert.NotNull(LandedPdf(before, pages));
+			}
+		}
+
+		[Fact]
+		public void WhitePaperPrintOfTheFirstPrefectureFormPrintsAPagePerPrefecture()
+		{
+			using (FormMain main = Gui.StartMain())
+			{
+				TwoPrefectures(main);
+				string[] before = Pdfs();
+
+				Gui.OnShown<PrintHakushiDialog>(f =>
+				{
+					Gui.Controls(f).OfType<DataGridView>().SelectMany(g => g.Rows.Cast<DataGridViewRow>())
+						.First(r => "様式第二号（その1）".Equals(r.Cells[1].Value)).Cells[3].Value = true;
+					Gui.Field<Button>(f, "buttonPrintOut").PerformClick();
+					f.Close();
+				});
+				Gui.Run(() => Gui.Click(main, "白紙印刷"));
+
+				Assert.NotNull(LandedPdf(before, 2));
 			}
 		}
 
