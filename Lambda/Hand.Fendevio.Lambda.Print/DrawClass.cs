@@ -13,12 +13,13 @@ namespace Hand.Fendevio.Lambda.Print
     /// </summary>
     /// <remarks>
     /// レイアウトファイル（HojinPrn27.dll）は無いので、レイアウトはデータ定義から作ります（A4縦、単位 mm）：
-    /// 頁の上に帳票名・頁・法人名・申告区分、1頁目に帳票の項目（項目名と値、一行に三つ）、続いて明細の行
-    /// （入力のある列の値、行番号と列名付き）。明細の行は MaxPageNo の頁に分けて印刷し、MaxPageNo を
-    /// 設定しないときは必要な頁数になります。続葉（ID が「主のID_n」で、主のレイアウトと同じ文書にあるもの）
-    /// には、主のレイアウトの頁に載らなかった行を印刷します。
+    /// 頁の上に帳票名・頁・法人名・申告区分、1頁目に帳票の項目（項目名と値、一行に三つ）とデータ定義の PRINT が
+    /// レイアウトに加えるレコード（印刷クラスが印字を決める基本情報の項目）、続いて明細の行（入力のある列の値、
+    /// 行番号と列名付き）。明細の行は MaxPageNo の頁に分けて印刷し、MaxPageNo を設定しないときは必要な頁数になります。
+    /// 続葉（ID が「主のID_n」で、主のレイアウトと同じ文書にあるもの）には、主のレイアウトの頁に載らなかった行を印刷します。
     /// 各レコードは値を入れて（OnDataManager）、0 なら 0印字条件（onJyokenZero）、続いて onJudgeJyoken、
-    /// onProcessData を通し、IsPrint のものを印刷します。
+    /// onProcessData を通し、IsPrint のものを印刷します。帳票の項目の項目名はその項目の文字のレコード
+    /// （DrawCode.Moji）で、onJudgeJyoken が印字しないとしたものは印刷しません。
     /// </remarks>
     public class DrawClass
     {
@@ -220,7 +221,7 @@ namespace Hand.Fendevio.Lambda.Print
                     continue;
                 }
                 OutRecClass outrec = item.Name == null ? null : Evaluate(item);
-                if (withCaptions && item.Caption != null)
+                if (withCaptions && item.Caption != null && IsTextPrint(item))
                 {
                     OutRecClass caption = new OutRecClass(new FieldNameClass(""));
                     caption.Range = item.CaptionRect;
@@ -448,13 +449,18 @@ namespace Hand.Fendevio.Lambda.Print
             return kind;
         }
 
+        private int RecNo(Item item_)
+        {
+            return item_.Row >= 0 ? item_.Row : onDataRowNo != null ? onDataRowNo() - 1 : 0;
+        }
+
         private OutRecClass Evaluate(Item item_)
         {
             OutRecClass outrec = new OutRecClass(new FieldNameClass(item_.Name, item_.Kind));
             outrec.Range = item_.Rect;
             outrec.Font = item_.Font ?? ValueFont;
             outrec.Jyoken.条件あり = item_.Kind == DataKind.CHECK;
-            int recno = item_.Row >= 0 ? item_.Row : onDataRowNo != null ? onDataRowNo() - 1 : 0;
+            int recno = RecNo(item_);
 
             OnDataManager(ref outrec, recno);
             try
@@ -479,6 +485,31 @@ namespace Hand.Fendevio.Lambda.Print
                 outrec.IsPrint = false;
             }
             return outrec;
+        }
+
+        /// <summary>
+        /// 項目名（帳票の項目の文字のレコード。頁の上の見出しは除きます）を印刷するか：onJudgeJyoken が印字しないと
+        /// したものは印刷しません。
+        /// </summary>
+        private bool IsTextPrint(Item item_)
+        {
+            if (item_.Name == null || item_.IsHeader || onJudgeJyoken == null)
+            {
+                return true;
+            }
+            OutRecClass text = new OutRecClass(new FieldNameClass(item_.Name, item_.Kind));
+            text.Code = DrawCode.Moji;
+            text.Range = item_.CaptionRect;
+            text.Text[0] = item_.Caption;
+            try
+            {
+                onJudgeJyoken(ref text, DataManager, RecNo(item_));
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            return text.IsPrint;
         }
 
         #endregion
@@ -588,6 +619,10 @@ namespace Hand.Fendevio.Lambda.Print
                     foreach (KeyValuePair<string, char> field in DataManager.GetFormFields(FormId()))
                     {
                         AddCell(items, cell++, field.Key, DataKind.帳票項目, field.Key, -1);
+                    }
+                    foreach (string key in DataManager.GetPrintRecords(ID.Length > 6 ? ID.Substring(0, 6) : ID))
+                    {
+                        AddCell(items, cell++, key, DataKind.帳票項目, key, -1);
                     }
                 }
 

@@ -1,9 +1,11 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
 using Hand.Fendevio.Hojin27;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
@@ -34,6 +36,21 @@ namespace Hojin27.Tests
 				int top = Enumerable.Range(0, page.Height).First(y => Enumerable.Range(0, page.Width).Any(x => ink(x, y)));
 				int left = Enumerable.Range(0, page.Width).First(x => Enumerable.Range(0, page.Height).Any(y => ink(x, y)));
 				return new PointF(left / perMm, top / perMm);
+			}
+		}
+
+		/// <summary>The document's first page as the preview renders it: a hash of its pixels.</summary>
+		private static string PageHash(HandDocument document_)
+		{
+			PreviewPrintController controller = new PreviewPrintController();
+			document_.PrintController = controller;
+			document_.Print();
+			using (Bitmap page = new Bitmap(controller.GetPreviewPageInfo()[0].Image))
+			using (MemoryStream stream = new MemoryStream())
+			using (SHA1 sha = SHA1.Create())
+			{
+				page.Save(stream, ImageFormat.Bmp);
+				return Convert.ToBase64String(sha.ComputeHash(stream.ToArray()));
 			}
 		}
 
@@ -87,6 +104,34 @@ namespace Hojin27.Tests
 				});
 				Gui.Run(() => Gui.Click(main, "白紙印刷"));
 				Assert.Equal(10m, shown);
+			}
+		}
+
+		[Fact]
+		public void RepresentativeSettingOfTheFormShowsOrHidesTheNameOnItsPage()
+		{
+			using (FormMain main = Gui.StartMain())
+			{
+				Gui.Run(() => main.NewData());
+				DataManager D = main.DataManager;
+				Gui.Run(() => main.TyouhyouShow("H01010_HOJIN", "別表一（一）"));
+				HandDocument document = null;
+				Gui.OnShown<Hand.Fendevio.PrintPreviewDialog>(f =>
+				{
+					document = (HandDocument)f.Document;
+					f.Close();
+				});
+				Gui.Run(() => Gui.Click(main, "印刷プレビュー"));
+
+				// the representative of 基本情報, and 別表一's 印字設定 代表者氏名 as its dialog writes it ("1": not printed)
+				Func<string, string, string> page = (name_, option_) =>
+				{
+					D["X_DAIHYONM"].SC = name_;
+					D["H01010_T_6_1_1"].SC = option_;
+					return PageHash(document);
+				};
+				Assert.NotEqual(page("", "0"), page("見本太郎", "0"));
+				Assert.Equal(page("", "1"), page("見本太郎", "1"));
 			}
 		}
 
