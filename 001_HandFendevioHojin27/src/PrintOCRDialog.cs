@@ -169,6 +169,7 @@ namespace Hand.Fendevio.Hojin27 {
                 // is selected.
                 PrintClass pc = PrintHojin.Load(ID, this.DataManager);
                 ((DrawClass)pc.DrawClasses[0]).DocumentName = document.DocumentName = "テスト印刷・" + this.radioButton1.Text;
+                ((DrawClass)pc.DrawClasses[0]).Margin = new PointF(0.0f, 0.0f);
                 document.DrawClassList.Add(pc.DrawClasses[0]);
             } catch (Exception) {
                 throw;
