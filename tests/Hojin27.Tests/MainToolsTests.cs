@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Hand.Fendevio.Hojin27;
 using Hand.Fendevio.Lambda;
@@ -166,25 +167,31 @@ namespace Hojin27.Tests
 			}
 		}
 
+		/// <summary>A new return made in the main window with offices in two prefectures (東京都, 大阪府), calculated.</summary>
+		private static void TwoPrefectures(FormMain main_)
+		{
+			Gui.Run(() => main_.NewData());
+			DataManager D = main_.DataManager;
+			D.InvokeEvent = false;
+			D["CKYOTU_T_1_1_7"].SC = "2218000";
+			foreach (string[] office in new[] { new[] { "本社", "13", "東京都" }, new[] { "支店", "27", "大阪府" } })
+			{
+				DataRow row = D.T.Tables["CJIGYO1"].Select("C1 = ''", "VIEWIDX")[0];
+				row["C1"] = office[0];
+				row["C3"] = office[1];
+				row["C4"] = office[2];
+				row["C7"] = 10m;
+			}
+			CalculateMain.AllExecute(D, EventArgs.Empty);
+			D.InvokeEvent = true;
+		}
+
 		[Fact]
 		public void PreviewOfARowFormOpensWithThePageOfTheShownRow()
 		{
 			using (FormMain main = Gui.StartMain())
 			{
-				Gui.Run(() => main.NewData());
-				DataManager D = main.DataManager;
-				D.InvokeEvent = false;
-				D["CKYOTU_T_1_1_7"].SC = "2218000";
-				foreach (string[] office in new[] { new[] { "本社", "13", "東京都" }, new[] { "支店", "27", "大阪府" } })
-				{
-					DataRow row = D.T.Tables["CJIGYO1"].Select("C1 = ''", "VIEWIDX")[0];
-					row["C1"] = office[0];
-					row["C3"] = office[1];
-					row["C4"] = office[2];
-					row["C7"] = 10m;
-				}
-				CalculateMain.AllExecute(D, EventArgs.Empty);
-				D.InvokeEvent = true;
+				TwoPrefectures(main);
 				// 様式第二号（その1）, one page per prefecture: the user turns to the second one
 				Gui.Run(() => Gui.Click(main, "C06002_TIHOU"));
 				((FormMDIBase)main.ActiveMdiChild).MoveFieldNo("C06000_D_1_C2", 1);
@@ -245,24 +252,70 @@ namespace Hojin27.Tests
 			return controller.GetPreviewPageInfo();
 		}
 
+		/// <summary>The PDFs in the printer stand-in's folder (cups-pdf writes each printed document into ~/PDF).</summary>
+		private static string[] Pdfs()
+		{
+			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+			return Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0];
+		}
+
+		/// <summary>Waits for a PDF that was not there before and has that many pages (other sessions print into the same folder).</summary>
+		private static string LandedPdf(string[] before_, int pages_)
+		{
+			for (int i = 0; i < 600; i++)
+			{
+				string pdf = Pdfs().Except(before_).FirstOrDefault(p => Regex.Matches(File.ReadAllText(p), @"/Type\s*/Page(?!s)").Count == pages_);
+				if (pdf != null)
+				{
+					return pdf;
+				}
+				System.Threading.Thread.Sleep(100);
+			}
+			return null;
+		}
+
 		[Fact]
-		public void WhitePaperPrintOfTwoFormsLandsAsAPdf()
+		public void PrintInThePreviewLandsThePreviewedPagesAsAPdf()
 		{
 			using (FormMain main = Gui.StartMain())
 			{
 				Gui.Run(() => main.NewData());
-				main.DataManager["H04000_T_13_1_1"].SC = "12345678";
+				Gui.Run(() => main.TyouhyouShow("H01010_HOJIN", "別表一（一）"));
+				string[] before = Pdfs();
+
+				int pages = 0;
+				Gui.OnShown<Hand.Fendevio.PrintPreviewDialog>(f =>
+				{
+					pages = Pages(f.Document).Length;
+					Gui.Controls(f).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Text == "印刷").PerformClick();
+					f.Close();
+				});
+				// the printer dialog
+				Gui.OnShown<Form>(PressOK);
+				Gui.Run(() => Gui.Click(main, "印刷プレビュー"));
+
+				Assert.NotNull(LandedPdf(before, pages));
+			}
+		}
+
+		[Fact]
+		public void WhitePaperPrintOfTheFirstPrefectureFormPrintsAPagePerPrefecture()
+		{
+			using (FormMain main = Gui.StartMain())
+			{
+				TwoPrefectures(main);
+				string[] before = Pdfs();
+
 				Gui.OnShown<PrintHakushiDialog>(f =>
 				{
-					DataGridView grid = Gui.Controls(f).OfType<DataGridView>().First(g => g.Rows.Cast<DataGridViewRow>().Any(r => "H01010".Equals(r.Cells[8].Value)));
-					foreach (string form in new[] { "H01010", "H04000" })
-					{
-						grid.Rows.Cast<DataGridViewRow>().First(r => form.Equals(r.Cells[8].Value)).Cells[3].Value = true;
-					}
+					Gui.Controls(f).OfType<DataGridView>().SelectMany(g => g.Rows.Cast<DataGridViewRow>())
+						.First(r => "様式第二号（その1）".Equals(r.Cells[1].Value)).Cells[3].Value = true;
 					Gui.Field<Button>(f, "buttonPrintOut").PerformClick();
+					f.Close();
 				});
+				Gui.Run(() => Gui.Click(main, "白紙印刷"));
 
-				Assert.Single(PrintedPdfs(1, () => Gui.Run(() => Gui.Click(main, "白紙印刷"))));
+				Assert.NotNull(LandedPdf(before, 2));
 			}
 		}
 
@@ -273,6 +326,7 @@ namespace Hojin27.Tests
 			{
 				Gui.Run(() => main.NewData());
 				main.DataManager["H04000_T_13_1_1"].SC = "12345678";
+				string[] before = Pdfs();
 
 				bool open = false;
 				Gui.OnShown<PrintOCRDialog>(f =>
@@ -282,28 +336,13 @@ namespace Hojin27.Tests
 					Gui.Field<Button>(f, "buttonPrintOut").PerformClick();
 				});
 
-				Assert.Equal(2, PrintedPdfs(2, () => Gui.Run(() => Gui.Click(main, "OCR印刷"))).Length);
-				Assert.True(open);
-			}
-		}
+				Gui.Run(() => Gui.Click(main, "OCR印刷"));
 
-		/// <summary>
-		/// The PDFs that the printer stand-in (cups-pdf) writes into ~/PDF, one a printed document, for what the
-		/// action prints: waits until that many have landed (at most a minute).
-		/// </summary>
-		private static string[] PrintedPdfs(int count_, Action print_)
-		{
-			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
-			string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0];
-			print_();
-			string[] pdfs = new string[0];
-			for (int i = 0; i < 600 && pdfs.Length < count_; i++)
-			{
-				System.Threading.Thread.Sleep(100);
-				pdfs = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").Except(before).ToArray() : new string[0];
+				Assert.True(open);
+				string first = LandedPdf(before, 1);
+				Assert.NotNull(first);
+				Assert.NotNull(LandedPdf(before.Concat(new[] { first }).ToArray(), 1));
 			}
-			Assert.All(pdfs, pdf => Assert.StartsWith("%PDF", File.ReadAllText(pdf)));
-			return pdfs;
 		}
 	}
 }

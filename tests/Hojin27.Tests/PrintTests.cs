@@ -16,8 +16,9 @@ namespace Hojin27.Tests
 	public class PrintTests
 	{
 		/// <summary>
-		/// The records of each page, as the document's draw classes hand them to their print rules (the way
-		/// PrintCJIGYO's JyokenPrint reads them), while the pages are rendered as the preview renders them.
+		/// The value records of each page, as the document's draw classes hand them to their print rules (the way
+		/// PrintCJIGYO's JyokenPrint reads them; the captions' text records, DrawCode.Moji, are left out), while the
+		/// pages are rendered as the preview renders them.
 		/// </summary>
 		internal static List<List<OutRecClass>> Records(PrintDocument document_)
 		{
@@ -25,7 +26,13 @@ namespace Hojin27.Tests
 			FieldInfo rules = typeof(DrawClass).GetField("onJudgeJyoken", BindingFlags.Instance | BindingFlags.NonPublic);
 			foreach (DrawClass draw in ((HandDocument)document_).DrawClassList)
 			{
-				DrawClass.judgeJyoken record = (ref OutRecClass outrec_, DataManager dm_, int recno_) => pages[pages.Count - 1].Add(outrec_);
+				DrawClass.judgeJyoken record = (ref OutRecClass outrec_, DataManager dm_, int recno_) =>
+				{
+					if (outrec_.Code != DrawCode.Moji)
+					{
+						pages[pages.Count - 1].Add(outrec_);
+					}
+				};
 				rules.SetValue(draw, Delegate.Combine((Delegate)rules.GetValue(draw), record));
 			}
 			document_.PrintPage += (sender, e) => pages.Add(new List<OutRecClass>());
@@ -107,6 +114,30 @@ namespace Hojin27.Tests
 				});
 				Gui.Run(() => Gui.Click(main, "白紙印刷"));
 				Assert.Equal(10m, shown);
+			}
+		}
+
+		[Fact]
+		public void RepresentativeSettingOfTheFormShowsOrHidesTheNameOnItsPage()
+		{
+			using (FormMain main = Gui.StartMain())
+			{
+				Gui.Run(() => main.NewData());
+				DataManager D = main.DataManager;
+				Gui.Run(() => main.TyouhyouShow("H01010_HOJIN", "別表一（一）"));
+				HandDocument document = null;
+				Gui.OnShown<Hand.Fendevio.PrintPreviewDialog>(f =>
+				{
+					document = (HandDocument)f.Document;
+					f.Close();
+				});
+				Gui.Run(() => Gui.Click(main, "印刷プレビュー"));
+
+				// the representative of 基本情報, and 別表一's 印字設定 代表者氏名 as its dialog writes it ("1": not printed)
+				D["X_DAIHYONM"].SC = "見本太郎";
+				Assert.Equal("見本太郎", Printed(Records(document), 1, "X_DAIHYONM"));
+				D["H01010_T_6_1_1"].SC = "1";
+				Assert.Null(Printed(Records(document), 1, "X_DAIHYONM"));
 			}
 		}
 
