@@ -18,18 +18,6 @@ namespace Hojin27.Tests
 	/// bulk change of the tax accountant's data.</summary>
 	public class DataFileToolsTests
 	{
-		/// <summary>A return made in the main window (or the open one, renamed) and saved, left open.</summary>
-		private static string SaveReturn(FormMain main_, string name_, string amount_)
-		{
-			if (!main_.DataManager.IsDataAlive)
-				Gui.Run(() => main_.NewData());
-			main_.DataManager[LambdaMainProperty.NameField].SC = name_;
-			main_.DataManager["H04000_T_13_1_1"].SC = amount_;
-			string path = Path.Combine(ConfigManager.GetInstance().Setting.SelectDirectory, name_ + UserControlDataList.EXTENSION);
-			Assert.True(main_.SaveData(path));
-			return path;
-		}
-
 		private static void Check(UserControlDataList list_, params string[] names_)
 		{
 			foreach (ListViewItem item in Gui.Controls(list_).OfType<ListView>().Single().Items)
@@ -62,8 +50,8 @@ namespace Hojin27.Tests
 		{
 			using (FormMain main = Gui.StartMain())
 			{
-				string a = SaveReturn(main, "株式会社甲", "111000");
-				string b = SaveReturn(main, "株式会社乙", "222000");
+				string a = Gui.SaveReturn(main, "株式会社甲", "111000");
+				string b = Gui.SaveReturn(main, "株式会社乙", "222000");
 				Gui.Run(() => main.CloseData());
 				string backup = NewFolder();
 
@@ -86,8 +74,8 @@ namespace Hojin27.Tests
 		{
 			using (FormMain main = Gui.StartMain())
 			{
-				string a = SaveReturn(main, "株式会社甲", "111000");
-				string b = SaveReturn(main, "株式会社乙", "222000");
+				string a = Gui.SaveReturn(main, "株式会社甲", "111000");
+				string b = Gui.SaveReturn(main, "株式会社乙", "222000");
 				Gui.Run(() => main.CloseData());
 
 				Gui.OnShown<FormDelete>(f =>
@@ -109,8 +97,8 @@ namespace Hojin27.Tests
 		{
 			using (FormMain main = Gui.StartMain())
 			{
-				string a = SaveReturn(main, "株式会社甲", "111000");
-				string b = SaveReturn(main, "株式会社乙", "222000");
+				string a = Gui.SaveReturn(main, "株式会社甲", "111000");
+				string b = Gui.SaveReturn(main, "株式会社乙", "222000");
 				Gui.Run(() => main.CloseData());
 				string backup = NewFolder();
 				File.Move(a, Path.Combine(backup, Path.GetFileName(a)));
@@ -183,7 +171,7 @@ namespace Hojin27.Tests
 		{
 			using (FormMain main = Gui.StartMain())
 			{
-				string path = SaveReturn(main, "株式会社丙", "1000");
+				string path = Gui.SaveReturn(main, "株式会社丙", "1000");
 				Gui.Run(() => main.CloseData());
 				string backup = NewFolder();
 				File.Move(path, Path.Combine(backup, Path.GetFileName(path)));
@@ -208,7 +196,7 @@ namespace Hojin27.Tests
 		{
 			using (FormMain main = Gui.StartMain())
 			{
-				string path = SaveReturn(main, "株式会社丁", "1000");
+				string path = Gui.SaveReturn(main, "株式会社丁", "1000");
 				List<List<OutRecClass>> printed = null;
 				Gui.OnShown<FormStatusEdit>(f =>
 				{
@@ -243,8 +231,8 @@ namespace Hojin27.Tests
 			{
 				using (FormMain main = Gui.StartMain())
 				{
-					string a = SaveReturn(main, "株式会社戊", "1000");
-					string b = SaveReturn(main, "株式会社己", "2000");
+					string a = Gui.SaveReturn(main, "株式会社戊", "1000");
+					string b = Gui.SaveReturn(main, "株式会社己", "2000");
 					Gui.Run(() => main.CloseData());
 
 					bool kubunColumn = false;

@@ -121,6 +121,21 @@ namespace Hojin27.Tests
 			return main;
 		}
 
+		/// <summary>A return made in the main window (or the open one, renamed) with that name and income (別表四),
+		/// saved in the data folder and left open.</summary>
+		public static string SaveReturn(FormMain main_, string name_, string income_)
+		{
+			if (!main_.DataManager.IsDataAlive)
+			{
+				Run(() => main_.NewData());
+			}
+			main_.DataManager[LambdaMainProperty.NameField].SC = name_;
+			main_.DataManager["H04000_T_13_1_1"].SC = income_;
+			string path = Path.Combine(ConfigManager.GetInstance().Setting.SelectDirectory, name_ + UserControlDataList.EXTENSION);
+			Assert(main_.SaveData(path), "the return was not saved");
+			return path;
+		}
+
 		/// <summary>Clicks a tool of the main window's menus or toolbars.</summary>
 		public static void Click(FormMain main_, string toolKey_)
 		{

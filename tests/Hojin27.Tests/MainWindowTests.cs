@@ -77,17 +77,6 @@ namespace Hojin27.Tests
 			}
 		}
 
-		/// <summary>A new return of that name and income, saved in the data folder and left open.</summary>
-		private static string SaveReturn(FormMain main_, string name_, string income_)
-		{
-			Gui.Run(() => main_.NewData());
-			main_.DataManager[LambdaMainProperty.NameField].SC = name_;
-			main_.DataManager["H04000_T_13_1_1"].SC = income_;
-			string path = Path.Combine(ConfigManager.GetInstance().Setting.SelectDirectory, name_ + UserControlDataList.EXTENSION);
-			Assert.True(main_.SaveData(path));
-			return path;
-		}
-
 		/// <summary>The income (別表四) of the return saved in that file.</summary>
 		private static decimal Income(string path_)
 		{
@@ -116,8 +105,8 @@ namespace Hojin27.Tests
 		{
 			using (FormMain main = Gui.StartMain())
 			{
-				SaveReturn(main, "株式会社甲", "1000");
-				string b = SaveReturn(main, "株式会社乙", "2000");
+				Gui.SaveReturn(main, "株式会社甲", "1000");
+				string b = Gui.SaveReturn(main, "株式会社乙", "2000");
 				Gui.Run(() => main.CloseData());
 
 				Gui.OnShown<FormOpen>(f =>
@@ -180,7 +169,7 @@ namespace Hojin27.Tests
 		{
 			using (FormMain main = Gui.StartMain())
 			{
-				string path = SaveReturn(main, "株式会社甲", "1000");
+				string path = Gui.SaveReturn(main, "株式会社甲", "1000");
 				Gui.Run(() => main.CloseData());
 				UserControlDataList recent = Gui.Field<UserControlDataList>(main, "UCDataListRecentOpen");
 				Assert.True(recent.Visible);
@@ -199,7 +188,7 @@ namespace Hojin27.Tests
 		{
 			using (FormMain main = Gui.StartMain())
 			{
-				string path = SaveReturn(main, "株式会社甲", "1000");
+				string path = Gui.SaveReturn(main, "株式会社甲", "1000");
 				main.DataManager["H04000_T_13_1_1"].SC = "2000";
 
 				Gui.Answer("M1Cancel");
@@ -225,7 +214,7 @@ namespace Hojin27.Tests
 		{
 			using (FormMain main = Gui.StartMain())
 			{
-				string path = SaveReturn(main, "株式会社見本", "1000");
+				string path = Gui.SaveReturn(main, "株式会社見本", "1000");
 
 				// 開く › プロパティ on the return that is open: M204, and no property dialog
 				Gui.OnShown<FormOpen>(f =>
