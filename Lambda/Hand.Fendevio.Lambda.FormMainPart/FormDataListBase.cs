@@ -97,8 +97,7 @@ namespace Hand.Fendevio.Lambda.FormMainPart
         /// </summary>
         protected bool IsOpenData(FendevioData data_)
         {
-            return this.DataManager != null && this.DataManager.IsDataAlive && this.DataManager.FilePath != ""
-                && string.Equals(Path.GetFullPath(this.DataManager.FilePath), Path.GetFullPath(data_.FilePath), StringComparison.OrdinalIgnoreCase);
+            return UserControlDataList.IsOpenData(this.DataManager, data_);
         }
 
         /// <summary>

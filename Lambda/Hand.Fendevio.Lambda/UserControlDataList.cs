@@ -158,6 +158,15 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
+        /// データがメイン画面で開いているデータ（open_）か
+        /// </summary>
+        public static bool IsOpenData(DataManager open_, FendevioData data_)
+        {
+            return open_ != null && open_.IsDataAlive && open_.FilePath != ""
+                && string.Equals(Path.GetFullPath(open_.FilePath), Path.GetFullPath(data_.FilePath), StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
         /// 選んでいるデータのプロパティを表示し、変えられたらフォルダの一覧を読み直します。
         /// 開いているデータ（open_）のファイルは変えません（M204）。
         /// </summary>
@@ -167,11 +176,9 @@ namespace Hand.Fendevio.Lambda
             {
                 return;
             }
-            string file = this.SelectedData.FilePath;
-            if (open_ != null && open_.IsDataAlive && open_.FilePath != ""
-                && string.Equals(Path.GetFullPath(open_.FilePath), Path.GetFullPath(file), StringComparison.OrdinalIgnoreCase))
+            if (IsOpenData(open_, this.SelectedData))
             {
-                open_.MessageMan.MessageShow("M204", Path.GetFileName(file));
+                open_.MessageMan.MessageShow("M204", Path.GetFileName(this.SelectedData.FilePath));
                 return;
             }
             property_.Data = this.SelectedData;
