@@ -13,8 +13,8 @@ namespace Hand.Fendevio.Lambda.Print
     /// </summary>
     /// <remarks>
     /// レイアウトファイル（HojinPrn27.dll）は無いので、レイアウトはデータ定義から作ります（A4縦、単位 mm）：
-    /// 頁の上に帳票名・頁・法人名・申告区分、1頁目に帳票の項目（項目名と値、一行に三つ）とデータ定義の PRINT が
-    /// レイアウトに加えるレコード（印刷クラスが印字を決める基本情報の項目）、続いて明細の行（入力のある列の値、
+    /// 頁の上に帳票名・頁・法人名・申告区分、1頁目から帳票の項目（項目名と値、一行に三つ。一頁に載らなければ次の頁へ）と
+    /// データ定義の PRINT がレイアウトに加えるレコード（印刷クラスが印字を決める基本情報の項目）、続いて明細の行（入力のある列の値、
     /// 行番号と列名付き）。明細の行は MaxPageNo の頁に分けて印刷し、MaxPageNo を設定しないときは必要な頁数になります。
     /// 続葉（ID が「主のID_n」で、主のレイアウトと同じ文書にあるもの）には、主のレイアウトの頁に載らなかった行を印刷します。
     /// 各レコードは値を入れて（OnDataManager）、0 なら 0印字条件（onJyokenZero）、続いて onJudgeJyoken、
@@ -236,16 +236,28 @@ namespace Hand.Fendevio.Lambda.Print
 
         /// <summary>
         /// 印字設定の印刷位置のずれ（mm、X は右へ・Y は下へ）：OCR用紙は帳票ごと（INJI_帳票ID_X / _Y）、
-        /// 白紙は帳票メニューの区分ごと（法人税 INJI_HOJIN_X / _Y、地方税 INJI_TIHOU_X / _Y）の値です。
+        /// 白紙は帳票メニューの区分（PRINTID で別の印刷IDで印刷する帳票はその帳票の区分）ごと（法人税 INJI_HOJIN_X / _Y、地方税 INJI_TIHOU_X / _Y）の値です。
         /// </summary>
         private PointF InjiOffset(PrintMode mode_)
         {
-            string group = mode_ == PrintMode.ToukiSakusei ? ID.Split('_')[0] : PrintUtility.MenuGroup(DataManager, ID, FormId());
+            string group = mode_ == PrintMode.ToukiSakusei ? ID.Split('_')[0]
+                : PrintUtility.MenuGroup(DataManager, new[] { ID, FormId() }.Concat(PrintedMenuForms()).ToArray());
             if (DataManager == null || group == "")
             {
                 return PointF.Empty;
             }
             return new PointF((float)DataManager["INJI_" + group + "_X"].C, (float)DataManager["INJI_" + group + "_Y"].C);
+        }
+
+        /// <summary>
+        /// 帳票メニューの帳票のうち、データ定義の PRINTID の印刷IDがこのレイアウトと同じ帳票のもの
+        /// （様式第二号（その1）C06002 は C06004 で印刷し、そのレイアウト C06004・C06005 は帳票 C06000 です）
+        /// </summary>
+        private IEnumerable<string> PrintedMenuForms()
+        {
+            DataTable menu = DataManager == null ? null : DataManager.T.Tables["MainMenu"];
+            return menu == null ? new string[0] : menu.Rows.Cast<DataRow>().Select(r => Convert.ToString(r["ID"]))
+                .Where(m => DataManager.GetPrintId(m) != m && FormId(DataManager.GetPrintId(m)) == FormId());
         }
 
         /// <summary>
@@ -550,9 +562,10 @@ namespace Hand.Fendevio.Lambda.Print
         /// <summary>
         /// 帳票ID（レイアウトIDの初めの六文字。項目も明細も無ければ末尾を 0 にしたもの：H01012 → H01010）
         /// </summary>
-        private string FormId()
+        private string FormId(string layoutId_ = null)
         {
-            string id = ID.Length > 6 ? ID.Substring(0, 6) : ID;
+            string layout = layoutId_ ?? ID;
+            string id = layout.Length > 6 ? layout.Substring(0, 6) : layout;
             if (DataManager == null || id.Length < 6)
             {
                 return id;
@@ -599,24 +612,22 @@ namespace Hand.Fendevio.Lambda.Print
                 perPage[i] = isMaxPageNoSet && pageCount > 0 ? (end[i] - next[i] + pageCount - 1) / pageCount : int.MaxValue;
             }
 
+            // 帳票の項目：一頁に載らない項目は次の頁へ続きます。
+            List<string> fields = mainDraw != null || DataManager == null ? new List<string>()
+                : DataManager.GetFormFields(FormId()).Select(f => f.Key).Concat(DataManager.GetPrintRecords(ID.Length > 6 ? ID.Substring(0, 6) : ID)).ToList();
+            int nextField = 0;
+
             for (int page = 1; page <= pageCount; page++)
             {
                 curPageNo = page;
                 List<Item> items = Header();
                 int cell = 0;
-                if (page == 1 && mainDraw == null && DataManager != null)
+                bool isPlaced = false;
+                for (; nextField < fields.Count && cell < LINES * CELLS; nextField++, isPlaced = true)
                 {
-                    foreach (KeyValuePair<string, char> field in DataManager.GetFormFields(FormId()))
-                    {
-                        AddCell(items, cell++, field.Key, DataKind.帳票項目, field.Key, -1);
-                    }
-                    foreach (string key in DataManager.GetPrintRecords(ID.Length > 6 ? ID.Substring(0, 6) : ID))
-                    {
-                        AddCell(items, cell++, key, DataKind.帳票項目, key, -1);
-                    }
+                    AddCell(items, cell++, fields[nextField], DataKind.帳票項目, fields[nextField], -1);
                 }
 
-                bool isPlaced = false;
                 if (isPerRecord)
                 {
                     // 頁ごとに一行：その行の入力のある列を項目として並べます。
@@ -663,7 +674,7 @@ namespace Hand.Fendevio.Lambda.Print
                 }
                 result.Add(items);
 
-                if (!isMaxPageNoSet && (isPerRecord || (!isPlaced && page > 1) || Enumerable.Range(0, tables.Length).All(i => next[i] >= end[i])))
+                if (!isMaxPageNoSet && (isPerRecord || (!isPlaced && page > 1) || (nextField >= fields.Count && Enumerable.Range(0, tables.Length).All(i => next[i] >= end[i]))))
                 {
                     break;
                 }

@@ -146,6 +146,12 @@ namespace Hojin27.Tests
 		{
 			DataManager D = Returns.New();
 			PointF tihou = InkCorner(Document("C06100", D, PrintMode.Print));
+			// 様式第二号（その1）, which 白紙印刷 lists under the id that prints it (C06004, laid out as C06005)
+			PrintClass prefectures = PrintHojin.Load("C06004", D);
+			prefectures.SetSelectedItems(new bool[0]);
+			HandDocument sheet = new HandDocument { PrintMode = PrintMode.Print };
+			sheet.DrawClassList.AddRange(prefectures.DrawClasses);
+			PointF prefecture = InkCorner(sheet);
 			PointF ocr = InkCorner(Document("H01010", D, PrintMode.ToukiSakusei));
 
 			D["INJI_HOJIN_X"].C = 7m;
@@ -156,6 +162,7 @@ namespace Hojin27.Tests
 
 			// White paper: a local-tax form moves by 地方税's setting; OCR paper by its form's own.
 			AssertMoved(tihou, InkCorner(Document("C06100", D, PrintMode.Print)), -2f, 4f);
+			AssertMoved(prefecture, InkCorner(sheet), -2f, 4f);
 			AssertMoved(ocr, InkCorner(Document("H01010", D, PrintMode.ToukiSakusei)), 0f, 6f);
 		}
 
@@ -173,6 +180,8 @@ namespace Hojin27.Tests
 			// The tax is an amount in yen, though it happens to end in 000.
 			Assert.Equal("2,218,000", Printed(draw, 1, "H01010_T_1_1_14"));
 			Assert.Null(Printed(draw, 1, "H01010_T_1_1_3"));
+			// The fields of 別表七（一） that do not fit its first page go on: its rate is on page 2.
+			Assert.Equal("100", Printed(Records(Document("H07010", D, PrintMode.Print)), 2, "H07010_T_1_8_2"));
 		}
 
 		[Fact]
