@@ -623,9 +623,10 @@ namespace Hand.Fendevio.Lambda.Print
                 List<Item> items = Header();
                 int cell = 0;
                 bool isPlaced = false;
-                for (; nextField < fields.Count && cell < LINES * CELLS; nextField++, isPlaced = true)
+                for (; nextField < fields.Count && cell < LINES * CELLS; nextField++)
                 {
                     AddCell(items, cell++, fields[nextField], DataKind.帳票項目, fields[nextField], -1);
+                    isPlaced = true;
                 }
 
                 if (isPerRecord)
