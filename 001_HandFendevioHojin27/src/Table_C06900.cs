@@ -18,14 +18,7 @@ namespace Hand.Fendevio.Hojin27
 		/// </summary>
 		protected override RowEditState ChangeRowEditStateEx()
 		{
-			RowEditState state = base.ChangeRowEditStateEx();
-			int index = GetRowIndexC06900(this.GetActiveFldNo());
-			if (index >= 0 && !this.D.IsReadOnly)
-			{
-				state.IsTop = index > 0;
-				state.IsBottom = index < 9;
-			}
-			return state;
+			return this.FieldRowEditState(base.ChangeRowEditStateEx(), GetRowIndexC06900(this.GetActiveFldNo()), 9);
 		}
 
 		/// <summary>

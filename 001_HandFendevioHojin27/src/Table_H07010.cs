@@ -18,14 +18,7 @@ namespace Hand.Fendevio.Hojin27
 		/// </summary>
 		protected override RowEditState ChangeRowEditStateEx()
 		{
-			RowEditState state = base.ChangeRowEditStateEx();
-			int index = GetRowIndexH07010(this.GetActiveFldNo());
-			if (index >= 0 && !this.D.IsReadOnly)
-			{
-				state.IsTop = index > 0;
-				state.IsBottom = index < 8;
-			}
-			return state;
+			return this.FieldRowEditState(base.ChangeRowEditStateEx(), GetRowIndexH07010(this.GetActiveFldNo()), 8);
 		}
 
 		/// <summary>

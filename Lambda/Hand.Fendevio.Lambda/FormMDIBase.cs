@@ -1118,6 +1118,19 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
+        /// 項目で作った明細の行（0～last_。index_ は今いる行で、行の項目でなければ -1）にいれば、行を上下に動かせるようにします。
+        /// </summary>
+        protected RowEditState FieldRowEditState(RowEditState state_, int index_, int last_)
+        {
+            if (index_ >= 0 && !this.D.IsReadOnly)
+            {
+                state_.IsTop = index_ > 0;
+                state_.IsBottom = index_ < last_;
+            }
+            return state_;
+        }
+
+        /// <summary>
         /// 編集中のセルの入力を確定します（行編集の前に。確定しないと、行を動かした後に別の行へ書き込まれます）。
         /// </summary>
         internal void EndCellEdit()
