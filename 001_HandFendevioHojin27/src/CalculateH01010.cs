@@ -392,12 +392,13 @@ namespace Hand.Fendevio.Hojin27
 				D["H01010_T_4_2_1"].C = D["H04000_T_1_3_1"].C;
 				D["H01010_T_4_2_2"].C = D["H01010_T_4_2_3"].C == 0 ? 0 : 4;
 				D["H01010_T_4_2_19"].C = D["H01010_T_4_2_20"].C == 0 ? 0 : 4;
-				// Fields 7 to 16 of the bank block are emptied, except 15, which holds a code
-				// written just below. The switches then test the fields just emptied, so each one
-				// resolves to its "" case.
+				// Fields 7 to 16 of the bank block that are shown light blue are emptied, except
+				// 15, which holds a code written just below. The switches then test the fields as
+				// they stand, so an emptied one resolves to its "" case.
 				for (int loop = 7; loop <= 16; loop++)
 				{
-					if (loop != 15)
+					if (loop != 15
+						&& D["H01010_T_4_2_" + Convert.ToString(loop)].A == FieldAttribute.表示色属性_水色)
 					{
 						D["H01010_T_4_2_" + Convert.ToString(loop)].S = "";
 					}
