@@ -294,9 +294,9 @@ namespace Hand.Fendevio.Hojin27
                     // 加算対象月数
                     D["H06340_T_2_8_" + Convert.ToString(2 + 2 * _line)].C = D["K01000_T_3_1_1"].C;
                 }
-                // The row number is gated on H06340_T_2_4_7, not on the condition used just above.
-                // The two can therefore differ.
-                D["H06340_T_2_5_7"].C = D["H06340_T_2_4_7"].C != 0 ? ++_line : 0;
+                // The row number is gated on H06340_T_3_1_1, the condition used just above.
+                // The two therefore agree.
+                D["H06340_T_2_5_7"].C = D["H06340_T_3_1_1"].C != 0 ? ++_line : 0;
             }
             catch (Exception e)
             {
