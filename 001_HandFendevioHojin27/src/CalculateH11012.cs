@@ -128,37 +128,55 @@ namespace Hand.Fendevio.Hojin27 {
           
           dr["C9"] = (decimal)dr["C7"] - (decimal)dr["C8"]; // 差引確定所得金額 = 当期確定所得金額 - 当期欠損控除額
           D["H11012_T_2_1_8"].C = D["H11012_T_2_1_6"].C - D["H11012_T_2_1_7"].C;
+          dr.EndEdit();
+        }
 
         // 改正所得金額
         D["H11012_T_1_1_2"].C = (D["H11012_T_4_1_1"].C == 0 || D["H11012_T_4_1_1"].C == 2) ? D["H11012_T_2_1_6"].C : 0;
 
         // 課税事業年度
-        D["H11012_T_1_2_15"].S = "";
+        if (D["H11012_T_1_2_15"].A != FieldAttribute.Input) {
+          D["H11012_T_1_2_15"].S = "";
+        }
 
         // 課税標準
-        D["H11012_T_1_2_3"].C = 0;
+        if (D["H11012_T_1_2_3"].A != FieldAttribute.Input) {
+          D["H11012_T_1_2_3"].C = 0;
+        }
         
         // 事業年度数
-        D["H11012_T_1_2_1"].C = (D["H11012_T_4_1_1"].C == 0 || D["H11012_T_4_1_1"].C == 2) ? 3 : 0;
+        if (D["H11012_T_1_2_1"].A != FieldAttribute.Input) {
+          D["H11012_T_1_2_1"].C = (D["H11012_T_4_1_1"].C == 0 || D["H11012_T_4_1_1"].C == 2) ? 3 : 0;
+        }
         if (D["H11012_T_1_2_1"].C != 0) {
-          // T_1_2_3 was set to 0 just above, so this quotient is always 0 with the current
-          // assignments.
+          // T_1_2_3 was set to 0 just above unless it is open for entry, so this quotient is 0
+          // unless a standard was entered.
           D["H11012_T_1_2_4"].C = Utility.RoundDown(D["H11012_T_1_2_3"].C / D["H11012_T_1_2_1"].C, 0);
         } else {
           D["H11012_T_1_2_4"].C = 0;
         }
 
         // 特別控除
-        D["H11012_T_1_2_5"].C = 0;
-        D["H11012_T_1_2_6"].C = 0;
-        D["H11012_T_1_2_7"].C = 0;
-        D["H11012_T_1_2_8"].C = 0;
+        if (D["H11012_T_1_2_5"].A != FieldAttribute.Input) {
+          D["H11012_T_1_2_5"].C = 0;
+        }
+        if (D["H11012_T_1_2_6"].A != FieldAttribute.Input) {
+          D["H11012_T_1_2_6"].C = 0;
+        }
+        if (D["H11012_T_1_2_7"].A != FieldAttribute.Input) {
+          D["H11012_T_1_2_7"].C = 0;
+        }
+        if (D["H11012_T_1_2_8"].A != FieldAttribute.Input) {
+          D["H11012_T_1_2_8"].C = 0;
+        }
 
         // 改正税額
         D["H11012_T_1_2_12"].C = D["H11012_T_1_2_5"].C + D["H11012_T_1_2_6"].C + D["H11012_T_1_2_7"].C - D["H11012_T_1_2_8"].C;
 
         // 事業年度月数
-        D["H11012_T_1_2_2"].C = (D["H11012_T_4_1_1"].C == 0 || D["H11012_T_4_1_1"].C == 2 ) ? 36 : 0;
+        if (D["H11012_T_1_2_2"].A != FieldAttribute.Input) {
+          D["H11012_T_1_2_2"].C = (D["H11012_T_4_1_1"].C == 0 || D["H11012_T_4_1_1"].C == 2 ) ? 36 : 0;
+        }
         if (D["H11012_T_1_2_2"].C != 0) {
           // Converts to a 12-month basis: with 36 months, 900 × 12 / 36 = 300.
           D["H11012_T_1_2_13"].C = Utility.RoundDown(D["H11012_T_1_2_12"].C * 12 / D["H11012_T_1_2_2"].C, 0);
@@ -207,11 +225,11 @@ namespace Hand.Fendevio.Hojin27 {
                 D["H11012_T_1_1_5"].C = 0;
                 break;
             }
-          } else {
+          } else if (D["H11012_T_1_1_5"].A != FieldAttribute.Input) {
             //上記以外
             D["H11012_T_1_1_5"].C = 0;
           }
-        } else {
+        } else if (D["H11012_T_1_1_5"].A != FieldAttribute.Input) {
           //上記以外
           D["H11012_T_1_1_5"].C = 0;
         }
@@ -258,7 +276,7 @@ namespace Hand.Fendevio.Hojin27 {
           } else {
             D["H11012_T_1_1_13"].C = 0;
           }
-        } else {
+        } else if (D["H11012_T_1_1_13"].A != FieldAttribute.Input) {
           D["H11012_T_1_1_13"].C = 0;
         }
 
@@ -290,8 +308,6 @@ namespace Hand.Fendevio.Hojin27 {
             }
           }
         }
-        dr.EndEdit();
-      }
       } catch (Exception E) {
         throw E;
       }
