@@ -325,7 +325,7 @@ namespace Hand.Fendevio.Hojin27
                         row[C.C514] = (decimal)row[C.C223]; // 小計
                         row[C.C567] = (decimal)row[C.C258]; // 外形割
                         row[C.C515] = (decimal)row[C.C512] + (decimal)row[C.C513] + (decimal)row[C.C514] + (decimal)row[C.C567]; // 合計（税額）
-                        row[C.C516] = (decimal)row[C.C202]; // 所得割額
+                        row[C.C516] = (decimal)row[C.C204]; // 所得割額
                         row[C.C517] = (decimal)row[C.C207]; // 収入割額
                         row[C.C518] = 0; // 外形割
                         row[C.C519] = (decimal)row[C.C516] + (decimal)row[C.C517] + (decimal)row[C.C518]; // 合計（税額）
