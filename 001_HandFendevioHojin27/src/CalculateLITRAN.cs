@@ -252,8 +252,8 @@ namespace Hand.Fendevio.Hojin27 {
       bool is確定 = kubun == ShinkokuKubunCD.確定申告;
       bool is修正 = kubun == ShinkokuKubunCD.修正申告;
 
-      // Row 2_1_14 is enterable only for an extension-approval filing. It is still overwritten
-      // with 0 further down.
+      // Row 2_1_14 is enterable only for an extension-approval filing. Otherwise it is set
+      // to 0 further down.
       D[ "LITRAN_T_2_1_14" ].A = ( kubun == ShinkokuKubunCD.期限延長の承認申請 ) ? FieldAttribute.Content : FieldAttribute.NotEntry;
 
       // T1
@@ -543,9 +543,10 @@ namespace Hand.Fendevio.Hojin27 {
       D[ "LITRAN_T_2_5_13" ].C = D[ "LSICHO_T_2_7_2" ].C;
       D[ "LITRAN_T_2_6_13" ].C = D[ "LSICHO_T_2_8_2" ].C;
       // ----------------------------------
-      D[ "LITRAN_T_2_1_14" ].C = 0;
+      if( kubun != ShinkokuKubunCD.期限延長の承認申請 ) D[ "LITRAN_T_2_1_14" ].C = 0;
       D[ "LITRAN_T_2_2_14" ].C = 0;
-      // Both operands were just set to 0, so 2_3_14, and through it 2_5_14, is always 0 here.
+      // Column 2 is 0, so 2_3_14, and through it 2_5_14, follows the column-1 amount, which is
+      // entered only for an extension-approval filing.
       D[ "LITRAN_T_2_3_14" ].C = D[ "LITRAN_T_2_1_14" ].C - D[ "LITRAN_T_2_2_14" ].C;
       D[ "LITRAN_T_2_4_14" ].C = 0;
       D[ "LITRAN_T_2_5_14" ].C = is確定 ? D[ "LITRAN_T_2_3_14" ].C : 0;
