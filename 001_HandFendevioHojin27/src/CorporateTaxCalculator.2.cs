@@ -1518,7 +1518,7 @@ public partial class  CorporateTaxCalculator : ICalculate
 									case 48 :
 									case 49 :
 										if (KISOYEN>25000000*MRT4_2 / 12) {
-											_cdr["C95"] = ((ZEIKB == JigyozeiKubun.特別法人 ? 0.00000M :5.9000M) );
+											_cdr["C95"] = ((ZEIKB == JigyozeiKubun.特別法人 ? 0.00000M :5.8950M) );
 										} else {
 											_cdr["C95"] = kyuchukin9;
 										}
