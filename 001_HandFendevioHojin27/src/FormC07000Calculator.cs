@@ -120,10 +120,10 @@ namespace Hand.Fendevio.Hojin27
                                 // clamped to 0, which then makes C207 zero.
                                 if (tmp_months == 0) tmp_months = 1;
                                 if (tmp_months < 0) tmp_months = 0;
-                                // The count is kept only while it is at most C7+1. Otherwise C7
+                                // The count is kept only while it is at most C7. Otherwise C7
                                 // itself is used. Example: C7=12 with 14 months gives 12, and with
-                                // 13 months gives 13.
-                                row_C060001["C205"] = ((decimal)row_C060001["C7"] + 1 >= tmp_months) ? tmp_months : (decimal)row_C060001["C7"];
+                                // 13 months gives 12.
+                                row_C060001["C205"] = ((decimal)row_C060001["C7"] >= tmp_months) ? tmp_months : (decimal)row_C060001["C7"];
                             }
                         }
                     }
