@@ -278,9 +278,9 @@ namespace Hand.Fendevio.Hojin27
                                         nextR[ "C17" ] = drsJ[ j ][ "C17" ];
 
                                     }
-                                    else if ( HojinUtility.CompareDate( (int)nextR[ "C15" ], (int)nextR[ "C16" ], (int)nextR[ "C17" ],
-                                            (int)drsJ[ j ][ "C15" ], (int)drsJ[ j ][ "C16" ], (int)drsJ[ j ][ "C17" ]
-                                        ) == HojinUtility.DateCompare.同じ日付 )
+                                    else if ( HojinUtility.CompareDate( (int)drsJ[ j ][ "C15" ], (int)drsJ[ j ][ "C16" ], (int)drsJ[ j ][ "C17" ],
+                                            (int)nextR[ "C15" ], (int)nextR[ "C16" ], (int)nextR[ "C17" ]
+                                        ) == HojinUtility.DateCompare.後者が大きい )
                                     {
                                         nextR[ "C15" ] = drsJ[ j ][ "C15" ];
                                         nextR[ "C16" ] = drsJ[ j ][ "C16" ];
