@@ -79,9 +79,9 @@ namespace Hand.Fendevio.Hojin27
             // VIEWIDX is renumbered from 1 in the filtered order. The subtotal filters depend on
             // this, because VIEWIDX N is then the Nth printed row.
             int viewIDX = 1;
-            // This Select has no sort argument, unlike the DataRows selects, which sort by
-            // VIEWIDX. The renumbering follows the order Select returns.
-            foreach (var row in dm_.T.Tables["H060103"].Select("C10 <> 0"))
+            // This Select sorts by VIEWIDX, like the DataRows selects. The renumbering follows
+            // the order Select returns.
+            foreach (var row in dm_.T.Tables["H060103"].Select("C10 <> 0", "VIEWIDX"))
             {
                 tmpRow = _その他抽出後Table.NewRow();
                 for (int i = 0; i < row.ItemArray.Length; i++)
