@@ -269,7 +269,9 @@ namespace Hand.Fendevio.Hojin27
 								}
 								// Sum over no rows yields DBNull, which is treated as 0.
 								decimal kingaku = ( o != System.DBNull.Value ? (decimal)o : 0 );
-								// The sign is dropped from the printed text.
+								// The sign is carried by IsMinus, because the text holds the absolute
+								// value.
+								outrec_.IsMinus = kingaku < 0;
 								outrec_.Text[0] = string.Format(outrec_.OutFormat.FormatString, Math.Abs(kingaku));
 								if ( kingaku == 0 ) {
 									// A zero in column 8 still prints when the matching C7 total
