@@ -82,7 +82,7 @@ namespace Hand.Fendevio.Hojin27
 					case "H06090_D_1_C21":
 						// The column printed only when the row's C21 text is exactly "該当"; a null
 						// cell makes the cast yield null, and the field is then hidden.
-						outrec_.IsPrint = (String)DataRows[0][recno_]["C21"] == "該当";
+						outrec_.IsPrint = (DataRows[0][recno_]["C21"] as String) == "該当";
 						break;
 				}
 			}
@@ -110,7 +110,7 @@ namespace Hand.Fendevio.Hojin27
 				switch (outrec_.FieldName.ToString())
 				{
 					case "H06090_D_1_C21":
-						outrec_.IsPrint = (String)DataRows[0][recno_]["C21"] == "該当";
+						outrec_.IsPrint = (DataRows[0][recno_]["C21"] as String) == "該当";
 						break;
 				}
 			}
