@@ -38,6 +38,7 @@ namespace Hand.Fendevio.Hojin27
                 D["C06430_T_1_2_3"].SS = "";
                 D["C06430_T_1_2_4"].C = (decimal)0;
                 D["C06430_T_1_2_5"].SS = "";
+                D["C06430_T_1_2_6"].C = (decimal)0;
 
                 DataRow[] dr;
                 int f = 0;
