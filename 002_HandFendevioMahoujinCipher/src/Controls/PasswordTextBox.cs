@@ -126,6 +126,7 @@ namespace Hand.Fendevio.MahoujinCipher.Controls
 			else if (keyData == (Keys.V | Keys.Control))
 			{
 				SendMessage(this.Handle, WM_PASTE, IntPtr.Zero, IntPtr.Zero);
+				return true;
 			}
 			return base.ProcessCmdKey(ref msg, keyData);
 		}
