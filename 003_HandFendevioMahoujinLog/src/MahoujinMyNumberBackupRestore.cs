@@ -510,6 +510,7 @@ namespace Hand.Fendevio.MahoujinLog
                                 File.Delete(FileName);
                             }
                             catch { }
+                        return false;
                     }
                 }
                 else
@@ -522,7 +523,7 @@ namespace Hand.Fendevio.MahoujinLog
                             File.Delete(FileName);
                         }
                         catch { }
-
+                    return false;
                 }
             }
             catch
@@ -631,6 +632,9 @@ namespace Hand.Fendevio.MahoujinLog
                                             WriteXml.WriteAttributes(StringXml, true);
                                         }
                                     }
+                                    StringXml.MoveToElement();
+                                    if (StringXml.IsEmptyElement)
+                                        WriteXml.WriteEndElement();
                                     break;
                                 case XmlNodeType.EndElement:
                                     // The restored entries go just before </Logs>, re-encrypted
