@@ -319,9 +319,9 @@ public partial class  CorporateTaxCalculator : ICalculate
 						if (gesu<0) {
 							gesu = 0;
 						}
-						// The month count is used only while it does not exceed C7+1. Otherwise
+						// The month count is used only while it does not exceed C7. Otherwise
 						// the value entered in C7 is used.
-						_cdr["C38"] = ((decimal)_cdr["C7"] + 1>=gesu) ? (decimal)gesu :(decimal)_cdr["C7"];
+						_cdr["C38"] = ((decimal)_cdr["C7"]>=gesu) ? (decimal)gesu :(decimal)_cdr["C7"];
 					}
 				}
 				decimal DAISYU = BB16_13;
