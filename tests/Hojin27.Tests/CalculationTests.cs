@@ -74,6 +74,19 @@ namespace Hojin27.Tests
 			table.Rows[0]["C39"] = 50000m;
 			Assert.Equal(50000m, (decimal)table.Rows[0]["C39"]);
 			Assert.Equal(50000m + 70900m, (decimal)table.Rows[0]["C45"]);
+
+			// 別表一's refund bank, typed while its block is in use, stays and its kind gets a code.
+			D["H01010_T_4_2_6"].SC = "1";
+			D["H01010_T_4_2_7"].SC = "見本";
+			D["H01010_T_4_2_14"].SC = "銀行";
+			Assert.Equal("見本", D["H01010_T_4_2_7"].S);
+			Assert.Equal(1m, D["H01010_T_4_2_15"].C);
+
+			// 別表十一（一）の二 of an ordinary corporation (kind 1) keeps the typed years and standard.
+			D["H11012_T_4_1_1"].SC = "1";
+			D["H11012_T_1_2_1"].SC = "3";
+			D["H11012_T_1_2_3"].SC = "900000";
+			Assert.Equal(300000m, D["H11012_T_1_2_4"].C);
 		}
 	}
 }
