@@ -36,9 +36,9 @@ namespace Hand.Fendevio.Hojin27
                 D["C06430_T_1_2_1"].C = 0;
                 D["C06430_T_1_2_2"].C = 0;
                 D["C06430_T_1_2_3"].SS = "";
-                D["C06430_T_1_2_4"].C = (decimal)0;
+                D["C06430_T_1_2_4"].C = 0;
                 D["C06430_T_1_2_5"].SS = "";
-                D["C06430_T_1_2_6"].C = (decimal)0;
+                D["C06430_T_1_2_6"].C = 0;
 
                 DataRow[] dr;
                 int f = 0;
