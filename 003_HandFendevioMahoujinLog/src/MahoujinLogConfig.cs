@@ -7,13 +7,13 @@ namespace Hand.Fendevio.MahoujinLog
     /// </summary>
     public class MahoujinLogConfig
     {
-        private List<string> camelBackupFavoriteDirectory = new List<string>();
+        private List<string> backupFavoriteDirectory = new List<string>();
 
         //よく使うフォルダ
         public List<string> BackupFavoriteDirectory
         {
-            get { return camelBackupFavoriteDirectory; }
-            set { camelBackupFavoriteDirectory = value; }
+            get { return backupFavoriteDirectory; }
+            set { backupFavoriteDirectory = value; }
         }
 
         /// <summary>
@@ -22,8 +22,8 @@ namespace Hand.Fendevio.MahoujinLog
         /// <param name="Directory_">フォルダパス</param>
         public void BackupFavoriteDirectoryAdd(string Directory_)
         {
-            camelBackupFavoriteDirectory.Remove(Directory_);
-            camelBackupFavoriteDirectory.Insert(0, Directory_);
+            backupFavoriteDirectory.Remove(Directory_);
+            backupFavoriteDirectory.Insert(0, Directory_);
         }
     }
 }

@@ -17,14 +17,14 @@ namespace Hand.Fendevio.MahoujinLog
     {
         #region "フィールド"
         //インスタンスクラス
-        private static MahoujinLogControl camelMahoujinLogControl;
-        private static MahoujinMyNumberBackupRestore camelMahoujinMyNumberBackupRestore;
-        private static MahoujinMyNumberLogList camelMahoujinMyNumberLogDataControl;
+        private static MahoujinLogControl mahoujinLogControl;
+        private static MahoujinMyNumberBackupRestore mahoujinMyNumberBackupRestore;
+        private static MahoujinMyNumberLogList mahoujinMyNumberLogList;
 
-        private MahoujinLogConfig camelMahoujinLogConfig;
-        private MahoujinMyNumberLog camelMahoujinMyNumberLog;
+        private MahoujinLogConfig mahoujinLogConfig;
+        private MahoujinMyNumberLog mahoujinMyNumberLog;
 
-        private WaitCallback camelWaitCallbackMahoujinLogWrite;
+        private WaitCallback waitCallbackMahoujinLogWrite;
 
         /// <summary>
         /// These counters are static, so all instances share them. WriteLogData increments
@@ -39,38 +39,38 @@ namespace Hand.Fendevio.MahoujinLog
         //LogControlクラス
         public static MahoujinLogControl IsMahoujinLogControl
         {
-            get { return MahoujinLogControl.camelMahoujinLogControl; }
-            set { MahoujinLogControl.camelMahoujinLogControl = value; }
+            get { return MahoujinLogControl.mahoujinLogControl; }
+            set { MahoujinLogControl.mahoujinLogControl = value; }
         }
         //バックアップ・リストア
         public static MahoujinMyNumberBackupRestore IsMahoujinMyNumberBackupRestore
         {
-            get { return MahoujinLogControl.camelMahoujinMyNumberBackupRestore; }
-            set { MahoujinLogControl.camelMahoujinMyNumberBackupRestore = value; }
+            get { return MahoujinLogControl.mahoujinMyNumberBackupRestore; }
+            set { MahoujinLogControl.mahoujinMyNumberBackupRestore = value; }
         }
         //ログリストクラス
         public static MahoujinMyNumberLogList IsMahoujinMyNumberLogList
         {
-            get { return camelMahoujinMyNumberLogDataControl; }
-            set { camelMahoujinMyNumberLogDataControl = value; }
+            get { return mahoujinMyNumberLogList; }
+            set { mahoujinMyNumberLogList = value; }
         }
 
         public MahoujinLogConfig IsMahoujinLogConfig
         {
-            get { return camelMahoujinLogConfig; }
-            set { camelMahoujinLogConfig = value; }
+            get { return mahoujinLogConfig; }
+            set { mahoujinLogConfig = value; }
         }
         //共有mynumberログフォルダパス
         public string IsMyNumberFolderPath
         {
-            get { return camelMahoujinMyNumberLog.IsMyNumberFolderPath; }
+            get { return mahoujinMyNumberLog.IsMyNumberFolderPath; }
             set
             {
                 try
                 {
                     // The catch below rethrows unchanged, so errors from the inner setter reach
                     // the caller as they are.
-                    camelMahoujinMyNumberLog.IsMyNumberFolderPath = value;
+                    mahoujinMyNumberLog.IsMyNumberFolderPath = value;
                 }
                 catch { throw; }
             }
@@ -78,19 +78,19 @@ namespace Hand.Fendevio.MahoujinLog
         //ログインユーザ
         public string IsUserName
         {
-            get { return camelMahoujinMyNumberLog.IsUserName; }
-            set { camelMahoujinMyNumberLog.IsUserName = value; }
+            get { return mahoujinMyNumberLog.IsUserName; }
+            set { mahoujinMyNumberLog.IsUserName = value; }
         }
         //ログ出力者
         public bool IsMyNumberLogExec
         {
-            get { return camelMahoujinMyNumberLog.IsMyNumberLogExec; }
-            set { camelMahoujinMyNumberLog.IsMyNumberLogExec = value; }
+            get { return mahoujinMyNumberLog.IsMyNumberLogExec; }
+            set { mahoujinMyNumberLog.IsMyNumberLogExec = value; }
         }
         //税法種別
-        public int SetZeihoType { set { camelMahoujinMyNumberLog.SetZeihoType = value; } }
+        public int SetZeihoType { set { mahoujinMyNumberLog.SetZeihoType = value; } }
         //支援番号(種別毎)
-        public string SetBan { set { camelMahoujinMyNumberLog.SetBan = value; } }
+        public string SetBan { set { mahoujinMyNumberLog.SetBan = value; } }
         
         
         #endregion
@@ -115,12 +115,12 @@ namespace Hand.Fendevio.MahoujinLog
         {
             // Create the log writer before loading settings: the properties and the write methods
             // all forward to this object, so it must exist even if loading the settings fails.
-            camelMahoujinMyNumberLog = new MahoujinMyNumberLog(MahoujinKyoyuFolderPath_,
+            mahoujinMyNumberLog = new MahoujinMyNumberLog(MahoujinKyoyuFolderPath_,
                 MyNumberFolderPath_, UserControl_, ZeihoType_, Ban_, Icon_);
 
             // A single callback is created once and reused by every WriteLogData call for the life
             // of this instance.
-            camelWaitCallbackMahoujinLogWrite = new WaitCallback(Write_SPOOL_Log);
+            waitCallbackMahoujinLogWrite = new WaitCallback(Write_SPOOL_Log);
             // Settings are read once, here. After this call IsMahoujinLogConfig is never null,
             // because the finally block in ConfigSirialize supplies defaults.
             ConfigSirialize(true);
@@ -156,7 +156,7 @@ namespace Hand.Fendevio.MahoujinLog
                     XmlSerializer Serializer = new XmlSerializer(typeof(MahoujinLogConfig));
                     using (StreamReader readerConfig = new StreamReader(ConfigFileName, System.Text.Encoding.UTF8))
                     {
-                        camelMahoujinLogConfig = (MahoujinLogConfig)Serializer.Deserialize(readerConfig);
+                        mahoujinLogConfig = (MahoujinLogConfig)Serializer.Deserialize(readerConfig);
                     }
                 }
                 catch { }
@@ -164,8 +164,8 @@ namespace Hand.Fendevio.MahoujinLog
                 {
                     // Reached after a missing file, a deserialization error or success alike. Only
                     // the first two leave the field null and get defaults.
-                    if (camelMahoujinLogConfig == null)
-                        camelMahoujinLogConfig = new MahoujinLogConfig();
+                    if (mahoujinLogConfig == null)
+                        mahoujinLogConfig = new MahoujinLogConfig();
                 }
             }
             else//終了
@@ -178,7 +178,7 @@ namespace Hand.Fendevio.MahoujinLog
                     // that the start branch reads.
                     using (StreamWriter writer = new StreamWriter(Application.StartupPath + "\\MahoujinMLog.config", false, System.Text.Encoding.UTF8))
                     {
-                        Serializer.Serialize(writer, camelMahoujinLogConfig);
+                        Serializer.Serialize(writer, mahoujinLogConfig);
                     }
                 }
                 catch { }
@@ -229,7 +229,7 @@ namespace Hand.Fendevio.MahoujinLog
             CsvLogObjctClass oCsvLogObjctClass;
             // Each row of Details_ becomes one object. A null Details_ throws in the foreach and
             // is swallowed by the catch.
-            List<CsvLogObjctClass> camelCsvLogObjctClasss = new List<CsvLogObjctClass>();
+            List<CsvLogObjctClass> csvLogs = new List<CsvLogObjctClass>();
             try
             {
                 //セット
@@ -254,7 +254,7 @@ namespace Hand.Fendevio.MahoujinLog
                     oCsvLogObjctClass.camelDetail9 = Details_ != null ? (saDetails.Length >= 10 ? saDetails[9] : string.Empty) : string.Empty;
                     oCsvLogObjctClass.camelDetail10 = Details_ != null ? (saDetails.Length >= 11 ? saDetails[10] : string.Empty) : string.Empty;
                     //配列に追加
-                    camelCsvLogObjctClasss.Add(oCsvLogObjctClass);
+                    csvLogs.Add(oCsvLogObjctClass);
                 }
             }
             catch { }
@@ -273,7 +273,7 @@ namespace Hand.Fendevio.MahoujinLog
             {
                 // When logging is off, nothing is queued or counted, so WaitPool has nothing to
                 // wait for.
-                if (camelMahoujinMyNumberLog.IsMyNumberLogExec == false)
+                if (mahoujinMyNumberLog.IsMyNumberLogExec == false)
                 {
                     return;
                 }
@@ -314,13 +314,13 @@ namespace Hand.Fendevio.MahoujinLog
         {
             //create
             CsvLogMyNumberObjctClass oCsvLogMyNumberObjctClass = new CsvLogMyNumberObjctClass();
-            List<CsvLogMyNumberObjctClass> camelCsvLogMyNumberObjctClasss = new List<CsvLogMyNumberObjctClass>();
+            List<CsvLogMyNumberObjctClass> csvMyNumberLogs = new List<CsvLogMyNumberObjctClass>();
             // A null Details_ throws in the foreach and is swallowed, so nothing is queued. Every
             // row gets the same DateTime.Now-based stamp family, unlike ExecWriteLogs, which
             // parses it from the row.
             try
             {
-                if (camelMahoujinMyNumberLog.IsMyNumberLogExec == false)
+                if (mahoujinMyNumberLog.IsMyNumberLogExec == false)
                 {
                     return;
                 }
@@ -348,11 +348,11 @@ namespace Hand.Fendevio.MahoujinLog
                     oCsvLogMyNumberObjctClass.camelDetail15 = Details_ != null ? (saDetails.Length >= 15 ? saDetails[14] : string.Empty) : string.Empty;
 
                     //配列に追加
-                    camelCsvLogMyNumberObjctClasss.Add(oCsvLogMyNumberObjctClass);
+                    csvMyNumberLogs.Add(oCsvLogMyNumberObjctClass);
                 }
                 // The whole list is queued as one work item, so it counts as one pending write in
                 // WaitPool.
-                WriteLogData(camelCsvLogMyNumberObjctClasss);
+                WriteLogData(csvMyNumberLogs);
             }
             catch { }
         }
@@ -369,7 +369,7 @@ namespace Hand.Fendevio.MahoujinLog
             // Increment before queueing so that a WaitPool call made right after this sees the
             // item as pending.
             camelThreadPoolCount++;
-            ThreadPool.QueueUserWorkItem(camelWaitCallbackMahoujinLogWrite, LogClass_);
+            ThreadPool.QueueUserWorkItem(waitCallbackMahoujinLogWrite, LogClass_);
         }
 
         /// <summary>
@@ -392,9 +392,9 @@ namespace Hand.Fendevio.MahoujinLog
                         break;
                 }
                 // Items still queued after the timeout are not included in this flush.
-                if (camelMahoujinMyNumberLog.GetLocalCsvWrite == true)
+                if (mahoujinMyNumberLog.GetLocalCsvWrite == true)
                 {
-                    camelMahoujinMyNumberLog.WriteMyNumberLog_To_File();
+                    mahoujinMyNumberLog.WriteMyNumberLog_To_File();
                 }
             }
             catch { }
@@ -450,7 +450,7 @@ namespace Hand.Fendevio.MahoujinLog
                     
                     // Runs on a thread-pool thread. Several queued items can reach
                     // WriteMyNumberLog at the same time.
-                    camelMahoujinMyNumberLog.WriteMyNumberLog(oCsvLogMyNumberObjctClass);
+                    mahoujinMyNumberLog.WriteMyNumberLog(oCsvLogMyNumberObjctClass);
                 }
             }
             catch { }

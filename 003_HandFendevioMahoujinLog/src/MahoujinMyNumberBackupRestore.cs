@@ -12,52 +12,52 @@ namespace Hand.Fendevio.MahoujinLog
     public class MahoujinMyNumberBackupRestore
     {
         #region "クラスファイル"
-        MahoujinMyNumberLogList camelMahoujinMyNumberLogList;
+        MahoujinMyNumberLogList mahoujinMyNumberLogList;
         #endregion
         #region "フィールド"
-        private bool camelUserControl;
-        private bool camelSameFile;
+        private bool userControl;
+        private bool sameFile;
 
         //フォルダ名称
-        private string camelMyNumberFolderPath = string.Empty;
-        private string camelMakeFolderPath = string.Empty;
+        private string myNumberFolderPath = string.Empty;
+        private string makeFolderPath = string.Empty;
 
         //暗号化キー
-        private const string camelCipherKey = "CIPHER_KEY_PLACEHOLDER";
+        private const string LogCipherKey = "CIPHER_KEY_PLACEHOLDER";
         #endregion
         #region "プロパティ"
         #endregion
         #region "コンストラクタ"
         public MahoujinMyNumberBackupRestore(string MyNumberFolderPath_, bool UserControl_)
         {
-            camelMyNumberFolderPath = MyNumberFolderPath_;
-            camelUserControl = UserControl_;
-            camelMahoujinMyNumberLogList = new MahoujinMyNumberLogList(MyNumberFolderPath_, UserControl_);
+            myNumberFolderPath = MyNumberFolderPath_;
+            userControl = UserControl_;
+            mahoujinMyNumberLogList = new MahoujinMyNumberLogList(MyNumberFolderPath_, UserControl_);
         }
         #endregion
         #region "以下メソッド"
 
         public string IsMyNumberFolderPath
         {
-            get { return camelMyNumberFolderPath; }
+            get { return myNumberFolderPath; }
             set
             {
-                camelMyNumberFolderPath = value;
+                myNumberFolderPath = value;
                 // Keep the log list on the same folder so that later searches and backups look in
                 // the restore target.
-                camelMahoujinMyNumberLogList.IsMyNumberFolderPath = value;
+                mahoujinMyNumberLogList.IsMyNumberFolderPath = value;
             }
         }
 
         public bool SetSamefile
         {
-            set { camelSameFile = value; }
+            set { sameFile = value; }
         }
 
         //作成したバックアップフォルダ
         public string GetMakeFolderPath
         {
-            get { return camelMakeFolderPath; }
+            get { return makeFolderPath; }
         }
 
         //フォルダ移動
@@ -82,25 +82,25 @@ namespace Hand.Fendevio.MahoujinLog
         public bool Backup(string BackUpFolder_)
         {
             //予めList<>作ってから・・
-            List<LogListClass> camelLogUserListClass = new List<LogListClass>();
+            List<LogListClass> oLogLists = new List<LogListClass>();
             DirectoryInfo oDirectoryInfo = new DirectoryInfo(BackUpFolder_);
             //エラーコード
             try
             {
                 //対象フォルダ存在確認
-                if (camelMahoujinMyNumberLogList.ALLLogFolderSearch())
+                if (mahoujinMyNumberLogList.ALLLogFolderSearch())
                 {
                     //全PC
-                    camelLogUserListClass = camelMahoujinMyNumberLogList.GetLogUserListClass;
+                    oLogLists = mahoujinMyNumberLogList.GetLogUserListClass;
                     // Mark every entry, because ExecBackUp skips unchecked ones.
-                    for (int iCnt = 0; iCnt < camelLogUserListClass.Count; iCnt++)
+                    for (int iCnt = 0; iCnt < oLogLists.Count; iCnt++)
                     {
-                        camelLogUserListClass[iCnt].camelCheck = true;
+                        oLogLists[iCnt].camelCheck = true;
                     }
                     //バックアップフォルダ作成処理(作成後のpath取得)
-                    camelMakeFolderPath = ExecBackUp(BackUpFolder_, camelLogUserListClass);
+                    makeFolderPath = ExecBackUp(BackUpFolder_, oLogLists);
                     //作成されたフォルダにシリアライズ
-                    OutSerializeFile(camelMakeFolderPath, camelLogUserListClass);
+                    OutSerializeFile(makeFolderPath, oLogLists);
                 }
                 else
                 {
@@ -125,9 +125,9 @@ namespace Hand.Fendevio.MahoujinLog
             {
                 // The list is used as given. Only entries whose camelCheck the caller set are
                 // copied.
-                camelMakeFolderPath = ExecBackUp(BackUpFolder_, Target_);
+                makeFolderPath = ExecBackUp(BackUpFolder_, Target_);
                 //作成されたフォルダにシリアライズ
-                OutSerializeFile(camelMakeFolderPath, Target_);
+                OutSerializeFile(makeFolderPath, Target_);
             }
             catch
             {
@@ -139,20 +139,20 @@ namespace Hand.Fendevio.MahoujinLog
         public bool Backup(string BackUpFolder_, string PCName_, string PCUser_)
         {
             //予めList<>作ってから・・
-            List<LogListClass> camelLogUserListClass = new List<LogListClass>();
+            List<LogListClass> oLogLists = new List<LogListClass>();
             DirectoryInfo oDirectoryInfo = new DirectoryInfo(BackUpFolder_);
             //エラーコード
             try
             {
                 //対象フォルダ存在確認
-                if (camelMahoujinMyNumberLogList.ReadTargetUserMeisai(PCName_, PCUser_))
+                if (mahoujinMyNumberLogList.ReadTargetUserMeisai(PCName_, PCUser_))
                 {
                     //全PC
-                    camelLogUserListClass = camelMahoujinMyNumberLogList.GetLogUserListClass;
+                    oLogLists = mahoujinMyNumberLogList.GetLogUserListClass;
                     //バックアップフォルダ作成処理(作成後のpath取得)
-                    camelMakeFolderPath = ExecBackUp(BackUpFolder_, camelLogUserListClass);
+                    makeFolderPath = ExecBackUp(BackUpFolder_, oLogLists);
                     //作成されたフォルダにシリアライズ
-                    OutSerializeFile(camelMakeFolderPath, camelLogUserListClass);
+                    OutSerializeFile(makeFolderPath, oLogLists);
                 }
                 else
                 {
@@ -169,20 +169,20 @@ namespace Hand.Fendevio.MahoujinLog
         public bool Backup(string BackUpFolder_, string PCName_, string PCUser_, int ZeihoType_)
         {
             //予めList<>作ってから・・
-            List<LogListClass> camelLogUserListClass = new List<LogListClass>();
+            List<LogListClass> oLogLists = new List<LogListClass>();
             DirectoryInfo oDirectoryInfo = new DirectoryInfo(BackUpFolder_);
             //エラーコード
             try
             {
                 //対象フォルダ存在確認
-                if (camelMahoujinMyNumberLogList.ReadTargetUserMeisai(PCName_, PCUser_, ZeihoType_))
+                if (mahoujinMyNumberLogList.ReadTargetUserMeisai(PCName_, PCUser_, ZeihoType_))
                 {
                     //全PC
-                    camelLogUserListClass = camelMahoujinMyNumberLogList.GetLogUserListClass;
+                    oLogLists = mahoujinMyNumberLogList.GetLogUserListClass;
                     //バックアップフォルダ作成処理(作成後のpath取得)
-                    camelMakeFolderPath = ExecBackUp(BackUpFolder_, camelLogUserListClass);
+                    makeFolderPath = ExecBackUp(BackUpFolder_, oLogLists);
                     //作成されたフォルダにシリアライズ
-                    OutSerializeFile(camelMakeFolderPath, camelLogUserListClass);
+                    OutSerializeFile(makeFolderPath, oLogLists);
                 }
                 else
                 {
@@ -362,7 +362,7 @@ namespace Hand.Fendevio.MahoujinLog
         {
             string CopyFile = string.Empty, RestoreFile = string.Empty;
             //コピー先
-            DirectoryInfo oRestoreDirectoryInfo = new DirectoryInfo(camelMyNumberFolderPath);
+            DirectoryInfo oRestoreDirectoryInfo = new DirectoryInfo(myNumberFolderPath);
             //コピー元
             DirectoryInfo oCopyDirectoryInfo = new DirectoryInfo(BackUpFolderPath_);
             try
@@ -372,21 +372,21 @@ namespace Hand.Fendevio.MahoujinLog
                     //コピー前にパソコンを指定する
                     oCopyDirectoryInfo = new DirectoryInfo(BackUpFolderPath_ + "\\" + oClass.camelPCName);
                     // PC and user names come from the XML in the backup folder. The restore target
-                    // is checked to stay under camelMyNumberFolderPath before any directory is
+                    // is checked to stay under myNumberFolderPath before any directory is
                     // created.
                     if (oCopyDirectoryInfo.Exists
-                        && IsInFolder(camelMyNumberFolderPath, camelMyNumberFolderPath + "\\" + oClass.camelPCName))
+                        && IsInFolder(myNumberFolderPath, myNumberFolderPath + "\\" + oClass.camelPCName))
                     {
-                        oRestoreDirectoryInfo = new DirectoryInfo(camelMyNumberFolderPath + "\\" + oClass.camelPCName);
+                        oRestoreDirectoryInfo = new DirectoryInfo(myNumberFolderPath + "\\" + oClass.camelPCName);
                         //ないフォルダを作る
                         if (!oRestoreDirectoryInfo.Exists)
                             oRestoreDirectoryInfo.Create();
                         oCopyDirectoryInfo = new DirectoryInfo(BackUpFolderPath_ + "\\" + oClass.camelPCName + "\\" + oClass.camelUserName);
                         if (oCopyDirectoryInfo.Exists
-                            && IsInFolder(camelMyNumberFolderPath, camelMyNumberFolderPath + "\\" + oClass.camelPCName + "\\" + oClass.camelUserName))
+                            && IsInFolder(myNumberFolderPath, myNumberFolderPath + "\\" + oClass.camelPCName + "\\" + oClass.camelUserName))
                         {
                             //ないフォルダを作る
-                            oRestoreDirectoryInfo = new DirectoryInfo(camelMyNumberFolderPath + "\\" + oClass.camelPCName + "\\" + oClass.camelUserName);
+                            oRestoreDirectoryInfo = new DirectoryInfo(myNumberFolderPath + "\\" + oClass.camelPCName + "\\" + oClass.camelUserName);
 
                             if (!oRestoreDirectoryInfo.Exists)
                                 oRestoreDirectoryInfo.Create();
@@ -399,11 +399,11 @@ namespace Hand.Fendevio.MahoujinLog
                                 if (oCopyDirectoryInfo.Exists)
                                 {
                                     //ないフォルダを作る
-                                    oRestoreDirectoryInfo = new DirectoryInfo(camelMyNumberFolderPath + "\\" + oClass.camelPCName + "\\" + oClass.camelUserName
+                                    oRestoreDirectoryInfo = new DirectoryInfo(myNumberFolderPath + "\\" + oClass.camelPCName + "\\" + oClass.camelUserName
                                                                                             + MahoujinLogCommon.GetZeihoTypeFolderName(oZeihoClass.camelZeihoType));
                                     // Tax-type folders get the same containment check. A folder
                                     // that fails it is skipped, and its files stay unmarked.
-                                    if (!IsInFolder(camelMyNumberFolderPath, oRestoreDirectoryInfo.FullName))
+                                    if (!IsInFolder(myNumberFolderPath, oRestoreDirectoryInfo.FullName))
                                         continue;
                                     if (!oRestoreDirectoryInfo.Exists)
                                         oRestoreDirectoryInfo.Create();
@@ -426,7 +426,7 @@ namespace Hand.Fendevio.MahoujinLog
                                             // entries are merged into it. Otherwise File.Copy,
                                             // which does not overwrite, so an existing target with
                                             // SetSamefile true fails and is marked incomplete.
-                                            if (File.Exists(RestoreFile) && !camelSameFile)
+                                            if (File.Exists(RestoreFile) && !sameFile)
                                             {
                                                 oZeihoClass.camelLogUserFileList[iCnt].camelComplete =
                                                 ReadWriteLogFile(CopyFile, oRestoreDirectoryInfo.FullName, RestoreFile, oCopyDirectoryInfo.FullName);
@@ -579,7 +579,7 @@ namespace Hand.Fendevio.MahoujinLog
                                 }
                                 if (bRead)
                                 {
-                                    Meisai.Add(CipherUtility.DecryptDataString(StringXml.Value, CipherKey, camelCipherKey));
+                                    Meisai.Add(CipherUtility.DecryptDataString(StringXml.Value, CipherKey, LogCipherKey));
                                 }
                                 break;
                             case XmlNodeType.Attribute:
@@ -662,7 +662,7 @@ namespace Hand.Fendevio.MahoujinLog
                                         // The target's key is decrypted here and kept for the
                                         // re-encryption at </Logs>. The encrypted text itself is
                                         // still copied through unchanged below.
-                                        CipherKey = CipherUtility.DecryptKey(StringXml.Value, camelCipherKey);
+                                        CipherKey = CipherUtility.DecryptKey(StringXml.Value, LogCipherKey);
                                     }
                                     WriteXml.WriteValue(StringXml.Value);
                                     break;
@@ -689,7 +689,7 @@ namespace Hand.Fendevio.MahoujinLog
         {
             // Tries "name", then "name_1", "name_2" and so on until it finds one that does not
             // exist. For example, with 202401011530 existing it creates 202401011530_1.
-            bool camelFile = false;
+            bool bCreated = false;
             int iCount = 0;
 
             string MakeFolderPath = string.Empty;
@@ -701,14 +701,14 @@ namespace Hand.Fendevio.MahoujinLog
                     if (!oDirectoryInfo.Exists)
                     {
                         oDirectoryInfo.Create();
-                        camelFile = true;
+                        bCreated = true;
                     }
                     else
                     {
                         iCount++;
                         oDirectoryInfo = new DirectoryInfo(BackUpFolder_ + "\\" + FolderName_ + "_" + iCount.ToString());
                     }
-                } while (!camelFile);
+                } while (!bCreated);
             }
             catch { }
 

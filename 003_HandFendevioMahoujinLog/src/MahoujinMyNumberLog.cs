@@ -19,49 +19,49 @@ namespace Hand.Fendevio.MahoujinLog
     {
         #region "フィールド"
         //暗号化キー
-        private const string camelCipherKey = "CIPHER_KEY_PLACEHOLDER";
+        private const string LogCipherKey = "CIPHER_KEY_PLACEHOLDER";
 
-        private string camelKyoyuFolderPath;
-        private string camelMyNumberFolderPath;
-        private bool camelUserControl;
-        private int camelZeihoType;
-        private string camelBan;
-        private Icon camelIcon;
-        private string camelUserName = Environment.UserName;
-        private bool camelMyNumberLogExec = true;
+        private string kyoyuFolderPath;
+        private string myNumberFolderPath;
+        private bool userControl;
+        private int zeihoType;
+        private string ban;
+        private Icon icon;
+        private string userName = Environment.UserName;
+        private bool myNumberLogExec = true;
 
         //書込み待ちの明細（ファイルパス毎）
-        private Dictionary<string, List<string>> camelSpool = new Dictionary<string, List<string>>();
-        private readonly object camelLock = new object();
+        private Dictionary<string, List<string>> spool = new Dictionary<string, List<string>>();
+        private readonly object spoolLock = new object();
         #endregion
 
         #region "プロパティ"
         //共有mynumberログフォルダパス
         public string IsMyNumberFolderPath
         {
-            get { return camelMyNumberFolderPath; }
-            set { camelMyNumberFolderPath = value; }
+            get { return myNumberFolderPath; }
+            set { myNumberFolderPath = value; }
         }
         //ログインユーザ
         public string IsUserName
         {
-            get { return camelUserName; }
-            set { camelUserName = value; }
+            get { return userName; }
+            set { userName = value; }
         }
         //ログ出力者
         public bool IsMyNumberLogExec
         {
-            get { return camelMyNumberLogExec; }
-            set { camelMyNumberLogExec = value; }
+            get { return myNumberLogExec; }
+            set { myNumberLogExec = value; }
         }
         //税法種別
-        public int SetZeihoType { set { camelZeihoType = value; } }
+        public int SetZeihoType { set { zeihoType = value; } }
         //支援番号(種別毎)
-        public string SetBan { set { camelBan = value; } }
+        public string SetBan { set { ban = value; } }
         //書込み待ちの明細があるか
         public bool GetLocalCsvWrite
         {
-            get { lock (camelLock) { return camelSpool.Count > 0; } }
+            get { lock (spoolLock) { return spool.Count > 0; } }
         }
         #endregion
 
@@ -77,12 +77,12 @@ namespace Hand.Fendevio.MahoujinLog
         public MahoujinMyNumberLog(string MahoujinKyoyuFolderPath_, string MyNumberFolderPath_
             , bool UserControl_, int ZeihoType_, string Ban_, Icon Icon_)
         {
-            camelKyoyuFolderPath = MahoujinKyoyuFolderPath_;
-            camelMyNumberFolderPath = MyNumberFolderPath_;
-            camelUserControl = UserControl_;
-            camelZeihoType = ZeihoType_;
-            camelBan = Ban_;
-            camelIcon = Icon_;
+            kyoyuFolderPath = MahoujinKyoyuFolderPath_;
+            myNumberFolderPath = MyNumberFolderPath_;
+            userControl = UserControl_;
+            zeihoType = ZeihoType_;
+            ban = Ban_;
+            icon = Icon_;
         }
         #endregion
 
@@ -95,17 +95,17 @@ namespace Hand.Fendevio.MahoujinLog
         {
             try
             {
-                string sUserName = camelUserControl ? camelUserName : Environment.UserName;
-                string sFolder = camelMyNumberFolderPath + "\\" + Environment.MachineName + "\\" + sUserName
-                    + MahoujinLogCommon.GetZeihoTypeFolderName(camelZeihoType);
-                lock (camelLock)
+                string sUserName = userControl ? userName : Environment.UserName;
+                string sFolder = myNumberFolderPath + "\\" + Environment.MachineName + "\\" + sUserName
+                    + MahoujinLogCommon.GetZeihoTypeFolderName(zeihoType);
+                lock (spoolLock)
                 {
                     foreach (CsvLogMyNumberObjctClass oLog in Logs_)
                     {
                         string sFile = sFolder + "\\Mahoujin_MLog" + oLog.camelExecDateTime.ToString("yyyyMM") + ".xml";
-                        if (!camelSpool.ContainsKey(sFile))
-                            camelSpool.Add(sFile, new List<string>());
-                        camelSpool[sFile].Add(MakeCsvLine(oLog, sUserName));
+                        if (!spool.ContainsKey(sFile))
+                            spool.Add(sFile, new List<string>());
+                        spool[sFile].Add(MakeCsvLine(oLog, sUserName));
                     }
                 }
             }
@@ -121,12 +121,12 @@ namespace Hand.Fendevio.MahoujinLog
         /// </summary>
         public void WriteMyNumberLog_To_File()
         {
-            lock (camelLock)
+            lock (spoolLock)
             {
-                foreach (string sFile in new List<string>(camelSpool.Keys))
+                foreach (string sFile in new List<string>(spool.Keys))
                 {
-                    WriteLogFile(sFile, camelSpool[sFile]);
-                    camelSpool.Remove(sFile);
+                    WriteLogFile(sFile, spool[sFile]);
+                    spool.Remove(sFile);
                 }
             }
         }
@@ -142,7 +142,7 @@ namespace Hand.Fendevio.MahoujinLog
                 {
                     oXml.Load(reader);
                 }
-                CipherKey = CipherUtility.DecryptKey(oXml.DocumentElement["Keys"].InnerText, camelCipherKey);
+                CipherKey = CipherUtility.DecryptKey(oXml.DocumentElement["Keys"].InnerText, LogCipherKey);
             }
             else
             {
@@ -150,7 +150,7 @@ namespace Hand.Fendevio.MahoujinLog
                 CipherKey = CipherUtility.GenerateEncryptKey();
                 oXml.AppendChild(oXml.CreateXmlDeclaration("1.0", "utf-8", null));
                 oXml.AppendChild(oXml.CreateElement("Logs"));
-                oXml.DocumentElement.AppendChild(oXml.CreateElement("Keys")).InnerText = CipherUtility.EncryptKey(CipherKey, camelCipherKey);
+                oXml.DocumentElement.AppendChild(oXml.CreateElement("Keys")).InnerText = CipherUtility.EncryptKey(CipherKey, LogCipherKey);
             }
             foreach (string sMeisai in Meisai_)
             {
@@ -168,7 +168,7 @@ namespace Hand.Fendevio.MahoujinLog
             string[] saItem = new string[] {
                 Log_.camelExecDateTime.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture),
                 Log_.camelMahoujinMyNumberLogType.ToString(), Environment.MachineName, UserName_,
-                camelZeihoType.ToString(), camelBan,
+                zeihoType.ToString(), ban,
                 Log_.camelDetail1, Log_.camelDetail2, Log_.camelDetail3, Log_.camelDetail4, Log_.camelDetail5,
                 Log_.camelDetail6, Log_.camelDetail7, Log_.camelDetail8, Log_.camelDetail9, Log_.camelDetail10,
                 Log_.camelDetail11, Log_.camelDetail12, Log_.camelDetail13, Log_.camelDetail14, Log_.camelDetail15 };

@@ -9,30 +9,30 @@ namespace Hand.Fendevio.MahoujinLog
     public class MahoujinMyNumberLogList
     {
         #region "フィールド"
-        private string camelMyNumberFolderPath;
-        private bool camelUserControl;
-        private List<LogListClass> camelLogUserListClass = new List<LogListClass>();
+        private string myNumberFolderPath;
+        private bool userControl;
+        private List<LogListClass> logLists = new List<LogListClass>();
         #endregion
 
         #region "プロパティ"
         //共有mynumberログフォルダパス
         public string IsMyNumberFolderPath
         {
-            get { return camelMyNumberFolderPath; }
-            set { camelMyNumberFolderPath = value; }
+            get { return myNumberFolderPath; }
+            set { myNumberFolderPath = value; }
         }
         //最後に読んだ一覧
         public List<LogListClass> GetLogUserListClass
         {
-            get { return camelLogUserListClass; }
+            get { return logLists; }
         }
         #endregion
 
         #region "コンストラクタ"
         public MahoujinMyNumberLogList(string MyNumberFolderPath_, bool UserControl_)
         {
-            camelMyNumberFolderPath = MyNumberFolderPath_;
-            camelUserControl = UserControl_;
+            myNumberFolderPath = MyNumberFolderPath_;
+            userControl = UserControl_;
         }
         #endregion
 
@@ -42,17 +42,17 @@ namespace Hand.Fendevio.MahoujinLog
         /// </summary>
         public bool ALLLogFolderSearch()
         {
-            camelLogUserListClass = new List<LogListClass>();
+            logLists = new List<LogListClass>();
             try
             {
-                DirectoryInfo oDirectoryInfo = new DirectoryInfo(camelMyNumberFolderPath);
+                DirectoryInfo oDirectoryInfo = new DirectoryInfo(myNumberFolderPath);
                 if (!oDirectoryInfo.Exists)
                     return false;
                 foreach (DirectoryInfo oPC in oDirectoryInfo.GetDirectories())
                 {
                     foreach (DirectoryInfo oUser in oPC.GetDirectories())
                     {
-                        camelLogUserListClass.Add(ReadUserMeisai(oPC.Name, oUser.Name, 0));
+                        logLists.Add(ReadUserMeisai(oPC.Name, oUser.Name, 0));
                     }
                 }
             }
@@ -76,14 +76,14 @@ namespace Hand.Fendevio.MahoujinLog
         /// </summary>
         public bool ReadTargetUserMeisai(string PCName_, string PCUser_, int ZeihoType_)
         {
-            camelLogUserListClass = new List<LogListClass>();
+            logLists = new List<LogListClass>();
             try
             {
-                if (!Directory.Exists(camelMyNumberFolderPath + "\\" + PCName_ + "\\" + PCUser_))
+                if (!Directory.Exists(myNumberFolderPath + "\\" + PCName_ + "\\" + PCUser_))
                     return false;
                 LogListClass oClass = ReadUserMeisai(PCName_, PCUser_, ZeihoType_);
                 oClass.camelCheck = true;
-                camelLogUserListClass.Add(oClass);
+                logLists.Add(oClass);
             }
             catch
             {
@@ -102,7 +102,7 @@ namespace Hand.Fendevio.MahoujinLog
             {
                 if (ZeihoType_ != 0 && ZeihoType_ != iZeiho)
                     continue;
-                DirectoryInfo oDirectoryInfo = new DirectoryInfo(camelMyNumberFolderPath + "\\" + PCName_ + "\\" + PCUser_
+                DirectoryInfo oDirectoryInfo = new DirectoryInfo(myNumberFolderPath + "\\" + PCName_ + "\\" + PCUser_
                                                                     + MahoujinLogCommon.GetZeihoTypeFolderName(iZeiho));
                 if (!oDirectoryInfo.Exists)
                     continue;

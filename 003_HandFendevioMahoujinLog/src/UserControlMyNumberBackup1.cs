@@ -9,7 +9,7 @@ namespace Hand.Fendevio.MahoujinLog
 	public class UserControlMyNumberBackup1 : System.Windows.Forms.UserControl
 	{
 
-		private bool camelBackup = false;
+		private bool backup = false;
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.SplitContainer splitContainer1;
 		private Infragistics.Win.Misc.UltraButton buttonSelectCheck;
@@ -19,7 +19,7 @@ namespace Hand.Fendevio.MahoujinLog
 		public Infragistics.Win.UltraWinGrid.UltraGrid ultraGridDataList;
 		private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource1;
 
-		private List<LogListClass> camelLogListClass = new List<LogListClass>();
+		private List<LogListClass> logLists = new List<LogListClass>();
 		
 
 		public UserControlMyNumberBackup1()
@@ -31,15 +31,15 @@ namespace Hand.Fendevio.MahoujinLog
 		{
 			InitializeComponent();
 
-			camelBackup = Backup_;
+			backup = Backup_;
 
 			// The caller's list is kept by reference, so the flags set in DataCheckSetting are
 			// visible through that list and through SetLogListClass.
-			camelLogListClass = value_;
+			logLists = value_;
 			FirstSetting();
 		}
 
-        public List<LogListClass> SetLogListClass { get { return camelLogListClass; } }
+        public List<LogListClass> SetLogListClass { get { return logLists; } }
 
 		#region "関数=================================================="
 
@@ -55,7 +55,7 @@ namespace Hand.Fendevio.MahoujinLog
 				// Clearing first keeps repeated calls from adding the same entries twice; any
 				// exception is swallowed, which can leave only some rows loaded.
 				this.ultraDataSource1.Rows.Clear();
-				foreach (LogListClass row in camelLogListClass)
+				foreach (LogListClass row in logLists)
 				{
 					ultraDataRow = this.ultraDataSource1.Rows.Add();
 					ultraDataRow.SetCellValue("Check", false);
@@ -149,7 +149,7 @@ namespace Hand.Fendevio.MahoujinLog
 		/// </summary>
 		private void DataCheckSetting()
 		{
-			for (int i = 0; i < camelLogListClass.Count; i++)
+			for (int i = 0; i < logLists.Count; i++)
 			{
 				foreach (Infragistics.Win.UltraWinGrid.UltraGridRow ultraGridRow in this.ultraGridDataList.Rows)
 				{
@@ -158,10 +158,10 @@ namespace Hand.Fendevio.MahoujinLog
 					// duplicate pairs in the list are all flagged together; this method never sets
 					// a flag back to false.
 					if ((bool)ultraGridRow.Cells["Check"].Value
-						&& (string)ultraGridRow.Cells["PCNAME"].Value == camelLogListClass[i].camelPCName
-						&& (string)ultraGridRow.Cells["USERNAME"].Value == camelLogListClass[i].camelUserName )
+						&& (string)ultraGridRow.Cells["PCNAME"].Value == logLists[i].camelPCName
+						&& (string)ultraGridRow.Cells["USERNAME"].Value == logLists[i].camelUserName )
 					{
-						camelLogListClass[i].camelCheck = true;
+						logLists[i].camelCheck = true;
 					}
 				}
 			}

@@ -7,7 +7,7 @@ using System.Drawing;
 namespace Hand.Fendevio.MahoujinLog {
 	public class UserControlMyNumberBackup2 : UserControl {
 		private IContainer components;
-		private bool camelBackup;
+		private bool backup;
 		private ContextMenuStrip contextMenuStrip1;
 		private ToolStripMenuItem 削除ToolStripMenuItem;
 		private ImageList imageList1;
@@ -18,7 +18,7 @@ namespace Hand.Fendevio.MahoujinLog {
 		public Infragistics.Win.UltraWinListView.UltraListView ultraListView1;
 		public UserControlMyNumberBackup2(bool Backup_) {
 			InitializeComponent();
-			camelBackup = Backup_;
+			backup = Backup_;
 		}
 
 		public bool HeaderVisible {

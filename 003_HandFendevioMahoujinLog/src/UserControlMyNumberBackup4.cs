@@ -14,9 +14,9 @@ namespace Hand.Fendevio.MahoujinLog
     /// </summary>
     public class UserControlMyNumberBackup4 : UserControl
     {
-        private readonly bool camelBackup;
+        private readonly bool backup;
 
-        private List<LogListClass> camelLogListClass = new List<LogListClass>();
+        private List<LogListClass> logLists = new List<LogListClass>();
         private IContainer components;
         private TableLayoutPanel tableLayoutPanel1;
         private UltraLabel ultraLabel1;
@@ -31,10 +31,10 @@ namespace Hand.Fendevio.MahoujinLog
         {
             InitializeComponent();
 
-            camelBackup = Backup_;
+            backup = Backup_;
             // The list is kept by reference, so changes made to it later show up on the next
             // ReFreshListView.
-            camelLogListClass = value_;
+            logLists = value_;
 
             if (Backup_)
             {
@@ -66,7 +66,7 @@ namespace Hand.Fendevio.MahoujinLog
                 // Clearing first stops repeated refreshes from adding duplicate rows.
                 ultraDataSource1.Rows.Clear();
 
-                foreach (LogListClass cl in camelLogListClass)
+                foreach (LogListClass cl in logLists)
                 {
                     // Unchecked entries are skipped, and an entry without files adds no row.
                     if (cl.camelCheck)
