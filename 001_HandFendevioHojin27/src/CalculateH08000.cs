@@ -515,19 +515,19 @@ namespace Hand.Fendevio.Hojin27
                 /*-------------------------------------------------*/
                 /* 軽減税率法３４条計算                            */
                 /*-------------------------------------------------*/
-                decimal gentat = 0;
-                // kofurir is shared by both filer calculations below, and gentat and cntfeed are
+                decimal sagaku1 = 0;
+                // keigenRitu is shared by both filer calculations below, and sagaku1 and sagaku8 are
                 // reused, which is why they are reset before the white-form block.
-                decimal cntfeed = 0;
-                decimal kofurir = 0.5m;
+                decimal sagaku8 = 0;
+                decimal keigenRitu = 0.5m;
                 if (D["H08000_T_6_1_1"].C == 0 || D["H08000_T_6_1_1"].C == 1)
                 {
                     // The blue-form result is half of the floored difference from ① less ⑦, plus ⑧
                     // less ⑩ floored at zero, plus ⑪, plus ⑯ times the rate. Example:
                     // (1000−600)*0.5 + 50 + 20 + 100*0.2 = 290.
-                    gentat = Utility.NegativeToZero(D["H08000_T_1_1_1"].C - D["H08000_T_1_1_7"].C);
-                    cntfeed = Utility.NegativeToZero(D["H08000_T_1_1_8"].C - D["H08000_T_1_1_10"].C);
-                    D["H08000_T_1_1_12"].C = Utility.NegativeToZero(Utility.RoundDown(gentat * kofurir + cntfeed + D["H08000_T_1_1_11"].C + 
+                    sagaku1 = Utility.NegativeToZero(D["H08000_T_1_1_1"].C - D["H08000_T_1_1_7"].C);
+                    sagaku8 = Utility.NegativeToZero(D["H08000_T_1_1_8"].C - D["H08000_T_1_1_10"].C);
+                    D["H08000_T_1_1_12"].C = Utility.NegativeToZero(Utility.RoundDown(sagaku1 * keigenRitu + sagaku8 + D["H08000_T_1_1_11"].C + 
                                                                 D["H08000_T_1_1_16"].C * kofurishiteiRitu, 0));
                 }
                 else
@@ -539,17 +539,17 @@ namespace Hand.Fendevio.Hojin27
                 /*-------------------------------------------------*/
                 /* 軽減税率法３４条計算                            */
                 /*-------------------------------------------------*/
-                gentat = 0;
+                sagaku1 = 0;
                 // These are reset so that values from the blue-form block do not reach the
                 // white-form result when only one mode applies.
-                cntfeed = 0;
+                sagaku8 = 0;
                 if(D["H08000_T_6_1_1"].C == 0 || D["H08000_T_6_1_1"].C == 2)
                 {
                     // The white-form result mirrors the blue-form formula, using ①, ⑥, ⑦, ⑩, ⑪ and
                     // ⑰ from the white column.
-                    gentat = Utility.NegativeToZero(D["H08000_T_1_2_1"].C - D["H08000_T_1_2_6"].C);
-                    cntfeed = Utility.NegativeToZero(D["H08000_T_1_2_7"].C - D["H08000_T_1_2_10"].C);
-                    D["H08000_T_1_2_12"].C = Utility.NegativeToZero(Utility.RoundDown(gentat * kofurir + cntfeed + D["H08000_T_1_2_11"].C +
+                    sagaku1 = Utility.NegativeToZero(D["H08000_T_1_2_1"].C - D["H08000_T_1_2_6"].C);
+                    sagaku8 = Utility.NegativeToZero(D["H08000_T_1_2_7"].C - D["H08000_T_1_2_10"].C);
+                    D["H08000_T_1_2_12"].C = Utility.NegativeToZero(Utility.RoundDown(sagaku1 * keigenRitu + sagaku8 + D["H08000_T_1_2_11"].C +
                                                                             D["H08000_T_1_2_17"].C * kofurishiteiRitu, 0));
                 }
                 else

@@ -561,11 +561,11 @@ namespace Hand.Fendevio.Hojin27
                             try
                             {
                                 ManagementClass management = new ManagementClass("Win32_Processor");
-                                ManagementObjectCollection mems = management.GetInstances();
-                                foreach (ManagementObject memorys in mems)
+                                ManagementObjectCollection processors = management.GetInstances();
+                                foreach (ManagementObject processor in processors)
                                 {
-                                    text += "Processor Name," + memorys["Name"].ToString() + System.Environment.NewLine;
-                                    text += "Processor ClockSpeed," + memorys["MaxClockSpeed"].ToString() + System.Environment.NewLine;
+                                    text += "Processor Name," + processor["Name"].ToString() + System.Environment.NewLine;
+                                    text += "Processor ClockSpeed," + processor["MaxClockSpeed"].ToString() + System.Environment.NewLine;
                                 }
                             }
                             catch (NotImplementedException)
@@ -580,8 +580,8 @@ namespace Hand.Fendevio.Hojin27
                             text += "DPI," +  System.Drawing.Graphics.FromHwnd(this.Handle).DpiX.ToString();
                             // The clipboard copy replaces each newline with "&br;", while the
                             // message box shows the original multi-line text.
-                            string textCrip = text.Replace(System.Environment.NewLine, "&br;");
-                            System.Windows.Forms.Clipboard.SetText(textCrip);
+                            string clipboardText = text.Replace(System.Environment.NewLine, "&br;");
+                            System.Windows.Forms.Clipboard.SetText(clipboardText);
                             Hand.Fendevio.Lambda.MessageManager.SimpleMessageShow("システム情報", "システム情報", text,"",MessageIconType.Information);
                         }
                         #endregion

@@ -67,11 +67,11 @@ namespace Hand.Fendevio.Hojin27
 					case "H08000_D_4_C7":
 						// Trims trailing zeros from the decimal part, e.g. "12.500" becomes "12.5"
 						// and "3.000" becomes "3"; text with no point is left unchanged.
-						string[] Tmpas = outrec_.Text[0].Split('.');
-						if (Tmpas.Length > 1)
+						string[] parts = outrec_.Text[0].Split('.');
+						if (parts.Length > 1)
 						{
-							string sosuten = Tmpas[1].TrimEnd('0');
-							outrec_.Text[0] = Tmpas[0] + (sosuten != "" ?  string.Format(".{0}", sosuten) : "");
+							string sosuten = parts[1].TrimEnd('0');
+							outrec_.Text[0] = parts[0] + (sosuten != "" ?  string.Format(".{0}", sosuten) : "");
 						}
 						break;
 				}

@@ -74,8 +74,8 @@ namespace Hand.Fendevio.Hojin27
                     n = 0;
                 }
 
-                string store;
-                string post;
+                string hyouNo;
+                string gouNo;
                 // Each case appends the item and sub-item numbers to the article cited in Text[0],
                 // and only when an article was entered, so a blank row stays blank.
                 switch (outrec_.FieldName.ToString())
@@ -119,9 +119,9 @@ namespace Hand.Fendevio.Hojin27
                             {
                                 // Empty values become a full-width space so the brackets keep
                                 // their width.
-                                store = DataRows[n][recno_]["C2"].ToString() != string.Empty ? DataRows[n][recno_]["C2"].ToString() : "　";
-                                post = DataRows[n][recno_]["C3"].ToString() != string.Empty ? DataRows[n][recno_]["C3"].ToString() : "　";
-                                outrec_.Text[0] += string.Format("表({0,1})号({1,1})", store, post);
+                                hyouNo = DataRows[n][recno_]["C2"].ToString() != string.Empty ? DataRows[n][recno_]["C2"].ToString() : "　";
+                                gouNo = DataRows[n][recno_]["C3"].ToString() != string.Empty ? DataRows[n][recno_]["C3"].ToString() : "　";
+                                outrec_.Text[0] += string.Format("表({0,1})号({1,1})", hyouNo, gouNo);
                             }
                             else
                             {
