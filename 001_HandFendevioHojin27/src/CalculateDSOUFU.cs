@@ -18,9 +18,8 @@ namespace Hand.Fendevio.Hojin27
 		{
 			try
 			{
-				// This flag is 4 when the year field already holds a nonzero value and 0
-				// otherwise; it is set before the year is copied on the next line.
-				D["DSOUFU_T_1_1_1"].C = D["DSOUFU_T_1_1_2"].C != 0 ? 4 : 0;
+				// This flag is 4 when the submission year is nonzero and 0 otherwise.
+				D["DSOUFU_T_1_1_1"].C = D["X_TEISYUTSUDAYyy"].C != 0 ? 4 : 0;
 				D["DSOUFU_T_1_1_2"].C = D["X_TEISYUTSUDAYyy"].C;
 				D["DSOUFU_T_1_1_3"].C = D["X_TEISYUTSUDAYmm"].C;
 				D["DSOUFU_T_1_1_4"].C = D["X_TEISYUTSUDAYdd"].C;
