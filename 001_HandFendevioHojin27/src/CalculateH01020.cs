@@ -381,7 +381,7 @@ namespace Hand.Fendevio.Hojin27
 
                 // Editable 9_1_1 is only rounded to thousands. When it is not editable the value
                 // is cleared to 0.
-                if (D["H01020_T_9_1_1"].A == FieldAttribute.ReadOnly)
+                if (D["H01020_T_9_1_1"].A != FieldAttribute.ReadOnly)
                 {
                     D["H01020_T_9_1_1"].SS = Utility.RoundDown(D["H01020_T_9_1_1"].C, 3).ToString();
                 }
@@ -393,17 +393,6 @@ namespace Hand.Fendevio.Hojin27
                 D["H01020_T_9_1_2"].C = 0;
                 D["H01020_T_9_1_3"].C = 0;
 
-                if (D["X_SHINKOKUKBNkubunCD"].I == 3)
-                {
-                    D["H01020_T_9_1_4"].C = Utility.RoundDown(D["H01020_T_7_1_5"].C != 0 ?
-                        D["H01020_T_7_1_5"].C - D["H01020_T_9_1_2"].C + D["H01020_T_9_1_3"].C :
-                        D["H01020_T_9_1_3"].C - D["H01020_T_7_2_1"].C, 2);
-                }
-                else
-                {
-                    D["H01020_T_9_1_4"].C = 0;
-                }
-
                 // Rate applies only when HKANPU_T_1_1_14 and HKANPU_T_1_1_15 form a pair of at
                 // least (26, 10) or a first value of 27 or more. Otherwise the field is 0.
                 if (D["HKANPU_T_1_1_14"].I >= 27 || (D["HKANPU_T_1_1_14"].I == 26 && D["HKANPU_T_1_1_15"].I >= 10))
@@ -414,6 +403,17 @@ namespace Hand.Fendevio.Hojin27
                 else
                 {
                     D["H01020_T_7_2_1"].C = 0;
+                }
+
+                if (D["X_SHINKOKUKBNkubunCD"].I == 3)
+                {
+                    D["H01020_T_9_1_4"].C = Utility.RoundDown(D["H01020_T_7_1_5"].C != 0 ?
+                        D["H01020_T_7_1_5"].C - D["H01020_T_9_1_2"].C + D["H01020_T_9_1_3"].C :
+                        D["H01020_T_9_1_3"].C - D["H01020_T_7_2_1"].C, 2);
+                }
+                else
+                {
+                    D["H01020_T_9_1_4"].C = 0;
                 }
 
                 if (D["X_SHINKOKUKBNkubunCD"].I == 3)
@@ -434,12 +434,12 @@ namespace Hand.Fendevio.Hojin27
                 // 確定増減額 = 取消し
                 D["H01020_T_3_2_19"].C = (D["H01020_T_3_2_20"].C != 0) ? 4 : 0;
 
-                // Every refund account text field from 7 to 16 is cleared on each run, except 15,
-                // which holds a code rather than text. So the switches below always see "" and set
-                // each code to 0.
+                // The refund account text fields from 7 to 16 that are not in use (read-only) are
+                // cleared on each run, except 15, which holds a code rather than text. The
+                // switches below then see "" for a cleared field and set its code to 0.
                 for (int i = 7; i <= 16; i++)
                 {
-                    if (i != 15)
+                    if (i != 15 && D["H01020_T_3_2_" + System.Convert.ToString(i)].A == FieldAttribute.ReadOnly)
                     {
                         D["H01020_T_3_2_" + System.Convert.ToString(i)].S = "";
                     }

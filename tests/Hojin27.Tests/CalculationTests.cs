@@ -82,6 +82,15 @@ namespace Hojin27.Tests
 			Assert.Equal("見本", D["H01010_T_4_2_7"].S);
 			Assert.Equal(1m, D["H01010_T_4_2_15"].C);
 
+			// 別表一（二）: the same for its refund bank, and a typed 9_1_1 is cut to thousands.
+			D["H01020_T_3_2_6"].SC = "1";
+			D["H01020_T_3_2_7"].SC = "見本";
+			D["H01020_T_3_2_14"].SC = "銀行";
+			Assert.Equal("見本", D["H01020_T_3_2_7"].S);
+			Assert.Equal(1m, D["H01020_T_3_2_15"].C);
+			D["H01020_T_9_1_1"].SC = "123456";
+			Assert.Equal(123000m, D["H01020_T_9_1_1"].C);
+
 			// 別表十一（一）の二 of an ordinary corporation (kind 1) keeps the typed years and standard.
 			D["H11012_T_4_1_1"].SC = "1";
 			D["H11012_T_1_2_1"].SC = "3";
