@@ -320,12 +320,12 @@ namespace Hand.Fendevio.Hojin27
                                     // open.
                                     foreach (Form childForm in this.MdiChildren)
                                     {
-                                        string[] name = childForm.Name.Split('_'); //フォーム名から表のＩＤ番号を選択
-
-                                        DataRow[] rows = _dataManager.T.Tables["MainMenu"].Select("ID = '" + name[0] + "' AND " +
-                                                                                                  "KUBUN = '" + name[1] + "'");
                                         try
                                         {
+                                            string[] name = childForm.Name.Split('_'); //フォーム名から表のＩＤ番号を選択
+
+                                            DataRow[] rows = _dataManager.T.Tables["MainMenu"].Select("ID = '" + name[0] + "' AND " +
+                                                                                                      "KUBUN = '" + name[1] + "'");
                                             if (!(bool)rows[0]["VISIBLE"])
                                             {
                                                 childForm.Close();
